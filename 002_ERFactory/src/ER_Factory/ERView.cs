@@ -87,6 +87,11 @@ namespace ER_Factory
                 Type = objectSnapType.None;
             }
 
+            public SnapPoint(Point3D point3D, objectSnapType objectSnapType) : base(point3D.X, point3D.Y, point3D.Z)
+            {
+                Type = objectSnapType;
+            }
+
             #endregion
 
             public objectSnapType Type;

@@ -9,7 +9,6 @@ using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using devDept.Graphics;
 using ER_Factory;
-using ER_SCADA;
 using KanBan_Project;
 using System;
 using System.Collections.Generic;
@@ -308,7 +307,7 @@ namespace ER_Factory
                                     // The stack point is stored relative to the accumulated
                                     // transform of the axis under the mouse, not relative to the
                                     // machine base.
-                                    AddStackCommand cmd = new AddStackCommand(FactoryFrm.gVelvemexFram, Machine.NAME, IndexInAxisList, _Axis_OnMouse_AccumulatedTransform * trnsMouseT);
+                                    AddStackCommand cmd = new AddStackCommand(FactoryFrm.gRoboxFram, Machine.NAME, IndexInAxisList, _Axis_OnMouse_AccumulatedTransform * trnsMouseT);
                                     _Axis_OnMouse = null;
                                     _Axis_OnMouse_AccumulatedTransform.Identity();
                                 }
@@ -323,7 +322,7 @@ namespace ER_Factory
                                     {
                                         // Tool points are accepted only for the VELVEMEX_Boby
                                         // machine type. Other machines only show a warning.
-                                        new CMachine_part.Command.AddTcpCommand(FactoryFrm.gVelvemexFram, Machine.NAME, trnsPointOnConveyorBK);
+                                        new CMachine_part.Command.AddTcpCommand(FactoryFrm.gRoboxFram, Machine.NAME, trnsPointOnConveyorBK);
                                     }
                                     else
                                     {
@@ -340,7 +339,7 @@ namespace ER_Factory
                                 {
                                     // A measurement uses the last two clicks, so it relies on the
                                     // two-click pick having just filled TempTrans2 and TempTrans3.
-                                    gVelvemexFram.Add_Dimension(TempTrans2, TempTrans3);
+                                    gRoboxFram.Add_Dimension(TempTrans2, TempTrans3);
                                     viewportLayout1.ToolBar.Buttons[20].Pushed = false;
                                     _MouseState._MouseState = MouseState.Nothing;
                                 }
@@ -413,7 +412,7 @@ namespace ER_Factory
                     // transform.
                     worldTransform = CPieceTag._Tool._Transf_BaseWorld * TcpBrv.Transformation;
                 }
-                string backupstr = gVelvemexFram.MotionPage_DragOBJ.EditValue.ToString();
+                string backupstr = gRoboxFram.MotionPage_DragOBJ.EditValue.ToString();
                 if (backupstr.Equals("Posture"))
                 {
                     RobotMath.CRobotMath.Init_Posture_Transformation(worldTransform);
@@ -431,14 +430,14 @@ namespace ER_Factory
             // _ListObjectManipulator_Br and _ListOldTMovedObjectransformation are kept
             // index-aligned. Both are cleared together, the primary object goes first, and each
             // extra tag adds one entry to each list in the same order.
-            FactoryFrm.gVelvemexFram._ListObjectManipulator_Br.Clear();
-            FactoryFrm.gVelvemexFram._ListOldTMovedObjectransformation.Clear();
-            FactoryFrm.gVelvemexFram._ListObjectManipulator_Br.Add(selectedBlkRef);
+            FactoryFrm.gRoboxFram._ListObjectManipulator_Br.Clear();
+            FactoryFrm.gRoboxFram._ListOldTMovedObjectransformation.Clear();
+            FactoryFrm.gRoboxFram._ListObjectManipulator_Br.Add(selectedBlkRef);
             // A copy of the matrix is stored so that later moves do not change the saved starting
             // transform.
             Transformation backtr = new Transformation();
             backtr.Matrix = selectedBlkRef.Transformation.Matrix;
-            FactoryFrm.gVelvemexFram._ListOldTMovedObjectransformation.Add(backtr);
+            FactoryFrm.gRoboxFram._ListOldTMovedObjectransformation.Add(backtr);
             List<BlockReference> ListObjectManipulator_Br_Diff = new List<BlockReference>();
             foreach (TagTool Tool in _TagEdit_Frm._OptimizateFrm._ListTagTools)
             {
@@ -449,7 +448,7 @@ namespace ER_Factory
                     Tool._Tag.Selected = true;
                     Transformation tool_Trans = new Transformation();
                     tool_Trans.Matrix = Tool.Transformation.Matrix;
-                    FactoryFrm.gVelvemexFram._ListOldTMovedObjectransformation.Add(tool_Trans);
+                    FactoryFrm.gRoboxFram._ListOldTMovedObjectransformation.Add(tool_Trans);
                 }
             }
             foreach (TagPiece Piece in _TagEdit_Frm._OptimizateFrm._ListTagPieces)
@@ -460,10 +459,10 @@ namespace ER_Factory
                     Piece._Tag.Selected = true;
                     Transformation Piece_Trans = new Transformation();
                     Piece_Trans.Matrix = Piece.Transformation.Matrix;
-                    FactoryFrm.gVelvemexFram._ListOldTMovedObjectransformation.Add(Piece_Trans);
+                    FactoryFrm.gRoboxFram._ListOldTMovedObjectransformation.Add(Piece_Trans);
                 }
             }
-            FactoryFrm.gVelvemexFram._ListObjectManipulator_Br.AddRange(ListObjectManipulator_Br_Diff);
+            FactoryFrm.gRoboxFram._ListObjectManipulator_Br.AddRange(ListObjectManipulator_Br_Diff);
             _Manipulatefrm.Text = "Position Editing Window" + selectedBlkRef.ToString();
             _Manipulatefrm.StartShowData(viewportLayout1.ObjectManipulator.Transformation);
             // Setting _Editing blocks new element insertion in Viewport_SelectionChanged while the
@@ -507,11 +506,11 @@ namespace ER_Factory
         {
             // Dimensions are removed from the viewport before the list is cleared, otherwise they
             // would remain drawn with no way to find them.
-            foreach (LinearDim linearDim in FactoryFrm.gVelvemexFram._ListDiemensions)
+            foreach (LinearDim linearDim in FactoryFrm.gRoboxFram._ListDiemensions)
             {
-                gVelvemexFram.viewportLayout1.Entities.Remove(linearDim);
+                gRoboxFram.viewportLayout1.Entities.Remove(linearDim);
             }
-            FactoryFrm.gVelvemexFram._ListDiemensions.Clear();
+            FactoryFrm.gRoboxFram._ListDiemensions.Clear();
         }
 
         #endregion
@@ -643,7 +642,7 @@ namespace ER_Factory
         /// </summary>
         public void Refresh_TagGroupTrack()
         {
-            foreach (TagGroup tagGroup in FactoryFrm.gVelvemexFram._TagGroupDictionary.Values)
+            foreach (TagGroup tagGroup in FactoryFrm.gRoboxFram._TagGroupDictionary.Values)
             {
                 Display_TagGroupTrack(tagGroup);
             }

@@ -104,7 +104,7 @@ namespace ER_Factory
             }
             else
             {
-                PNF_Project.Select_PNF_Path_Frm customForm = new ER_Factory.PNF_Project.Select_PNF_Path_Frm();
+                PNF_Project.Select_PNF_Path_Frm customForm = new PNF_Project.Select_PNF_Path_Frm();
                 customForm.Owner = this;
                 // The chooser returns OK to create a new system and Yes to open an existing one.
                 // Any other result only refreshes the tree.
@@ -115,7 +115,7 @@ namespace ER_Factory
                 {
                     ClearPreviousSelection();
                     viewportLayout1.drawingAgv_Pnf = ER_Factory.ERView.drawingkind.PNF;
-                    ER_Factory.PNF_Project.Pnf_Path_Frm frm = new ER_Factory.PNF_Project.Pnf_Path_Frm(viewportLayout1);
+                    PNF_Project.Pnf_Path_Frm frm = new PNF_Project.Pnf_Path_Frm(viewportLayout1);
                     frm.Owner = this;
                     if (DialogResult.OK == frm.ShowDialog())
                     {
@@ -127,7 +127,7 @@ namespace ER_Factory
                 {
                     // This path shows the editor modeless with Show, unlike the create path. The
                     // form is shown even when nothing was selected.
-                    ER_Factory.PNF_Project.Pnf_Path_Frm frm = new ER_Factory.PNF_Project.Pnf_Path_Frm(viewportLayout1);
+                    PNF_Project.Pnf_Path_Frm frm = new PNF_Project.Pnf_Path_Frm(viewportLayout1);
                     if (customForm._selected_PNF_Path_System != null)
                     {
                         _CurrentPnfPath = customForm._selected_PNF_Path_System;
@@ -188,13 +188,13 @@ namespace ER_Factory
             else
             {
                 // select carrier
-                PNF_Project.SelecCarrier_Frm customForm = new ER_Factory.PNF_Project.SelecCarrier_Frm();
+                PNF_Project.SelecCarrier_Frm customForm = new PNF_Project.SelecCarrier_Frm();
                 customForm.Owner = this;
                 DialogResult dia_result = customForm.ShowDialog();
 
                 if (dia_result == System.Windows.Forms.DialogResult.OK)
                 {
-                    PNF_Project.CarrierFrm frm = new ER_Factory.PNF_Project.CarrierFrm(viewportLayout1);
+                    PNF_Project.CarrierFrm frm = new PNF_Project.CarrierFrm(viewportLayout1);
                     frm.Owner = this;
                     if (DialogResult.OK == frm.ShowDialog())
                     {
@@ -211,7 +211,7 @@ namespace ER_Factory
                 }
                 if (dia_result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    PNF_Project.CarrierFrm frm = new ER_Factory.PNF_Project.CarrierFrm(viewportLayout1);
+                    PNF_Project.CarrierFrm frm = new PNF_Project.CarrierFrm(viewportLayout1);
                     if (customForm._SelectedCarrier != null)
                     {
                         frm.UpdateCarrier(customForm._SelectedCarrier);
@@ -307,7 +307,7 @@ namespace ER_Factory
         public void Pnf_Monitor()
         {
             // The monitor form opens even when no system is current, and then it shows empty.
-            PNF_Project.Pnf_Path_Frm frm = new ER_Factory.PNF_Project.Pnf_Path_Frm(viewportLayout1);
+            PNF_Project.Pnf_Path_Frm frm = new PNF_Project.Pnf_Path_Frm(viewportLayout1);
             if (_CurrentPnfPath != null)
             {
                 frm.UpdatePNF_Path_System(_CurrentPnfPath);

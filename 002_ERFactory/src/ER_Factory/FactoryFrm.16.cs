@@ -28,13 +28,11 @@ using Command_Project.Command;
 using Tag_Project.Tag;
 using Light_Project;
 
-using PostProcess_Project;
 using Picture_Project;
 using DevExpress.XtraEditors;
 using ER_Factory.Properties;
 using CAxis;
 using CAM_Mill;
-using ER_SCADA.Controllers;
 
 namespace ER_Factory
 {
@@ -660,7 +658,7 @@ namespace ER_Factory
                 {
                     // This command is created with only the frame before the prompt, and no tag is
                     // inserted on this path.
-                    AddRobotTcpTagCommand newtag = new AddRobotTcpTagCommand(gRoboxFram);
+                    AddRobotTcpTagCommand emptyTag = new AddRobotTcpTagCommand(gRoboxFram);
                     AreYouSureFrm frm1 = new AreYouSureFrm(true);
                     frm1.Content = Resources.Please_Select + Strings.Str_LOC;
                     frm1.ShowDialog();

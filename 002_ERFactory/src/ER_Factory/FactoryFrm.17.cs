@@ -16,14 +16,9 @@ using Command_Project;
 using CMachine_part;
 using Picture_Project;
 using Part;
-using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraEditors.ViewInfo;
-using DevExpress.XtraBars.Utils;
-using DevExpress.XtraEditors.Drawing;
 using Fence_Project;
 using Accessory_Project;
 using Buffer_Project;
-using ER_SCADA;
 using Light_Project;
 
 namespace ER_Factory

@@ -270,7 +270,7 @@ namespace ER_Factory
                 {
                     // The command is built and then not kept, so creating it must be what adds the
                     // dashboard.
-                    Command.Insert_World_Kanban_Command command1 = new Command.Insert_World_Kanban_Command(this, kanbanFrm._Kanban, kanbanFrm._TranS);
+                    Command_Project.Command.Insert_World_Kanban_Command command1 = new Command_Project.Command.Insert_World_Kanban_Command(this, kanbanFrm._Kanban, kanbanFrm._TranS);
                 }
             }
 
@@ -474,7 +474,7 @@ namespace ER_Factory
 
             // The command takes care of putting the solid into the scene, presumably by calling
             // Add_GeometryPrimitive.
-            Command.AddGeom_PrimitiveCommand geomCommand = new Command.AddGeom_PrimitiveCommand(gRoboxFram, geom);
+            Command_Project.Command.AddGeom_PrimitiveCommand geomCommand = new Command_Project.Command.AddGeom_PrimitiveCommand(gRoboxFram, geom);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,35 +5,28 @@ using System.Linq;
 using System.Windows.Forms;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+using Region = devDept.Eyeshot.Entities.Region;
 using CMachine_part;
 using Part;
-using CustomMessageBox;
 using Command_Project;
-using ModbusTCP_Project;
 using Coordinate;
 using ScreenLine;
-using PostProcess_Project;
 using Accessory_Project;
 using DevExpress.XtraBars;
 using ER_Solid;
-using ER_SSolidVision;
-using CamCtrl;
-using OPCLib;
-using Vision;
 using Light_Project;
 using CAM_Mill;
 using System.Net.NetworkInformation;
 using System.Management;
 using UIControl;
-using CAxisNew;
 using System.Xml.Linq;
 using AGV_Project;
-using Buffer;
 using PNF_Project;
 
 namespace ER_Factory
 {
-    public partial class FactoryFrm : RibbonForm
+    public partial class FactoryFrm : DevExpress.XtraBars.Ribbon.RibbonForm
     {
         #region ***************用户坐标函数***************
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -7,19 +7,12 @@ using System.Windows.Forms;
 
 using devDept.Eyeshot;
 using devDept.Graphics;
-using devDept.Serialization;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
-using devDept.Eyeshot.Control;
-using devDept.Eyeshot.Environment;
 using devDept.Geometry;
-using devDept.Eyeshot.Rhino;
 
-using DevExpress.Data.Mask;
 using DevExpress.XtraBars;
 using DevExpress.XtraNavBar;
-using DevExpress.Utils.Menu;
-using DevExpress.XtraBars.Helpers;
 using DevExpress.XtraEditors;
 
 using ICSharpCode.SharpZipLib.Core;

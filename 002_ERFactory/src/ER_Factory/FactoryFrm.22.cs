@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using devDept.Eyeshot;
-using devDept.Eyeshot.Control;
-using devDept.Eyeshot.Displays;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Graphics;
@@ -15,61 +13,39 @@ using devDept.Geometry;
 
 using DevExpress.XtraBars;
 using DevExpress.Utils;
-using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 
 using System.IO.Compression;
 
-using VideoSplicer;
 using RobotMath;
 using FrmBase;
-using ER_SCADA;
-using BcrFormat;
 using OpenGL;
 
-using CMachinePart;
-using Controller;
 using Coordinate;
 using Part;
 
-using BcrFormat.Point_Omron;
 using AGV_Project;
 using Fence_Project;
 using Light_Project;
 using Accessory_Project;
-using ModbusTCPProject;
 using KanBan_Project;
 using PNF_Project;
 using Buffer_Project;
-using PostProcess_Project;
-using PictureProject;
-using TagProject;
-using MotionObjectProject;
 using ConveyorProject;
 
 using ABB.Robotics.Controllers;
-using ABB.Robotics.Controllers.IOSystemDomain;
-using ABB.Robotics.Controllers.PCSDK;
-using ABB.Robotics.Controllers.Discovery;
 using ABB.Robotics.Controllers.MotionDomain;
-using ABB.Robotics.Controllers.FileSystemDomain;
 using ABB.Robotics.Controllers.RapidDomain;
 
 using CMachine_part;
 using Part;
 
-using TCP_System;
 using CAxis;
-using NWatermarkLibrary;
-using CamCtrl;
 using CAM_Mill;
 
-using BcrFormat.Point_Fanuc;
-using BcrFormat.Point_Yaskawa;
 using CMachine_Controller;
 
-using RLibNet.Bcc;
 namespace ER_Factory
 {
     public partial class FactoryFrm : DevExpress.XtraBars.Ribbon.RibbonForm

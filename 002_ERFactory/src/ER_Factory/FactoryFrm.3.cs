@@ -5,7 +5,6 @@ using devDept.Geometry;
 using devDept.Eyeshot;
 using System.Threading;
 using CMachine_part;
-using ER_SCADA;
 using Tag_Project;
 
 namespace ER_Factory

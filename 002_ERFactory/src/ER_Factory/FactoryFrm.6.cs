@@ -1,5 +1,4 @@
 using ABB.Robotics.Controllers;
-using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
@@ -14,22 +13,16 @@ using System.IO;
 using System;
 using CMachine_part;
 using CMachine_part.Command;
-using PostProcess_Project;
 using Accessory_Project;
 using Light_Project;
-using Buffer;
-using Conveyor;
 using AGV_Project;
 using Command_Project;
 using Command_Project.Command;
 using PNF_Project;
 using Coordinate;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraNavBar;
 using Picture_Project;
 using Part;
-using ER_SCADA;
 using KanBan_Project;
 using Tag_Project.Tag;
 
@@ -49,17 +42,17 @@ namespace ER_Factory
                     {
                         viewportLayout1.ObjectManipulator.Cancel();
                         ShowTcpDragCoordinate(_CurrentMachine, _brManipulator);
-                        _MouseState._MouseState = Mouse_Status.MouseState.Dragging_Machine;
+                        _MouseState._MouseState = MouseState.Dragging_Machine;
                         _machineFrm._machine = _CurrentMachine;
                         _machineFrm.UpdateFrm();
-                        navBarControl_Bottom.ActiveGroup = gVelvemexFram.navBarGroup_MachineTask;
+                        navBarControl_Bottom.ActiveGroup = gRoboxFram.navBarGroup_MachineTask;
                         ActionMode("none");
                     }
                     else
                     {
                         viewportLayout1.ObjectManipulator.Cancel();
-                        _MouseState._MouseState = Mouse_Status.MouseState.Nothing;
-                        navBarControl_Bottom.ActiveGroup = gVelvemexFram.navBarGroup_VR_Flow;
+                        _MouseState._MouseState = MouseState.Nothing;
+                        navBarControl_Bottom.ActiveGroup = gRoboxFram.navBarGroup_VR_Flow;
                         ActionMode("select");
                     }
                     Set_MouseStateButtons();
@@ -74,17 +67,17 @@ namespace ER_Factory
                     {
                         viewportLayout1.ObjectManipulator.Cancel();
                         ShowTcpDragCoordinate(_CurrentMachine, _brManipulator);
-                        _MouseState._MouseState = Mouse_Status.MouseState.Dragging_Machine;
+                        _MouseState._MouseState = MouseState.Dragging_Machine;
                         _machineFrm._machine = _CurrentMachine;
                         _machineFrm.UpdateFrm();
-                        navBarControl_Bottom.ActiveGroup = gVelvemexFram.navBarGroup_MachineTask;
+                        navBarControl_Bottom.ActiveGroup = gRoboxFram.navBarGroup_MachineTask;
                         ActionMode("none");
                     }
                     else
                     {
                         viewportLayout1.ObjectManipulator.Cancel();
-                        _MouseState._MouseState = Mouse_Status.MouseState.Nothing;
-                        navBarControl_Bottom.ActiveGroup = gVelvemexFram.navBarGroup_VR_Flow;
+                        _MouseState._MouseState = MouseState.Nothing;
+                        navBarControl_Bottom.ActiveGroup = gRoboxFram.navBarGroup_VR_Flow;
                         ActionMode("select");
                     }
                     Set_MouseStateButtons();
@@ -130,7 +123,7 @@ namespace ER_Factory
                
                         // The owning machine is looked up by name in the dictionary indexer, which
                         // throws if the tool frame's machine name is not a key.
-                        CMachine _currentMachine = gVelvemexFram._CMachineDictionary[_CurrentTcp._machineName];
+                        CMachine _currentMachine = gRoboxFram._CMachineDictionary[_CurrentTcp._machineName];
                         int Index = 0;
                         // Index counts the list position of the first tool frame whose name
                         // matches; the remove command is given both the frame and that position.
@@ -141,7 +134,7 @@ namespace ER_Factory
                             {
                                 // The command is built and not stored; constructing it is what
                                 // performs the removal.
-                                RemoveTcpCommand cmd = new RemoveTcpCommand(gVelvemexFram, _currentMachine.NAME, tcp, Index);
+                                RemoveTcpCommand cmd = new RemoveTcpCommand(gRoboxFram, _currentMachine.NAME, tcp, Index);
                                 break;
                             }
                             Index += 1;
@@ -181,14 +174,14 @@ namespace ER_Factory
                 {
                     if (_CurrentTcp != null)
                     {
-                        CMachine currentMachine = gVelvemexFram._CMachineDictionary[_CurrentTcp._machineName];                                       
+                        CMachine currentMachine = gRoboxFram._CMachineDictionary[_CurrentTcp._machineName];                                       
                         Transformation Fathertransformation = new Transformation();
                         Fathertransformation.Identity();
 
                         // The current-block chain is reset to the top level first; each SetCurrent
                         // below then steps one level deeper, ending inside the machine block, so
                         // the tool frame is edited in the machine's own coordinates.
-                        gVelvemexFram.viewportLayout1.Entities.SetCurrent(null);
+                        gRoboxFram.viewportLayout1.Entities.SetCurrent(null);
 
                         if (currentMachine._FatherAxis != null && currentMachine._FatherStackbr != null)
                         { 
@@ -197,13 +190,13 @@ namespace ER_Factory
                             // wrong local space for the edit.
                             foreach (BlockReference br in currentMachine._FatherAxis._Br_Hierarchy)
                             {
-                                gVelvemexFram.viewportLayout1.Entities.SetCurrent(br);
-                                gVelvemexFram.viewportLayout1.Invalidate();   
+                                gRoboxFram.viewportLayout1.Entities.SetCurrent(br);
+                                gRoboxFram.viewportLayout1.Invalidate();   
                             }
                             Fathertransformation.Matrix = currentMachine._FatherAxis.WORLD_TRANSFORMATION.Matrix;
                         }
-                        gVelvemexFram.viewportLayout1.Entities.SetCurrent(currentMachine._br);
-                        gVelvemexFram.viewportLayout1.Invalidate();    
+                        gRoboxFram.viewportLayout1.Entities.SetCurrent(currentMachine._br);
+                        gRoboxFram.viewportLayout1.Invalidate();    
                         Transformation newtransformation = null;
                         newtransformation = _CurrentTcp.Transformation;
                         // The world matrix is composed as father axis world × machine block × tool
@@ -218,45 +211,45 @@ namespace ER_Factory
                         // The manipulated list and the saved transform list are cleared and filled
                         // together, one entry each, so that index i of one always pairs with index
                         // i of the other.
-                        gVelvemexFram._ListObjectManipulator_Br.Clear();
-                        gVelvemexFram._ListOldTMovedObjectransformation.Clear();
-                        gVelvemexFram._ListObjectManipulator_Br.Add(TageBlockReference);
+                        gRoboxFram._ListObjectManipulator_Br.Clear();
+                        gRoboxFram._ListOldTMovedObjectransformation.Clear();
+                        gRoboxFram._ListObjectManipulator_Br.Add(TageBlockReference);
                         // The matrix is copied into a new Transformation so the saved pose keeps
                         // its value while the gizmo changes the block's own Transformation.
                         Transformation OldTransformation = new Transformation();
                         OldTransformation.Matrix = TageBlockReference.Transformation.Matrix;
-                        gVelvemexFram._ListOldTMovedObjectransformation.Add(OldTransformation);
+                        gRoboxFram._ListOldTMovedObjectransformation.Add(OldTransformation);
 
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.TranslateZ.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.TranslateY.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.TranslateX.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.RotateX.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.RotateY.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.RotateZ.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.Translate.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.TranslateZ.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.TranslateY.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.TranslateX.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.RotateX.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.RotateY.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.RotateZ.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.Translate.Selectable = true;
                         // The gizmo opens at the composed world pose, and all three translate and
                         // three rotate handles are made selectable before it is enabled.
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.Enable(newtransformation, false);
+                        gRoboxFram.viewportLayout1.ObjectManipulator.Enable(newtransformation, false);
                     
-                        gVelvemexFram._Manipulatefrm._SelectedBlockRefernce = TageBlockReference;
-                        gVelvemexFram._Manipulatefrm.Text = Properties.Resources.Translate_Label + TageBlockReference.ToString();
-                        gVelvemexFram._Manipulatefrm.StartShowData(gVelvemexFram.viewportLayout1.ObjectManipulator.Transformation);
+                        gRoboxFram._Manipulatefrm._SelectedBlockRefernce = TageBlockReference;
+                        gRoboxFram._Manipulatefrm.Text = Properties.Resources.Translate_Label + TageBlockReference.ToString();
+                        gRoboxFram._Manipulatefrm.StartShowData(gRoboxFram.viewportLayout1.ObjectManipulator.Transformation);
                         // This flag tells the rest of the form that a gizmo edit is in progress on
                         // the block set in the manipulate form.
-                        gVelvemexFram._Editing = true;
+                        gRoboxFram._Editing = true;
                     }
                 }    
                 private void TCP_AddStackPoint()
                 {
                     if (_CurrentTcp !=null)
                     {
-                        CMachine currentMachine = gVelvemexFram._CMachineDictionary[_CurrentTcp._machineName];
+                        CMachine currentMachine = gRoboxFram._CMachineDictionary[_CurrentTcp._machineName];
                         Transformation newtransformation = _CurrentTcp.Transformation;
 
                         // The new stack point is taken from the tool frame's local Transformation,
                         // not its world pose, and is passed with 0 as the command's numeric
                         // argument.
-                        AddStackCommand cmd = new AddStackCommand(gVelvemexFram,currentMachine.NAME, 0,newtransformation);                    
+                        AddStackCommand cmd = new AddStackCommand(gRoboxFram,currentMachine.NAME, 0,newtransformation);                    
                     }
                 }
                 private void TranslateCurrentStack()
@@ -266,10 +259,10 @@ namespace ER_Factory
                         // A stack point belongs either to a machine, found by its machine name, or
                         // to its owning block. Only AGV owners are handled; any other owner type
                         // is ignored.
-                        if (gVelvemexFram._CMachineDictionary.ContainsKey(_CurrentStack._MachineName))
+                        if (gRoboxFram._CMachineDictionary.ContainsKey(_CurrentStack._MachineName))
                         {
                             //machine
-                            CMachine machine = gVelvemexFram._CMachineDictionary[_CurrentStack._MachineName];
+                            CMachine machine = gRoboxFram._CMachineDictionary[_CurrentStack._MachineName];
                             machine.TranslateStackPoint(_CurrentStack);
                         }
                         else if (_CurrentStack._OwnedBlock != null)
@@ -294,10 +287,10 @@ namespace ER_Factory
                             // Machine stack points go through a command, while AGV stack points
                             // are removed by id directly and the AGV tree nodes are then rebuilt
                             // by hand.
-                            if (gVelvemexFram._CMachineDictionary.ContainsKey(_CurrentStack._MachineName))
+                            if (gRoboxFram._CMachineDictionary.ContainsKey(_CurrentStack._MachineName))
                             {
-                                CMachine _currentMachine = gVelvemexFram._CMachineDictionary[_CurrentStack._MachineName];
-                                RemoveStackCommand cmd = new RemoveStackCommand(gVelvemexFram, _currentMachine.NAME, _CurrentStack);
+                                CMachine _currentMachine = gRoboxFram._CMachineDictionary[_CurrentStack._MachineName];
+                                RemoveStackCommand cmd = new RemoveStackCommand(gRoboxFram, _currentMachine.NAME, _CurrentStack);
                             }
                             else if (_CurrentStack._OwnedBlock != null)
                             {
@@ -322,7 +315,7 @@ namespace ER_Factory
                     {
                         Transformation Fathertransformation = new Identity();
 
-                        gVelvemexFram.viewportLayout1.Entities.SetCurrent(null);
+                        gRoboxFram.viewportLayout1.Entities.SetCurrent(null);
                         // The father transform is taken only when the machine has both a father
                         // axis and a father stack block. If either is missing, the base frame is
                         // placed from the machine block alone.
@@ -330,13 +323,13 @@ namespace ER_Factory
                         {
                             foreach (BlockReference br in _CurrentMachine._FatherAxis._Br_Hierarchy)
                             {
-                                gVelvemexFram.viewportLayout1.Entities.SetCurrent(br);
-                                gVelvemexFram.viewportLayout1.Invalidate(); 
+                                gRoboxFram.viewportLayout1.Entities.SetCurrent(br);
+                                gRoboxFram.viewportLayout1.Invalidate(); 
                             }
                             Fathertransformation.Matrix = _CurrentMachine._FatherAxis.WORLD_TRANSFORMATION.Matrix;
                         }
-                        gVelvemexFram.viewportLayout1.Entities.SetCurrent(_CurrentMachine._br);
-                        gVelvemexFram.viewportLayout1.Invalidate();    
+                        gRoboxFram.viewportLayout1.Entities.SetCurrent(_CurrentMachine._br);
+                        gRoboxFram.viewportLayout1.Invalidate();    
 
                         Transformation newtransformation = null;
                         newtransformation = _CurrentMachine._BaseFrame.Transformation;
@@ -348,26 +341,26 @@ namespace ER_Factory
                         _CurrentMachine._BaseFrame.Visible = true; 
                         _CurrentMachine._BaseFrame.Selected = true;
                         BlockReference TageBlockReference = _CurrentMachine._BaseFrame;
-                        gVelvemexFram._ListObjectManipulator_Br.Clear();
-                        gVelvemexFram._ListOldTMovedObjectransformation.Clear();
-                        gVelvemexFram._ListObjectManipulator_Br.Add(TageBlockReference);
+                        gRoboxFram._ListObjectManipulator_Br.Clear();
+                        gRoboxFram._ListOldTMovedObjectransformation.Clear();
+                        gRoboxFram._ListObjectManipulator_Br.Add(TageBlockReference);
                         Transformation OldTransformation = new Transformation();
                         OldTransformation.Matrix = TageBlockReference.Transformation.Matrix;
-                        gVelvemexFram._ListOldTMovedObjectransformation.Add(OldTransformation);
+                        gRoboxFram._ListOldTMovedObjectransformation.Add(OldTransformation);
 
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.TranslateZ.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.TranslateY.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.TranslateX.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.RotateX.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.RotateY.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.RotateZ.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.Translate.Selectable = true;
-                        gVelvemexFram.viewportLayout1.ObjectManipulator.Enable(newtransformation, false);
+                        gRoboxFram.viewportLayout1.ObjectManipulator.TranslateZ.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.TranslateY.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.TranslateX.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.RotateX.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.RotateY.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.RotateZ.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.Translate.Selectable = true;
+                        gRoboxFram.viewportLayout1.ObjectManipulator.Enable(newtransformation, false);
 
-                        gVelvemexFram._Manipulatefrm._SelectedBlockRefernce = TageBlockReference;
-                        gVelvemexFram._Manipulatefrm.Text = Properties.Resources.Translate_Label + TageBlockReference.ToString();
-                        gVelvemexFram._Manipulatefrm.StartShowData(gVelvemexFram.viewportLayout1.ObjectManipulator.Transformation);
-                        gVelvemexFram._Editing = true;
+                        gRoboxFram._Manipulatefrm._SelectedBlockRefernce = TageBlockReference;
+                        gRoboxFram._Manipulatefrm.Text = Properties.Resources.Translate_Label + TageBlockReference.ToString();
+                        gRoboxFram._Manipulatefrm.StartShowData(gRoboxFram.viewportLayout1.ObjectManipulator.Transformation);
+                        gRoboxFram._Editing = true;
                     }
                 }
             #endregion
@@ -399,7 +392,7 @@ namespace ER_Factory
                                 _Machine_JogFrm.UpdateJogMachineFrm(_CurrentMachine);
                                 viewportLayout1.ObjectManipulator.Cancel();
                                 ShowTcpDragCoordinate(_CurrentMachine, _brManipulator);
-                                _MouseState._MouseState = Mouse_Status.MouseState.Dragging_Machine;
+                                _MouseState._MouseState = MouseState.Dragging_Machine;
                                 ActionMode("none");
                             }
                             else
@@ -416,7 +409,7 @@ namespace ER_Factory
                             // has it unchecked.
                             MotionPage_CheckItem_Jog.Checked = false;
                             viewportLayout1.ObjectManipulator.Cancel();
-                            _MouseState._MouseState = Mouse_Status.MouseState.Nothing;
+                            _MouseState._MouseState = MouseState.Nothing;
                             _Machine_JogFrm.Hide();
                             ActionMode("select");
                         }
@@ -482,13 +475,13 @@ namespace ER_Factory
                             _Machine_JogFrm.UpdateJogMachineFrm(_CurrentMachine);
                             viewportLayout1.ObjectManipulator.Cancel();
                             ShowTcpDragCoordinate(_CurrentMachine, _brManipulator);
-                            _MouseState._MouseState = Mouse_Status.MouseState.Dragging_Machine;
+                            _MouseState._MouseState = MouseState.Dragging_Machine;
                         }
                     }
                     else
                     {
                         viewportLayout1.ObjectManipulator.Cancel();
-                        _MouseState._MouseState = Mouse_Status.MouseState.Nothing;
+                        _MouseState._MouseState = MouseState.Nothing;
                         _Machine_JogFrm.Hide();
                     }
                     Set_MouseStateButtons();
@@ -518,14 +511,14 @@ namespace ER_Factory
                     {
                         if (_CurrentTagGroup!=null)
                         {
-                            ClearTagGroupCommand cmd = new ClearTagGroupCommand(gVelvemexFram, _CurrentTagGroup);
+                            ClearTagGroupCommand cmd = new ClearTagGroupCommand(gRoboxFram, _CurrentTagGroup);
                         }
                     }
                     private void MenuRenameTagsOf_TagGroup()
                     {
                         if (_CurrentTagGroup!=null)
                         {
-                            RenameTagNamesOfTagGroupCommand cmd = new RenameTagNamesOfTagGroupCommand(gVelvemexFram, _CurrentTagGroup);
+                            RenameTagNamesOfTagGroupCommand cmd = new RenameTagNamesOfTagGroupCommand(gRoboxFram, _CurrentTagGroup);
                         }
                     }
                     private void MenuRepositionTagsOf_TagGroup()
@@ -548,12 +541,12 @@ namespace ER_Factory
                                 // started from, which gives the dragged world pose. For example, a
                                 // pure move of +100 in X from a start at X=50 gives a world X of
                                 // 150.
-                                transformation = gVelvemexFram.viewportLayout1.ObjectManipulator.Transformation * gVelvemexFram.viewportLayout1.ObjectManipulator.InitialTransformation;
+                                transformation = gRoboxFram.viewportLayout1.ObjectManipulator.Transformation * gRoboxFram.viewportLayout1.ObjectManipulator.InitialTransformation;
                                 // SetTagWorldPosition turns the world pose into the new father
                                 // transform. The command object, not this method, is what records
                                 // and applies the change.
                                 Transformation newFatherTransfromation = _CurrentTag.SetTagWorldPosition(transformation);
-                                ModifyTagCommand cmd = new ModifyTagCommand(gVelvemexFram, _CurrentTag, newFatherTransfromation);                   
+                                ModifyTagCommand cmd = new ModifyTagCommand(gRoboxFram, _CurrentTag, newFatherTransfromation);                   
                             }
                         }
                     }
@@ -561,7 +554,7 @@ namespace ER_Factory
                     {
                         if (tagGroup != null)
                         {
-                            RemoveTagGroupCommand cmd = new RemoveTagGroupCommand(gVelvemexFram, tagGroup);
+                            RemoveTagGroupCommand cmd = new RemoveTagGroupCommand(gRoboxFram, tagGroup);
                         }
                     }
 
@@ -581,15 +574,15 @@ namespace ER_Factory
                 _WorldNodeRoot.Nodes.Add(_UserCoorRootNode);
                     _UserCoorRootNode.Name =Properties.Resources.UserCoor;
                 _WorldNodeRoot.Nodes.Add(_TagRootNode);
-                    _TagRootNode.Name =Properties.Resources.Tag;
+                    _TagRootNode.Name =Properties.Resources.Resource_Tag;
                 _WorldNodeRoot.Nodes.Add(_PiecesRootNode);
-                    _PiecesRootNode.Name =Properties.Resources.Resource_piece;
+                    _PiecesRootNode.Name =Properties.Resources.Resource_Piece;
                 _WorldNodeRoot.Nodes.Add(_ConveyorsRootNode);
                     _ConveyorsRootNode.Name = Properties.Resources.Resource_Conveyor;
                 _WorldNodeRoot.Nodes.Add(_AGVResourceRootNode);
-                    _AGVResourceRootNode.Name = Properties.Resources.Resource_Agv;
+                    _AGVResourceRootNode.Name = Properties.Resources.Resource_AGV;
                 _WorldNodeRoot.Nodes.Add(_BuffersRootNode);
-                    _BuffersRootNode.Name =Properties.Resources.Resource_buffer;
+                    _BuffersRootNode.Name =Properties.Resources.Resource_Buffer;
                 _WorldNodeRoot.Nodes.Add(_AccessoriesRootNode);
                     _AccessoriesRootNode.Name =Properties.Resources.Resource_accessory;
                 _WorldNodeRoot.Nodes.Add(_FencesRootNode);
@@ -617,7 +610,7 @@ namespace ER_Factory
                 _TagRootNode.Tag = new TreenodeTag ("Tags",null,null,_TagRootNode.ImageIndex);
 
                 _UserCoorRootNode.Tag = new TreenodeTag ("UserCoor",null,null,_UserCoorRootNode.ImageIndex);
-                _MouseState._MouseState = Mouse_Status.MouseState.Nothing;
+                _MouseState._MouseState = MouseState.Nothing;
             }
             /// <summary>
             /// The path runs from the node up to the root, separated by " / ". For example, a node

@@ -1038,7 +1038,7 @@ namespace ER_Factory
                         // A hit on the C-axis dummy returns that marker's pose relative to the
                         // piece, composed with the piece's own transform. bZ_Vector tells the
                         // caller that this is a marker orientation.
-                        if(blkRef.BlockName == Command_Project.Command_CAxis_dummy6)
+                        if(blkRef.BlockName == Command_Project.Command_CAxis.dummy6)
                         {
                             devDept.Geometry.Transformation transMatrix_return = MillFrm._Piece._br.Transformation * blkRef.Transformation;
 

@@ -9,7 +9,6 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
-using devDept.Serialization;
 using System.Runtime.CompilerServices;
 using RobotMath;
 using Command_Project.Command;
@@ -22,18 +21,14 @@ using AGV_Project;
 using Accessory_Project;
 using Picture_Project;
 using Light_Project;
-using dotnet4.ModBusTCPServer;
 using Part;
-using Buffer;
 using KanBan_Project;
 using CMachine_part;
 using CMachine_Controller;
 
 using Command_Project;
 
-using ER_SCADA;
 
-using CamCtrl;
 using ER_Solid;
 using CAM_Mill;
 
@@ -522,7 +517,7 @@ namespace ER_Factory
                 viewportLayout1.Invalidate();
                 UpdateBoundingBox();
                 viewportLayout1.Entities.Regen();
-                ActionMode(actionType.None);
+                ActionMode("None");
             }
             catch (Exception EError)
             {

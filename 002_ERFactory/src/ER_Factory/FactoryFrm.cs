@@ -172,7 +172,7 @@ namespace ER_Factory {
             Region rect01 = new RectangularRegion(-50 , -10 , 100 , 20);
             Region rect02 = new RectangularRegion(-10 , -50 , 20 , 100);
 
-            Region[] regionArray = Region.Union(rect01 , rect02);
+            Region[] regionArray = devDept.Eyeshot.Entities.Region.Union(rect01 , rect02);
 
             Region CartesianRegion = regionArray[0];
 

@@ -7,9 +7,9 @@ namespace ER_Factory
     /// </summary>
     public class Mouse_Status
     {
-        public Coordinate.MouseState _MouseState;
+        public MouseState _MouseState;
         public MouseClickNum _MouseClickedNum;
-        public Coordinate.PointFromClick _PointFromClick;
+        public PointFromClick _PointFromClick;
 
 
 

@@ -10,7 +10,6 @@ using RobotMath;
 using OpenGL;
 using Tag_Project;
 using Tag_Project.Tag;
-using ER_SCADA;
 
 using Part;
 

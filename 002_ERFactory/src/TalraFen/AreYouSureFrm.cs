@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace TalraFen
+namespace ER_Factory
 {
     public class AreYouSureFrm : FrmBase.frmBase
     {
@@ -107,7 +107,7 @@ namespace TalraFen
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = global::TalraFen.Properties.Resources.exclamation_48px;
+            this.pictureBox1.Image = global::ER_Factory.Properties.Resources.exclamation_48px;
             this.pictureBox1.Location = new System.Drawing.Point(50, 39);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(41, 38);

@@ -2,7 +2,7 @@ using System.Security.Permissions;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraEditors;
 
-namespace TalraFen
+namespace ER_Factory
 {
     /// <summary>
     /// Descriptor for an extension module. Fields without an initializer start as null, not empty

@@ -5,30 +5,25 @@ using System.IO;
 using System.Windows.Forms;
 
 using devDept.Eyeshot;
-using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using devDept.Graphics;
 
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 
 using Command_Project;
-using Command_Project.Base;
 
-using Project_Robot;
 
 using Coordinate;
 using Part;
 using UIControl;
 
 using Entity = devDept.Eyeshot.Entities.Entity;
-using Path = devDept.Eyeshot.Entities.Path;
 
-namespace TalraFen
+namespace ER_Factory
 {
     public partial class FactoryFrm : RibbonForm
     {
@@ -291,9 +286,9 @@ namespace TalraFen
             }
             else
             {
-                if (UIControl._MouseState._MouseState == Command_Project.Base.MouseState.New_Tag)
+                if (_MouseState._MouseState == MouseState.New_Tag)
                 {
-                    UIControl._MouseState._MouseState = Command_Project.Base.MouseState.Nothing;
+                    _MouseState._MouseState = MouseState.Nothing;
 
                     // The target tag group and the prompt text are cleared together with the mouse
                     // state, so the next insertion starts with nothing left over.
@@ -490,7 +485,7 @@ namespace TalraFen
             catch (Exception ex)
             {
                 AreYouSureFrm frm = new AreYouSureFrm( true );
-                frm.Content = TalraFen.Properties.Resources.Error_StartProcess + ex.Message;
+                frm.Content = ER_Factory.Properties.Resources.Error_StartProcess + ex.Message;
                 frm.ShowDialog();
             }
             return false;
@@ -516,7 +511,7 @@ namespace TalraFen
             catch ( Exception )
             {
                 AreYouSureFrm frm = new AreYouSureFrm( true );
-                frm.Content = ExePath + TalraFen.Properties.Resources.Not_Existed;
+                frm.Content = ExePath + ER_Factory.Properties.Resources.Not_Existed;
                 frm.ShowDialog();
             }
         }
@@ -555,7 +550,7 @@ namespace TalraFen
         {
             // This feature only shows the edition notice and does nothing else.
             AreYouSureFrm sureFrm = new AreYouSureFrm(true);
-            sureFrm.Content = TalraFen.Properties.Resources.Edition_Requirement;
+            sureFrm.Content = ER_Factory.Properties.Resources.Edition_Requirement;
             sureFrm.ShowDialog();
             return;
         }
@@ -563,7 +558,7 @@ namespace TalraFen
         private void CADCAMPage_RobotMoveCameraData_ItemClick( object sender, ItemClickEventArgs e )
         {
             AreYouSureFrm sureFrm = new AreYouSureFrm(true);
-            sureFrm.Content = TalraFen.Properties.Resources.Edition_Requirement;
+            sureFrm.Content = ER_Factory.Properties.Resources.Edition_Requirement;
             sureFrm.ShowDialog();
             return;
         }
@@ -592,7 +587,7 @@ namespace TalraFen
         {
             // The command is created at the forecast track point's current transformation. Its
             // constructor alone does the work, since the instance is never kept.
-            Command.AddUserCoorCommand com = new Command.AddUserCoorCommand(gRoboxFram, gRoboxFram._TrackPt_Forecast.Transformation);
+            Command_Project.Command.AddUserCoorCommand com = new Command_Project.Command.AddUserCoorCommand(gRoboxFram, gRoboxFram._TrackPt_Forecast.Transformation);
         }
 
         private void deleteUserCoor_Click( object sender, EventArgs e )
@@ -603,7 +598,7 @@ namespace TalraFen
             {
                 List<devDept.Eyeshot.Entities.BlockReference> list = new List<devDept.Eyeshot.Entities.BlockReference>();
                 list.Add(_Current_UserCoor);
-                Command.RemoveUserCoorCommand com = new Command.RemoveUserCoorCommand(gRoboxFram, list);
+                Command_Project.Command.RemoveUserCoorCommand com = new Command_Project.Command.RemoveUserCoorCommand(gRoboxFram, list);
             }                                     
         }
 
@@ -685,11 +680,11 @@ namespace TalraFen
             // before.
             if (MotionPage_HumanTargetPosition.Checked)
             {
-                _MouseState._MouseState = Command_Project.Base.MouseState.Worker_Target;
+                _MouseState._MouseState = MouseState.Worker_Target;
             }
             else
             {
-                _MouseState._MouseState = Command_Project.Base.MouseState.Nothing;
+                _MouseState._MouseState = MouseState.Nothing;
             }
         }
 
@@ -715,7 +710,7 @@ namespace TalraFen
             catch (Exception)
             {
                 AreYouSureFrm frm = new AreYouSureFrm(true);
-                frm.Content = ExePath + TalraFen.Properties.Resources.Not_Existed;
+                frm.Content = ExePath + ER_Factory.Properties.Resources.Not_Existed;
                 frm.ShowDialog();
             }
         }

@@ -9,14 +9,11 @@ using devDept;
 using devDept.Geometry;
 using devDept.Graphics;
 using blk = devDept.Eyeshot.Block;
-using Matrix = devDept.Geometry.Matrix4D;
 using CMachine_part;
-using static CommandStructure.Main_Command;
 using static PNF_Project.PNF_Path_System;
-using Tag_Command_static;
 using System.Security.Cryptography;
 
-namespace TalraFen
+namespace ER_Factory
 {
     public partial class FactoryFrm
     {

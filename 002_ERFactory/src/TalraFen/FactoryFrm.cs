@@ -7,7 +7,7 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using Part;
-namespace TalraFen
+namespace ER_Factory
 {
     public partial class FactoryFrm : DevExpress.XtraBars.Ribbon.RibbonForm
     {
@@ -478,9 +478,9 @@ namespace TalraFen
 		    {
 				Tag_Project.Tag.Tag tag = (Tag_Project.Tag.Tag) obj;
 			    string groupname = tag._groupname;
-			    if (gVelvemexFram._TagGroupDictionary.ContainsKey(groupname))
+			    if (gRoboxFram._TagGroupDictionary.ContainsKey(groupname))
 			    {
-				    Tag_Project.Tag.TagGroup taggroup = gVelvemexFram._TagGroupDictionary[groupname];
+				    Tag_Project.Tag.TagGroup taggroup = gRoboxFram._TagGroupDictionary[groupname];
 				    List<int> listTagID = new List<int>();
 				    foreach (string tagname in listTagName)
 				    {
@@ -495,7 +495,7 @@ namespace TalraFen
 				    }
 					// The command receives both the names and their indices in the group's
 					// _ListTag.
-					Command_Project.Command.RemoveTaglistCommand cmd = new Command_Project.Command.RemoveTaglistCommand(gVelvemexFram, taggroup, listTagName, listTagID);
+					Command_Project.Command.RemoveTaglistCommand cmd = new Command_Project.Command.RemoveTaglistCommand(gRoboxFram, taggroup, listTagName, listTagID);
 				}
 			}
 		}

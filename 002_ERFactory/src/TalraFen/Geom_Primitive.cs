@@ -3,7 +3,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System;
 
-namespace TalraFen
+namespace ER_Factory
 {
     [Serializable]
     public class Geom_Primitive : Block
@@ -45,7 +45,7 @@ namespace TalraFen
         public double _TorusMajorRadius;
         public double _TorusMinorRadius;
 
-        public Geom_PrimitiveBr BlockReference;
+        public Geom_PrimitiveBr _br;
 
         public System.Drawing.Color _Color;
 
@@ -55,6 +55,54 @@ namespace TalraFen
         public bool _bShow;
 
         public Solid3D _Solid3D;
+
+        /// <summary>
+        /// Stores the name, colour, type and all sizes, then builds the solid of that type.
+        /// </summary>
+        public Geom_Primitive(string name, ViewportLayout viewport, System.Drawing.Color color, Geom_PrimitiveType primitiveType,
+            double boxLength, double boxWidth, double boxHeight, double coneBaseRadius, double coneTopRadius, double coneHeight,
+            double cylinderRadius, double cylinderHeight, double sphereRadius, double torusMajorRadius, double torusMinorRadius)
+        {
+            _name = name;
+            Viewport = viewport;
+            _Color = color;
+            _PrimitiveType = primitiveType;
+            _BoxLength = boxLength;
+            _BoxWidth = boxWidth;
+            _BoxHeight = boxHeight;
+            _ConeBaseRadius = coneBaseRadius;
+            _ConeTopRadius = coneTopRadius;
+            _ConeHeight = coneHeight;
+            _CylinderRadius = cylinderRadius;
+            _CylinderHeight = cylinderHeight;
+            _SphereRadius = sphereRadius;
+            _TorusMajorRadius = torusMajorRadius;
+            _TorusMinorRadius = torusMinorRadius;
+            Create_Primitive();
+        }
+
+        /// <summary>
+        /// Reads back what GetObjectData writes; the block's own entities are not stored, so the
+        /// solid is rebuilt from these values by the new primitive that the loader creates.
+        /// </summary>
+        protected Geom_Primitive(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            _name = info.GetString("_name");
+            _BoxLength = info.GetDouble("_BoxLength");
+            _BoxWidth = info.GetDouble("_BoxWidth");
+            _BoxHeight = info.GetDouble("_BoxHeight");
+            _ConeBaseRadius = info.GetDouble("_ConeBaseRadius");
+            _ConeTopRadius = info.GetDouble("_ConeTopRadius");
+            _ConeHeight = info.GetDouble("_ConeHeight");
+            _CylinderRadius = info.GetDouble("_CylinderRadius");
+            _CylinderHeight = info.GetDouble("_CylinderHeight");
+            _SphereRadius = info.GetDouble("_SphereRadius");
+            _TorusMajorRadius = info.GetDouble("_TorusMajorRadius");
+            _TorusMinorRadius = info.GetDouble("_TorusMinorRadius");
+            _PrimitiveType = (Geom_PrimitiveType)info.GetValue("_PrimitiveType", typeof(Geom_PrimitiveType));
+            _br = (Geom_PrimitiveBr)info.GetValue("_br", typeof(Geom_PrimitiveBr));
+            _Color = (System.Drawing.Color)info.GetValue("_Color", typeof(System.Drawing.Color));
+        }
 
         /// <summary>
         /// _bShow and _Solid3D are not written here; Create_Primitive can rebuild the solid from
@@ -75,7 +123,7 @@ namespace TalraFen
             info.AddValue("_TorusMajorRadius", _TorusMajorRadius);
             info.AddValue("_TorusMinorRadius", _TorusMinorRadius);
             info.AddValue("_PrimitiveType", _PrimitiveType);
-            info.AddValue("_br", BlockReference);
+            info.AddValue("_br", _br);
             info.AddValue("_Color", _Color);
         }
 

@@ -4,7 +4,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System;
 
-namespace TalraFen
+namespace ER_Factory
 {
     /// <summary>
     /// Reference that places a Geom_Primitive block in the scene; _primitive is not restored by the

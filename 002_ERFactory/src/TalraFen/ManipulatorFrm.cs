@@ -15,7 +15,7 @@ using CAxis;
 using DevExpress.XtraEditors.Controls;
 using devDept.Eyeshot;
 
-namespace TalraFen
+namespace ER_Factory
 {
     public class ManipulatorFrm : FrmBase.frmBase
     {
@@ -423,7 +423,7 @@ namespace TalraFen
             if (list_Com_i.Count < 2)
             {
                 AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                areYouSureFrm1.Content = TalraFen.Properties.Resources.Two_Compass_NeedVisible;
+                areYouSureFrm1.Content = ER_Factory.Properties.Resources.Two_Compass_NeedVisible;
                 areYouSureFrm1.ShowDialog();
                 return;
 
@@ -469,7 +469,7 @@ namespace TalraFen
                 if (list_Com_i.Count < 3)
                 {
                     AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                    areYouSureFrm1.Content = TalraFen.Properties.Resources.Three_Compass_NeedVisible;
+                    areYouSureFrm1.Content = ER_Factory.Properties.Resources.Three_Compass_NeedVisible;
                     areYouSureFrm1.ShowDialog();
                     return;
                 }
@@ -492,7 +492,7 @@ namespace TalraFen
                 if (pt1.Equals(pt2) || pt1.Equals(pt3) || pt3.Equals(pt2))
                 {
                     AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                    areYouSureFrm1.Content = TalraFen.Properties.Resources.Two_Point_Same;
+                    areYouSureFrm1.Content = ER_Factory.Properties.Resources.Two_Point_Same;
                     areYouSureFrm1.ShowDialog();
                     return;
                 }
@@ -505,7 +505,7 @@ namespace TalraFen
                 if (Vector3D.AreCoincident(v1, v2) || Vector3D.AreOpposite(v1, v2))
                 {
                     AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                    areYouSureFrm1.Content = TalraFen.Properties.Resources.Three_Point_OnLine;
+                    areYouSureFrm1.Content = ER_Factory.Properties.Resources.Three_Point_OnLine;
                     areYouSureFrm1.ShowDialog();
                     return;
                 }
@@ -569,7 +569,7 @@ namespace TalraFen
             if (list_Com_i.Count < 2)
             {
                 AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                areYouSureFrm1.Content = TalraFen.Properties.Resources.Two_Compass_NeedVisible;
+                areYouSureFrm1.Content = ER_Factory.Properties.Resources.Two_Compass_NeedVisible;
                 areYouSureFrm1.ShowDialog();
                 return;
 
@@ -650,7 +650,7 @@ namespace TalraFen
             if (list_Com_i.Count < 3)
             {
                 AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                areYouSureFrm1.Content = TalraFen.Properties.Resources.Three_Compass_NeedVisible;
+                areYouSureFrm1.Content = ER_Factory.Properties.Resources.Three_Compass_NeedVisible;
                 areYouSureFrm1.ShowDialog();
                 return;
             }
@@ -673,7 +673,7 @@ namespace TalraFen
                 if (pt1.Equals(pt2) || pt1.Equals(pt3) || pt3.Equals(pt2))
                 {
                     AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                    areYouSureFrm1.Content = TalraFen.Properties.Resources.Two_Point_Same;
+                    areYouSureFrm1.Content = ER_Factory.Properties.Resources.Two_Point_Same;
                     areYouSureFrm1.ShowDialog();
                     return;
                 }
@@ -684,7 +684,7 @@ namespace TalraFen
                 if (Vector3D.AreCoincident(v1, v2) || Vector3D.AreOpposite(v1, v2))
                 {
                     AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                    areYouSureFrm1.Content = TalraFen.Properties.Resources.Three_Point_OnLine;
+                    areYouSureFrm1.Content = ER_Factory.Properties.Resources.Three_Point_OnLine;
                     areYouSureFrm1.ShowDialog();
                     return;
                 }
@@ -769,7 +769,7 @@ namespace TalraFen
             else
             {
                 AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                areYouSureFrm1.Content = TalraFen.Properties.Resources.Display_Manipolator;
+                areYouSureFrm1.Content = ER_Factory.Properties.Resources.Display_Manipolator;
                 areYouSureFrm1.ShowDialog();
             }
         }
@@ -796,7 +796,7 @@ namespace TalraFen
             if (list_Com_i.Count < 2)
             {
                 AreYouSureFrm areYouSureFrm1 = new AreYouSureFrm(true);
-                areYouSureFrm1.Content = TalraFen.Properties.Resources.Two_Compass_NeedVisible;
+                areYouSureFrm1.Content = ER_Factory.Properties.Resources.Two_Compass_NeedVisible;
                 areYouSureFrm1.ShowDialog();
                 return;
 

@@ -1,7 +1,7 @@
 using DevExpress.Utils;
 using DevExpress.XtraNavBar;
 
-namespace TalraFen
+namespace ER_Factory
 {
     /// <summary>
     /// Holds one caption in English, Simplified and Traditional Chinese, stored exactly as passed.

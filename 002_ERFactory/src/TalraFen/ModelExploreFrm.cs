@@ -8,7 +8,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using DevExpress.XtraEditors;
 
-namespace TalraFen
+namespace ER_Factory
 {
     /// <summary>
     /// Model picker. The caller sets _dirtionary before showing the form. On OK, _modelName holds

@@ -7,7 +7,7 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars;
 using DevExpress.XtraNavBar;
 
-namespace TalraFen
+namespace ER_Factory
 {
     /// <summary>
     /// Applies localized .resx values to a form and its parts, matching each by its Name.

@@ -2,7 +2,7 @@ using DevExpress.XtraNavBar;
 using System;
 using System.ComponentModel;
 
-namespace TalraFen
+namespace ER_Factory
 {
     /// <summary>
     /// Keeps its own expanded state. ExpandChanging handlers can veto a change, and CanExpand false

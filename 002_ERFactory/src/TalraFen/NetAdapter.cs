@@ -3,7 +3,7 @@ using System;
 using System.Management;
 using System.Net.NetworkInformation;
 
-namespace TalraFen
+namespace ER_Factory
 {
     class NetAdapter
     {

@@ -2,7 +2,7 @@ using System;
 using System.Security.Principal;
 using System.Windows.Forms;
 
-namespace TalraFen
+namespace ER_Factory
 {
     static class Program
     {

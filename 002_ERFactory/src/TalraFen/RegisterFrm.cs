@@ -2,9 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Basic;
 
-namespace TalraFen
+namespace ER_Factory
 {
     /// <summary>
     /// Dialog that shows a machine code for registration; Continue only closes it.

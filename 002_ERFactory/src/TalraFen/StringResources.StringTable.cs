@@ -17,7 +17,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Tag_Project.Tag;
-namespace TalraFen
+namespace ER_Factory
 {
 	public partial class FactoryFrm : RibbonForm
 	{
@@ -41,13 +41,13 @@ namespace TalraFen
 						}
 						this._TrackPt_Forecast.Selected = false;
 					}
-					if (this._CurrentMachine != null && this._MouseState._MouseState == MouseState.Worker_Target)
+					if (this._CurrentMachine != null && _MouseState._MouseState == MouseState.Worker_Target)
 					{
 						// Robot workcells, cartoon, pellet-feed and buffer machines do not move to
 						// tags; every other machine type does.
 						if (this._CurrentMachine._machineType != CMachine.MachineType.RoboWorkcell && this._CurrentMachine._machineType != CMachine.MachineType.VarietyCartoonMachine && this._CurrentMachine._machineType != CMachine.MachineType.PelletFeedMachine && this._CurrentMachine._machineType != CMachine.MachineType.BufferMachine)
 						{
-							foreach (TagGroup tagGroup in this.gRoboxFram._TagGroupDictionary.Values)
+							foreach (TagGroup tagGroup in gRoboxFram._TagGroupDictionary.Values)
 							{
 								if (tagGroup._bShowed)
 								{
@@ -85,7 +85,7 @@ namespace TalraFen
 						else if (this._CurrentMachine._machineType == CMachine.MachineType.BufferMachine && !this._CurrentMachine._bRunning)
 						{
 							Point3D planePoint = new Point3D();
-							bool hit = this.viewportLayout1.ScreenToPlane(mouseEventArgs.Location, Plane.XY, ref planePoint);
+							bool hit = this.viewportLayout1.ScreenToPlane(mouseEventArgs.Location, Plane.XY, out planePoint);
 							if (hit)
 							{
 								Point3D machinePosition = new Point3D(((BlockReference)this._CurrentMachine._br).Transformation.Matrix[0, 3], ((BlockReference)this._CurrentMachine._br).Transformation.Matrix[1, 3], ((BlockReference)this._CurrentMachine._br).Transformation.Matrix[2, 3]);
@@ -146,7 +146,7 @@ namespace TalraFen
 							break;
 						}
 					}
-					foreach (CPiece piece in this.gRoboxFram._CPieceDictionary.Values)
+					foreach (CPiece piece in gRoboxFram._CPieceDictionary.Values)
 					{
 						if (piece._br.Selected)
 						{
@@ -169,7 +169,7 @@ namespace TalraFen
 							break;
 						}
 					}
-					foreach (Fence fence in this.gRoboxFram._FenceDictionary.Values)
+					foreach (Fence fence in gRoboxFram._FenceDictionary.Values)
 					{
 						if (fence._br.Selected)
 						{
@@ -192,7 +192,7 @@ namespace TalraFen
 							break;
 						}
 					}
-					foreach (Buffer_Project.Buffer buffer in this.gRoboxFram._BufferDictionary.Values)
+					foreach (Buffer_Project.Buffer buffer in gRoboxFram._BufferDictionary.Values)
 					{
 						if (buffer._br.Selected)
 						{
@@ -215,7 +215,7 @@ namespace TalraFen
 							break;
 						}
 					}
-					foreach (Accessory accessory in this.gRoboxFram._AccessoryDictionary.Values)
+					foreach (Accessory accessory in gRoboxFram._AccessoryDictionary.Values)
 					{
 						if (accessory._br.Selected)
 						{
@@ -238,7 +238,7 @@ namespace TalraFen
 							break;
 						}
 					}
-					foreach (Conveyor conveyor in this.gRoboxFram._ConveyorDictionary.Values)
+					foreach (Conveyor conveyor in gRoboxFram._ConveyorDictionary.Values)
 					{
 						if (conveyor._br.Selected)
 						{
@@ -261,7 +261,7 @@ namespace TalraFen
 							break;
 						}
 					}
-					foreach (DrawLight light in this.gRoboxFram._LightDictionary.Values)
+					foreach (DrawLight light in gRoboxFram._LightDictionary.Values)
 					{
 						// Lights are matched through their light block reference, not a _br field.
 						if (light._LightBr.Selected)
@@ -285,7 +285,7 @@ namespace TalraFen
 							break;
 						}
 					}
-					foreach (Agv_Path_System agvPath in this.gRoboxFram._AGV_PathSystemDictionary.Values)
+					foreach (Agv_Path_System agvPath in gRoboxFram._AGV_PathSystemDictionary.Values)
 					{
 						if (agvPath._br.Selected)
 						{
@@ -308,7 +308,7 @@ namespace TalraFen
 							break;
 						}
 					}
-					foreach (PNF_Path_System pnfPath in this.gRoboxFram._PNF_PathSystemDictionary.Values)
+					foreach (PNF_Path_System pnfPath in gRoboxFram._PNF_PathSystemDictionary.Values)
 					{
 						if (pnfPath._br.Selected)
 						{
@@ -415,7 +415,7 @@ namespace TalraFen
 							BlockReference toolFrame = tagPiece._Tool._ToolFrame_List[tagPiece._TcpId];
 							manipulatorTransform = tagPiece._Tool._Transf_BaseWorld * toolFrame.Transformation;
 						}
-						string dragMode = this.gRoboxFram.MotionPage_DragOBJ.EditValue.ToString();
+						string dragMode = gRoboxFram.MotionPage_DragOBJ.EditValue.ToString();
 						// In target-point drag mode the handle posture goes through
 						// CRobotMath.Init_Posture_Transformation before use.
 						if (dragMode.Equals("目标点拖动"))
@@ -446,10 +446,10 @@ namespace TalraFen
 							// The two lists run in parallel: index i of the old-transformation
 							// list holds the matrix of block i from before the move. The primary
 							// block is always first.
-							this.gRoboxFram._ListObjectManipulator_Br.Clear();
-							this.gRoboxFram._ListOldTMovedObjectransformation.Clear();
-							this.gRoboxFram._ListObjectManipulator_Br.Add(selectedBr);
-							this.gRoboxFram._ListOldTMovedObjectransformation.Add(new Transformation
+							gRoboxFram._ListObjectManipulator_Br.Clear();
+							gRoboxFram._ListOldTMovedObjectransformation.Clear();
+							gRoboxFram._ListObjectManipulator_Br.Add(selectedBr);
+							gRoboxFram._ListOldTMovedObjectransformation.Add(new Transformation
 							{
 								Matrix = selectedBr.Transformation.Matrix
 							});
@@ -462,7 +462,7 @@ namespace TalraFen
 								if (selectedTool.Selected && !object.ReferenceEquals(selectedTool, selectedBr))
 								{
 									list.Add(selectedTool);
-									this.gRoboxFram._ListOldTMovedObjectransformation.Add(new Transformation
+									gRoboxFram._ListOldTMovedObjectransformation.Add(new Transformation
 									{
 										Matrix = selectedTool.Transformation.Matrix
 									});
@@ -473,13 +473,13 @@ namespace TalraFen
 								if (selectedPiece.Selected && !object.ReferenceEquals(selectedPiece, selectedBr))
 								{
 									list.Add(selectedPiece);
-									this.gRoboxFram._ListOldTMovedObjectransformation.Add(new Transformation
+									gRoboxFram._ListOldTMovedObjectransformation.Add(new Transformation
 									{
 										Matrix = selectedPiece.Transformation.Matrix
 									});
 								}
 							}
-							this.gRoboxFram._ListObjectManipulator_Br.AddRange(list);
+							gRoboxFram._ListObjectManipulator_Br.AddRange(list);
 							this.viewportLayout1.ObjectManipulator.TranslateZ.Selectable = true;
 							this.viewportLayout1.ObjectManipulator.TranslateY.Selectable = true;
 							this.viewportLayout1.ObjectManipulator.TranslateX.Selectable = true;
@@ -493,7 +493,7 @@ namespace TalraFen
 							this._Manipulatefrm._SelectedBlockRefernce = selectedBr;
 							this._Manipulatefrm.Text = "选取对象操作：" + selectedBr.ToString();
 							this._Manipulatefrm.StartShowData(this.viewportLayout1.ObjectManipulator.Transformation);
-							this.gRoboxFram._Editing = true;
+							gRoboxFram._Editing = true;
 						}
 					}
 					else
@@ -573,17 +573,17 @@ namespace TalraFen
 			Transformation transformation = null;
 			transformation = br.Transformation;
 			BlockReference blockReference = br;
-			this.gRoboxFram.viewportLayout1.ObjectManipulator.TranslateZ.Selectable = true;
-			this.gRoboxFram.viewportLayout1.ObjectManipulator.TranslateY.Selectable = true;
-			this.gRoboxFram.viewportLayout1.ObjectManipulator.TranslateX.Selectable = true;
-			this.gRoboxFram.viewportLayout1.ObjectManipulator.RotateX.Selectable = true;
-			this.gRoboxFram.viewportLayout1.ObjectManipulator.RotateY.Selectable = true;
-			this.gRoboxFram.viewportLayout1.ObjectManipulator.RotateZ.Selectable = true;
-			this.gRoboxFram.viewportLayout1.ObjectManipulator.Translate.Selectable = true;
-			this.gRoboxFram.viewportLayout1.ObjectManipulator.Enable(transformation, center);
-			this.gRoboxFram._Manipulatefrm._SelectedBlockRefernce = blockReference;
-			this.gRoboxFram._Manipulatefrm.Text = "选取对象操作：" + blockReference.ToString();
-			this.gRoboxFram._Manipulatefrm.StartShowData(this.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation);
+			gRoboxFram.viewportLayout1.ObjectManipulator.TranslateZ.Selectable = true;
+			gRoboxFram.viewportLayout1.ObjectManipulator.TranslateY.Selectable = true;
+			gRoboxFram.viewportLayout1.ObjectManipulator.TranslateX.Selectable = true;
+			gRoboxFram.viewportLayout1.ObjectManipulator.RotateX.Selectable = true;
+			gRoboxFram.viewportLayout1.ObjectManipulator.RotateY.Selectable = true;
+			gRoboxFram.viewportLayout1.ObjectManipulator.RotateZ.Selectable = true;
+			gRoboxFram.viewportLayout1.ObjectManipulator.Translate.Selectable = true;
+			gRoboxFram.viewportLayout1.ObjectManipulator.Enable(transformation, center);
+			gRoboxFram._Manipulatefrm._SelectedBlockRefernce = blockReference;
+			gRoboxFram._Manipulatefrm.Text = "选取对象操作：" + blockReference.ToString();
+			gRoboxFram._Manipulatefrm.StartShowData(gRoboxFram.viewportLayout1.ObjectManipulator.Transformation);
 		}
 	}
 }

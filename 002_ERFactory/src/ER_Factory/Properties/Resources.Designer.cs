@@ -1233,5 +1233,149 @@ namespace ER_Factory.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   查找类似  exported successfully! 的本地化字符串。
+        /// </summary>
+        internal static string Export_Success {
+            get {
+                return ResourceManager.GetString("Export_Success", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Machines 的本地化字符串。
+        /// </summary>
+        internal static string Machine {
+            get {
+                return ResourceManager.GetString("Machine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 UserLibrary\Machine 的本地化字符串。
+        /// </summary>
+        internal static string Machine_File_Path {
+            get {
+                return ResourceManager.GetString("Machine_File_Path", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Aimed TagGroup:  的本地化字符串。
+        /// </summary>
+        internal static string Normal_AimTagGroup_ {
+            get {
+                return ResourceManager.GetString("Normal_AimTagGroup_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 No TagGroup is aimed. 的本地化字符串。
+        /// </summary>
+        internal static string Normal_NotAimTagGroup {
+            get {
+                return ResourceManager.GetString("Normal_NotAimTagGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Please move an object! 的本地化字符串。
+        /// </summary>
+        internal static string Please_Move_A_Object {
+            get {
+                return ResourceManager.GetString("Please_Move_A_Object", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 PNF Systems 的本地化字符串。
+        /// </summary>
+        internal static string Resource_PNFSystem {
+            get {
+                return ResourceManager.GetString("Resource_PNFSystem", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Accessories 的本地化字符串。
+        /// </summary>
+        internal static string Resource_accessory {
+            get {
+                return ResourceManager.GetString("Resource_accessory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Fences 的本地化字符串。
+        /// </summary>
+        internal static string Resource_fence {
+            get {
+                return ResourceManager.GetString("Resource_fence", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Lights 的本地化字符串。
+        /// </summary>
+        internal static string Resource_light {
+            get {
+                return ResourceManager.GetString("Resource_light", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Pictures 的本地化字符串。
+        /// </summary>
+        internal static string Resource_picture {
+            get {
+                return ResourceManager.GetString("Resource_picture", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Translate:  的本地化字符串。
+        /// </summary>
+        internal static string Translate_Label {
+            get {
+                return ResourceManager.GetString("Translate_Label", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似  under path  的本地化字符串。
+        /// </summary>
+        internal static string UnderPath {
+            get {
+                return ResourceManager.GetString("UnderPath", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 UserCoors 的本地化字符串。
+        /// </summary>
+        internal static string UserCoor {
+            get {
+                return ResourceManager.GetString("UserCoor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 World 的本地化字符串。
+        /// </summary>
+        internal static string World {
+            get {
+                return ResourceManager.GetString("World", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 Tags 的本地化字符串。
+        /// </summary>
+        internal static string Resource_Tag {
+            get {
+                return ResourceManager.GetString("Resource_Tag", resourceCulture);
+            }
+        }
     }
 }

@@ -1,4 +1,3 @@
-using DevExpress.XtraBars.Alerter;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

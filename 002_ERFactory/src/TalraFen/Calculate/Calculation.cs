@@ -4,7 +4,7 @@ using devDept.Eyeshot.Entities;
 using System;
 using devDept.Eyeshot;
 
-namespace TalraFen.Calculate
+namespace ER_Factory.Calculate
 {
     public class Calculation
     {

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using Part;
 
-namespace TalraFen.Calibration
+namespace ER_Factory.Calibration
 {
     public class CalibratePositionCommand : Command
     {
@@ -41,13 +41,13 @@ namespace TalraFen.Calibration
             FactoryFrm factoryFrm = (FactoryFrm)_receiver;
             // Regen is needed after changing the matrix so the viewport redraws the moved part.
             _Br.Transformation.Matrix = _PostTransformation.Matrix;
-            FactoryFrm.gVelvemexFram.viewportLayout1.Entities.Regen();
+            FactoryFrm.gRoboxFram.viewportLayout1.Entities.Regen();
 
             //2. Stack
             if (bNew == true)
             {
                 factoryFrm._CommandArray._ListCommand.Add(this);
-                FactoryFrm.gVelvemexFram._CurrentCommand = null;
+                FactoryFrm.gRoboxFram._CurrentCommand = null;
             }
             factoryFrm._CommandArray._CurrentIndex++;
             factoryFrm.Update_UndoRedo_Button();
@@ -58,7 +58,7 @@ namespace TalraFen.Calibration
             //1.Action
             FactoryFrm factoryFrm = (FactoryFrm)_receiver;
             _Br.Transformation.Matrix = _PreTransformation.Matrix;
-            FactoryFrm.gVelvemexFram.viewportLayout1.Entities.Regen();
+            FactoryFrm.gRoboxFram.viewportLayout1.Entities.Regen();
 
             // Undo restores the matrix from before the calibration and steps the index back by
             // one.

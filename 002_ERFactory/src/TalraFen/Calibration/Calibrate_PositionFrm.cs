@@ -6,7 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 using Accessory_Project;
 using AGV_Project;
-using TalraFen.Calculate;
+using ER_Factory.Calculate;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using Buffer_Project;
@@ -16,7 +16,7 @@ using FrmBase;
 using Part;
 using CMachine_part;
 using PNF_Project;
-namespace TalraFen.Calibration
+namespace ER_Factory.Calibration
 {
     public class Calibrate_PositionFrm : frmBase
     {
@@ -1138,7 +1138,7 @@ namespace TalraFen.Calibration
             // 
             // Check_SelCalibrate_P1
             // 
-            this.Check_SelCalibrate_P1.BackgroundImage = global::TalraFen.Properties.Resources._3ArcPnt;
+            this.Check_SelCalibrate_P1.BackgroundImage = global::ER_Factory.Properties.Resources.ThreeArcPoint;
             this.Check_SelCalibrate_P1.ButtonStyle = DevExpress.XtraEditors.Controls.BorderStyles.Default;
             this.Check_SelCalibrate_P1.Location = new System.Drawing.Point(12, 59);
             this.Check_SelCalibrate_P1.Name = "Check_SelCalibrate_P1";

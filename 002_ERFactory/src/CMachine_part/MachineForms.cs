@@ -1,0 +1,185 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace CMachine_part
+{
+    /// <summary>Settings of a tool frame (TCP): its pose in the machine.</summary>
+    public class TcpSettingFrm : Form
+    {
+        public TcpSettingFrm()
+        {
+            Name = "TcpSettingFrm";
+            Text = "TCP Setting";
+            ClientSize = new Size(300, 220);
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+        }
+
+        /// <summary>Shows the tool frame to edit.</summary>
+        public void UpdateTcp(CTcpBr tcp)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>Panel of a human (worker) machine.</summary>
+    public class HumanFrm : Form
+    {
+        public HumanFrm()
+        {
+            Name = "HumanFrm";
+            Text = "Human";
+            ClientSize = new Size(300, 240);
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+        }
+
+        /// <summary>Shows the human machine to drive.</summary>
+        public void UpdateHuman(CMachine machine)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>Monitor of a machine: its joint and TCP values.</summary>
+    public class MonitorFrm : Form
+    {
+        public CMachine _machine;
+
+        public MonitorFrm()
+        {
+            Name = "MonitorFrm";
+            Text = "Monitor";
+            ClientSize = new Size(300, 240);
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+        }
+
+        /// <summary>Shows the values of _machine.</summary>
+        public void UpdateFrm()
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>Language resources of the teach panel.</summary>
+    public class TeachFrm : Form
+    {
+        public TeachFrm()
+        {
+            Name = "TeachFrm";
+            Text = "Teach";
+        }
+    }
+
+    /// <summary>Offline programming: turns a task into a robot program.</summary>
+    public class OlpFrm : Form
+    {
+        public CTask _Task;
+
+        public OlpFrm(CTask task)
+        {
+            _Task = task;
+            Name = "OlpFrm";
+            Text = "OLP " + task._name;
+            ClientSize = new Size(400, 300);
+            Load += new EventHandler(OlpFrm_Load);
+        }
+
+        private void OlpFrm_Load(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>Speed profile dialog: name, linear speed, percent, cycle time and which of them is used.</summary>
+    public class MotionProfileFrm : Form
+    {
+        public TextEdit textEdit_Name;
+        public TextEdit Absolute_Value;
+        public TextEdit Percent_Value;
+        public TextEdit Time_Value;
+        /// <summary>0 = Linear, 1 = Percent, 2 = Cycle.</summary>
+        public ComboBox radioGroup_Type;
+        CMotionProfile _Profile;
+
+        public MotionProfileFrm()
+        {
+            textEdit_Name = AddRow("textEdit_Name", "Name", 0, "");
+            Absolute_Value = AddRow("Absolute_Value", "Linear speed", 1, "0");
+            Percent_Value = AddRow("Percent_Value", "Percent", 2, "100");
+            Time_Value = AddRow("Time_Value", "Time (s)", 3, "0");
+
+            radioGroup_Type = new ComboBox();
+            radioGroup_Type.Name = "radioGroup_Type";
+            radioGroup_Type.DropDownStyle = ComboBoxStyle.DropDownList;
+            radioGroup_Type.Items.AddRange(new object[] { "Linear", "Percent", "Cycle" });
+            radioGroup_Type.SelectedIndex = 1;
+            radioGroup_Type.Location = new Point(110, 8 + 4 * 28);
+            radioGroup_Type.Width = 150;
+            Controls.Add(radioGroup_Type);
+
+            Button ok = new Button();
+            ok.Name = "simpleButton_OK";
+            ok.Text = "OK";
+            ok.DialogResult = DialogResult.OK;
+            ok.Location = new Point(104, 8 + 5 * 28);
+            ok.Click += new EventHandler(simpleButton_OK_Click);
+            Button cancel = new Button();
+            cancel.Name = "simpleButton_Cancel";
+            cancel.Text = "Cancel";
+            cancel.DialogResult = DialogResult.Cancel;
+            cancel.Location = new Point(186, 8 + 5 * 28);
+            Controls.Add(ok);
+            Controls.Add(cancel);
+            AcceptButton = ok;
+            CancelButton = cancel;
+
+            Name = "MotionProfileFrm";
+            Text = "Motion Profile";
+            ClientSize = new Size(280, 8 + 6 * 28);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+        }
+
+        /// <summary>Shows an existing profile of the machine for editing.</summary>
+        public MotionProfileFrm(CMotionProfile profile, CMachine machine) : this()
+        {
+            _Profile = profile;
+            textEdit_Name.Text = profile._ProfileName;
+            textEdit_Name.ReadOnly = true;
+            Absolute_Value.Text = profile._LinearSpeed.ToString();
+            Percent_Value.Text = (profile._Percent * 100).ToString();
+            Time_Value.Text = profile._Second.ToString();
+            radioGroup_Type.SelectedIndex = (int)profile._SpeedBasic;
+        }
+
+        TextEdit AddRow(string name, string caption, int row, string text)
+        {
+            Label label = new Label();
+            label.Text = caption;
+            label.AutoSize = true;
+            label.Location = new Point(8, 11 + row * 28);
+            TextEdit edit = new TextEdit();
+            edit.Name = name;
+            edit.Text = text;
+            edit.Location = new Point(110, 8 + row * 28);
+            edit.Width = 150;
+            Controls.Add(label);
+            Controls.Add(edit);
+            return edit;
+        }
+
+        /// <summary>An edited profile takes the new values; a new one is added by the caller.</summary>
+        private void simpleButton_OK_Click(object sender, EventArgs e)
+        {
+            if (_Profile == null)
+            {
+                return;
+            }
+            _Profile._LinearSpeed = Convert.ToDouble(Absolute_Value.Text);
+            _Profile._Percent = 0.01 * Convert.ToDouble(Percent_Value.Text);
+            _Profile._Second = Convert.ToDouble(Time_Value.Text);
+            _Profile._SpeedBasic = (CMotionProfile.SpeedType)radioGroup_Type.SelectedIndex;
+        }
+    }
+}
