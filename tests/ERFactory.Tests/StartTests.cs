@@ -1,6 +1,9 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
 using ER_Factory;
 using Xunit;
 
@@ -50,6 +53,54 @@ namespace ERFactory.Tests
                 Assert.True(wf.Visible);
                 wf.Hide();
             });
+        }
+    
+        [Fact]
+        public void Start_with_a_project_path_opens_that_project()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "er_factory_start.vr");
+            UiThread.Run(() =>
+            {
+                FactoryFrm first = Start("");
+                first.VR_Note.TEXT = "welding cell";
+                first.Add_UserCoordinate(new Translation(100, 200, 300));
+                first.Save_Project(path);
+                first.Hide();
+
+                FactoryFrm wf = Start(path);
+                Assert.Equal(path, wf.Current_ProjectBarItem.EditValue);
+                Assert.Equal("welding cell", wf.VR_Note.TEXT);
+                BlockReference userCoor = Assert.Single(wf._List_UserCoor);
+                Assert.Equal(new Point3D(100, 200, 300), userCoor.Transformation * Point3D.Origin);
+                Assert.Equal("UserCoord0", Assert.Single(wf._UserCoorRootNode.Nodes.Cast<TreeNode>()).Text);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void Start_with_a_missing_project_path_opens_an_empty_world()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "no such folder", "missing.vr");
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start(path);
+                Assert.True(wf.Visible);
+                Assert.Equal(path, wf.Current_ProjectBarItem.EditValue);
+                Assert.False(wf._bProjectSuccessful);
+                Assert.Empty(wf._List_UserCoor);
+                Assert.Empty(wf._CMachineDictionary);
+                wf.Hide();
+            });
+            // A failed load leaves the progress window of its own thread open; the test closes it.
+            for (int i = 0; i < 50 && !CloseProgressWindow(); i++) Thread.Sleep(100);
+        }
+
+        private static bool CloseProgressWindow()
+        {
+            ProgressFrm progress = Application.OpenForms.OfType<ProgressFrm>().FirstOrDefault();
+            if (progress == null) return false;
+            progress.Invoke((MethodInvoker)progress.Close);
+            return true;
         }
     }
 }

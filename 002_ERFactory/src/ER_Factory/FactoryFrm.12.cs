@@ -564,7 +564,7 @@ namespace ER_Factory
             string vr_file = (string)ls1[0];
             ProgressFrm _dlg = new ProgressFrm();
             _dlg.Text = "Loading " + vr_file;
-            _dlg.ShowDialog();
+            Application.Run(_dlg);
         }
         //-------------------------------------------------------
         #endregion

@@ -3074,6 +3074,7 @@ namespace ER_Factory
             this.navBarGroup_Resource});
             this.navBarControl_Resource.Location = new System.Drawing.Point(0, 0);
             this.navBarControl_Resource.Name = "navBarControl_Resource";
+            this.navBarControl_Resource.Size = new System.Drawing.Size(320, 706);
             this.navBarControl_Resource.TabIndex = 0;
             this.navBarControl_Resource.NavPaneStateChanged += new System.EventHandler(this.navBarControl_Resource_NavPaneStateChanged);
             // 
@@ -3405,6 +3406,7 @@ namespace ER_Factory
             this.navBarGroup_MachineTask});
             this.navBarControl_Bottom.Location = new System.Drawing.Point(0, 0);
             this.navBarControl_Bottom.Name = "navBarControl_Bottom";
+            this.navBarControl_Bottom.Size = new System.Drawing.Size(632, 260);
             this.navBarControl_Bottom.TabIndex = 0;
             this.navBarControl_Bottom.ActiveGroupChanged += new DevExpress.XtraNavBar.NavBarGroupEventHandler(this.navBarControl_Bottom_ActiveGroupChanged);
             this.navBarControl_Bottom.NavPaneStateChanged += new System.EventHandler(this.navBarControl_Bottom_NavPaneStateChanged);
@@ -3463,6 +3465,7 @@ namespace ER_Factory
             this.navBarGroup_MotionLinks});
             this.navBarControl.Location = new System.Drawing.Point(0, 0);
             this.navBarControl.Name = "navBarControl";
+            this.navBarControl.Size = new System.Drawing.Size(320, 706);
             this.navBarControl.TabIndex = 0;
             this.navBarControl.NavPaneStateChanged += new System.EventHandler(this.navBarControl_NavPaneStateChanged);
             // 

@@ -1,13 +1,12 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace ER_Factory
 {
     /// <summary>
-    /// Start-up picture shown while the main window loads. It runs its own message loop on a
-    /// second thread; the main window disposes it through Instance when loading is done.
+    /// Start-up picture shown while the main window loads; the main window disposes it through
+    /// Instance when loading is done.
     /// </summary>
     public class SplashScreen : Form
     {
@@ -15,8 +14,6 @@ namespace ER_Factory
         /// The splash window on screen, or null when none is shown.
         /// </summary>
         public static SplashScreen Instance;
-
-        private static ManualResetEvent _shown = new ManualResetEvent(false);
 
         public SplashScreen()
         {
@@ -42,8 +39,8 @@ namespace ER_Factory
         }
 
         /// <summary>
-        /// Shows the splash window on its own thread and returns once its window exists, so
-        /// Instance can take BeginInvoke from then on.
+        /// Shows the splash window and paints it at once, since the caller keeps its thread busy
+        /// loading until it disposes Instance.
         /// </summary>
         public static void ShowSplashScreen()
         {
@@ -51,24 +48,9 @@ namespace ER_Factory
             {
                 return;
             }
-            Thread thread = new Thread(ShowForm);
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            _shown.Reset();
-            thread.Start();
-            _shown.WaitOne();
-        }
-
-        private static void ShowForm()
-        {
-            SplashScreen splash = new SplashScreen();
-            splash.Load += delegate
-            {
-                Instance = splash;
-                _shown.Set();
-            };
-            // The loop ends when the window is disposed.
-            Application.Run(splash);
+            Instance = new SplashScreen();
+            Instance.Show();
+            Instance.Refresh();
         }
     }
 }

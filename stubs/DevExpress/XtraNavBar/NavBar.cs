@@ -222,13 +222,16 @@ namespace DevExpress.XtraNavBar
             }
         }
 
+        /// <summary>Layout waits until EndInit, when the pane has its size.</summary>
         public void BeginInit()
         {
+            SuspendLayout();
         }
 
         public void EndInit()
         {
             UpdateGroups();
+            ResumeLayout(true);
         }
 
         internal void OnGroupsChanged()
