@@ -118,7 +118,6 @@ namespace DevExpress.XtraBars
         private string _caption = "";
         private bool _enabled = true;
         private BarItemVisibility _visibility;
-        private string _hint;
         private SuperToolTip _superTip;
 
         public string Name { get; set; }
@@ -144,22 +143,10 @@ namespace DevExpress.XtraBars
             set { _visibility = value; UpdateViews(); }
         }
 
-        public string Hint
-        {
-            get { return _hint; }
-            set { _hint = value; UpdateViews(); }
-        }
-
         public SuperToolTip SuperTip
         {
             get { return _superTip; }
             set { _superTip = value; UpdateViews(); }
-        }
-
-        /// <summary>Acts as a click on the item.</summary>
-        public void PerformClick()
-        {
-            OnClick(null);
         }
 
         protected virtual void OnClick(BarItemLink link)
@@ -208,7 +195,7 @@ namespace DevExpress.XtraBars
             view.Text = _caption;
             view.Enabled = _enabled;
             view.Available = _visibility != BarItemVisibility.Never;
-            view.ToolTipText = _superTip != null ? _superTip.ToString() : _hint;
+            view.ToolTipText = _superTip != null ? _superTip.ToString() : null;
         }
 
         protected override void Dispose(bool disposing)
@@ -321,12 +308,6 @@ namespace DevExpress.XtraBars
         public BarItemLink AddItem(BarItem item)
         {
             return _itemLinks.Add(item);
-        }
-
-        public void AddItems(BarItem[] items)
-        {
-            foreach (BarItem item in items)
-                _itemLinks.Add(item);
         }
 
         protected override ToolStripItem CreateView(BarItemLink link)
