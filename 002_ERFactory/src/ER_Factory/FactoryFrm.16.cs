@@ -21,7 +21,6 @@ using CMachine_part.Command;
 using CMachine_part;
 using Coordinate;
 using UIControl;
-using UIControl.Methods;
 
 using Part;
 using Command_Project.Command;
