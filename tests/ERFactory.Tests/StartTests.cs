@@ -91,16 +91,9 @@ namespace ERFactory.Tests
                 Assert.Empty(wf._CMachineDictionary);
                 wf.Hide();
             });
-            // A failed load leaves the progress window of its own thread open; the test closes it.
-            for (int i = 0; i < 50 && !CloseProgressWindow(); i++) Thread.Sleep(100);
-        }
-
-        private static bool CloseProgressWindow()
-        {
-            ProgressFrm progress = Application.OpenForms.OfType<ProgressFrm>().FirstOrDefault();
-            if (progress == null) return false;
-            progress.Invoke((MethodInvoker)progress.Close);
-            return true;
+            // The progress window of the load's own thread closes by itself.
+            Thread.Sleep(500);
+            Assert.Empty(Application.OpenForms.OfType<ProgressFrm>());
         }
     }
 }
