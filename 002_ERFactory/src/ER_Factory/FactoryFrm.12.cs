@@ -317,7 +317,7 @@ namespace ER_Factory
                         List<Geom_Primitive> ListsPrim = (List<Geom_Primitive>)bf.Deserialize(fs);
                         foreach (Geom_Primitive PrimEnt in ListsPrim)
                         {
-                            Geom_Primitive _GeomPriim = new Geom_Primitive(PrimEnt.NAME, viewportLayout1, PrimEnt._Color, PrimEnt._PrimitiveType, PrimEnt._BoxLength, PrimEnt._BoxWidth, PrimEnt._BoxHeight,
+                            Geom_Primitive _GeomPriim = new Geom_Primitive(CheckNAME(PrimEnt.NAME), viewportLayout1, PrimEnt._Color, PrimEnt._PrimitiveType, PrimEnt._BoxLength, PrimEnt._BoxWidth, PrimEnt._BoxHeight,
                       PrimEnt._ConeBaseRadius, PrimEnt._ConeTopRadius, PrimEnt._ConeHeight, PrimEnt._CylinderRadius, PrimEnt._CylinderHeight, PrimEnt._SphereRadius, PrimEnt._TorusMajorRadius, PrimEnt._TorusMinorRadius);
                             viewportLayout1.Blocks.Add(_GeomPriim.NAME, _GeomPriim);
                             Geom_PrimitiveBr _PrimBr = new Geom_PrimitiveBr(new Identity(), _GeomPriim.NAME);

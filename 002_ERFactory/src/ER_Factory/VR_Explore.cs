@@ -18,7 +18,7 @@ namespace ER_Factory
         private ScrollFlowLayoutPanel flp = new ScrollFlowLayoutPanel();
         public VR_Explore()
         {
-            this._dirtionary = @"Path\VirtualReality\";
+            this._dirtionary = Application.StartupPath + @"/Path/VirtualReality/";
             this.InitializeComponent();
         }
         /// <summary>

@@ -1,0 +1,230 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Command_Project.Command;
+using devDept.Geometry;
+using ER_Factory;
+using UIControl;
+using Xunit;
+
+namespace ERFactory.Tests
+{
+    /// <summary>Jobs P2-P8: close, open, import, save, clear, export notices, undo and redo.</summary>
+    public class ProjectTests
+    {
+        static readonly string Folder = Application.StartupPath + "/Path/VirtualReality/";
+
+        /// <summary>Raises the handler that the designer wires to the named item (sender and args unused).</summary>
+        static void Click(FactoryFrm wf, string handler)
+        {
+            typeof(FactoryFrm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wf, new object[] { null, null });
+        }
+
+        /// <summary>Answers the next modal window of type T that shows, as a user would.</summary>
+        static void Answer<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
+                if (form == null) return;
+                timer.Dispose();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Clicks the button with the given text in the window.</summary>
+        static void Press(Control form, string text)
+        {
+            form.Controls.OfType<Button>().First(b => b.Text == text && b.Visible).PerformClick();
+        }
+
+        /// <summary>Types the path into the file dialog's name box and presses Save (or Cancel for null).</summary>
+        static void AnswerFileDialog(string path)
+        {
+            Answer<Form>(d =>
+            {
+                if (path != null) d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                Press(d, path == null ? "Cancel" : "Save");
+            });
+        }
+
+        /// <summary>A world with a note, a user coordinate at (100, 200, 300) and a box Geo1, saved as cell.6 in the browser's folder.</summary>
+        static FactoryFrm Cell()
+        {
+            FactoryFrm wf = StartTests.Start("");
+            wf.VR_Note.TEXT = "welding cell";
+            new AddUserCoorCommand(wf, new Translation(100, 200, 300));
+            wf.SDK_Create_GeometryPrimitive(Color.Red, 1, 100, 200, 300, 0, 0, 0, 0, 0, 0, 0, 0);
+            wf.Save_Project(Folder + "cell.6");
+            return wf;
+        }
+
+        /// <summary>Opens the project browser with the handler and clicks the tile of cell.6.</summary>
+        static void PickCell(FactoryFrm wf, string handler)
+        {
+            Answer<VR_Explore>(d =>
+            {
+                UI_VRFile tile = d.Controls[0].Controls.OfType<UI_VRFile>().First(t => t._fileName == "cell.6");
+                Assert.Contains("welding cell", tile._note);
+                Assert.NotNull(tile.PictureBox.Image);
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { EventArgs.Empty });
+            });
+            Click(wf, handler);
+        }
+
+        [Fact]
+        public void Close_asks_and_Cancel_keeps_the_program()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = StartTests.Start("");
+                Answer<AreYouSureFrm>(d => { Assert.Contains("Are you sure to close?", d.Content); Press(d, "Cancel"); });
+                wf.Close();
+                Assert.False(wf.IsDisposed);
+                Assert.True(wf.Visible);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void Open_replaces_the_world_with_the_picked_project()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Cell();
+                wf.SDK_Create_GeometryPrimitive(Color.Blue, 4, 0, 0, 0, 0, 0, 0, 0, 0, 50, 0, 0);
+                wf.VR_Note.TEXT = "";
+                PickCell(wf, "Open_ItemClick");
+                Assert.Equal("cell.6", wf.Current_ProjectBarItem.EditValue);
+                Assert.Equal("welding cell", wf.VR_Note.TEXT);
+                Assert.NotEqual("", wf.VR_Time.TEXT);
+                Assert.Equal(new[] { "Geo1" }, wf._GeomPrimitiveDictionary.Keys);
+                Assert.Equal(new Point3D(100, 200, 300), Assert.Single(wf._List_UserCoor).Transformation * Point3D.Origin);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void Import_merges_the_picked_project_and_renames_clashing_names()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Cell();
+                PickCell(wf, "Import_Vr_ItemClick");
+                Assert.Equal(new[] { "Geo1", "Geo2" }, wf._GeomPrimitiveDictionary.Keys);
+                Assert.Equal(2, wf._List_UserCoor.Count);
+                Assert.Equal("cell.6", wf.Current_ProjectBarItem.EditValue);
+                Assert.True(wf._bProjectSuccessful);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void Save_asks_for_a_file_first_then_writes_the_project_under_its_name_and_clears_the_undo_history()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "er_factory_saved.6");
+            string saved = Application.StartupPath + "/Project/er_factory_saved.6";
+            File.Delete(path);
+            File.Delete(saved);
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = StartTests.Start("");
+                wf.SDK_Create_GeometryPrimitive(Color.Red, 1, 100, 100, 100, 0, 0, 0, 0, 0, 0, 0, 0);
+                AnswerFileDialog(null);
+                Click(wf, "Save_ItemClick");
+                Assert.False(File.Exists(path));
+
+                AnswerFileDialog(path);
+                Click(wf, "Save_As_ItemClick");
+                Assert.True(File.Exists(path));
+                Assert.Equal("er_factory_saved.6", wf.Current_ProjectBarItem.EditValue);
+                Assert.EndsWith("工程保存成功", (string)FactoryFrm._historyRecordDlg._HistoryList.Items.Cast<object>().Last());
+                Assert.True(wf.Undo.Enabled);
+
+                Click(wf, "Save_ItemClick");
+                Assert.True(File.Exists(saved));
+                Assert.Empty(wf._CommandArray._ListCommand);
+                Assert.False(wf.Undo.Enabled);
+                wf.Hide();
+            });
+            File.Delete(saved);
+        }
+
+        [Fact]
+        public void Clear_world_asks_Cancel_keeps_everything_OK_empties_it()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Cell();
+                Answer<AreYouSureFrm>(d => Press(d, "Cancel"));
+                Click(wf, "ClearWorld_ItemClick");
+                Assert.Single(wf._GeomPrimitiveDictionary);
+                Assert.Single(wf._UserCoorRootNode.Nodes);
+
+                Answer<AreYouSureFrm>(d => Press(d, "OK"));
+                Click(wf, "ClearWorld_ItemClick");
+                Assert.Empty(wf._GeomPrimitiveDictionary);
+                Assert.Empty(wf._List_UserCoor);
+                Assert.Empty(wf._UserCoorRootNode.Nodes);
+                Assert.Equal("", wf.Current_ProjectBarItem.EditValue);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void Export_and_package_end_in_their_notices_and_write_nothing()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "er_factory_export.exd");
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = StartTests.Start("");
+                foreach (var job in new[] { new[] { "Menu_ExportProject_ItemClick", "The model was exported." }, new[] { "Menu_PackageProject_ItemClick", "The resources were packaged." } })
+                {
+                    string notice = null;
+                    AnswerFileDialog(path);
+                    Answer<AreYouSureFrm>(d => { notice = d.Content; d.Close(); });
+                    Click(wf, job[0]);
+                    Assert.Equal(job[1], notice);
+                }
+                Assert.False(File.Exists(path));
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void Undo_and_Redo_step_over_the_given_number_of_commands()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = StartTests.Start("");
+                Assert.False(wf.Undo.Enabled);
+                wf.SDK_Create_GeometryPrimitive(Color.Red, 1, 100, 100, 100, 0, 0, 0, 0, 0, 0, 0, 0);
+                wf.SDK_Create_GeometryPrimitive(Color.Red, 3, 0, 0, 0, 0, 0, 0, 20, 80, 0, 0, 0);
+                Assert.Equal("Add primitive Geo2", wf.Undo.SuperTip.ToString());
+
+                wf.barEdit_UndoNum.EditValue = 2;
+                Click(wf, "Undo_ItemClick");
+                Assert.Empty(wf._GeomPrimitiveDictionary);
+                Assert.False(wf.Undo.Enabled);
+                Assert.Equal("Add primitive Geo1", wf.Redo.SuperTip.ToString());
+
+                wf.barEdit_UndoNum.EditValue = 1;
+                Click(wf, "Redo_ItemClick");
+                Assert.Equal(new[] { "Geo1" }, wf._GeomPrimitiveDictionary.Keys);
+                Assert.Equal("Add primitive Geo2", wf.Redo.SuperTip.ToString());
+                Assert.Equal("Add primitive Geo1", wf.Undo.SuperTip.ToString());
+
+                wf.barEdit_UndoNum.EditValue = 5;
+                Click(wf, "Redo_ItemClick");
+                Assert.Equal(2, wf._GeomPrimitiveDictionary.Count);
+                Assert.False(wf.Redo.Enabled);
+                wf.Hide();
+            });
+        }
+    }
+}
