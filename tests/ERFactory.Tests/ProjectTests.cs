@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CMachine_part;
 using Command_Project.Command;
 using devDept.Geometry;
 using ER_Factory;
@@ -153,6 +154,32 @@ namespace ERFactory.Tests
                 wf.Hide();
             });
             File.Delete(saved);
+        }
+
+        [Fact]
+        public void A_project_with_a_process_flow_loads_to_its_end()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "er_factory_flow.6");
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = StartTests.Start("");
+                CTask task = new CTask(new CMachine("Robot1"), "Weld");
+                HeadCtl head = wf._FlowFrm.AddHeadCtrl("Flow1");
+                head.AddTaskCtl(task, 1);
+                head.AddTaskCtl(task, 2);
+                head._firstTaskCtl = head._ListTaskCtl[0];
+                head._secondTaskCtl = head._ListTaskCtl[1];
+                head.Addline();
+                wf.SDK_Create_GeometryPrimitive(Color.Red, 1, 100, 100, 100, 0, 0, 0, 0, 0, 0, 0, 0);
+                wf.Save_Project(path);
+                wf.Hide();
+
+                FactoryFrm opened = StartTests.Start(path);
+                Assert.True(opened._bProjectSuccessful);
+                Assert.Equal("Flow1", Assert.Single(opened._FlowFrm._ListHeadCtrl)._name);
+                Assert.Single(opened._GeomPrimitiveDictionary);
+                opened.Hide();
+            });
         }
 
         [Fact]

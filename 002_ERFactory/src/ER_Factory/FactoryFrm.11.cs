@@ -505,14 +505,14 @@ namespace ER_Factory
                     List<string> listStr_Task = new List<string>();
                     foreach(TaskCtl taskctl in headctl._ListTaskCtl)
                     {
-                        string str = taskctl._task._machineName + "+" + taskctl._task._name + "+" + taskctl._num.ToString();
+                        string str = taskctl._task._machineName + ":" + taskctl._task._name + ":" + taskctl._num.ToString();
                         listStr_Task.Add(str);
                     }
                     serializer.Serialize(iFileStream, listStr_Task);
                     List<string> listStr_FlowLine = new List<string>();
                     foreach (FlowLine flowLine in headctl._ListFlowLine)
                     {
-                        string str = flowLine._Head._Index.ToString() + "+" + flowLine._Tail._Index.ToString();
+                        string str = flowLine._Head._Index.ToString() + ":" + flowLine._Tail._Index.ToString();
                         listStr_FlowLine.Add(str);
                     }
                     serializer.Serialize(iFileStream, listStr_FlowLine);

@@ -440,6 +440,8 @@ namespace ER_Factory
             _ListCompass_Coor.Clear();
             _LightsRootNode.Nodes.Clear();
             _PicturesRootNode.Nodes.Clear();
+            _AGVResourceRootNode.Nodes.Clear();
+            _PNFSystemRootNode.Nodes.Clear();
             Clear_WeldingSeam();
             Initialization3DResource();
             _FlowFrm.ProjectClear();
