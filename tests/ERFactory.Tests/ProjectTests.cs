@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using CMachine_part;
 using Command_Project.Command;
 using devDept.Geometry;
+using DevExpress.XtraBars;
 using ER_Factory;
 using UIControl;
 using Xunit;
@@ -219,6 +220,29 @@ namespace ERFactory.Tests
                     Assert.Equal(job[1], notice);
                 }
                 Assert.False(File.Exists(path));
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void The_empty_items_are_wired_to_their_handlers_and_do_nothing()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = StartTests.Start("");
+                FieldInfo itemClick = typeof(BarItem).GetField("ItemClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (string name in new[] { "Menu_UpgradeProject", "ProcessPage_PLC_Connect", "ProcessPage_PLC_DisConnect",
+                    "AGVPage_NewController", "MotionPage_Machine_Type", "barButton_StartCapture", "barButton_StopCapture" })
+                {
+                    BarItem item = (BarItem)typeof(FactoryFrm).GetField(name).GetValue(wf);
+                    Delegate handler = (Delegate)itemClick.GetValue(item);
+                    Assert.Equal(name + "_ItemClick", handler.Method.Name);
+                    handler.DynamicInvoke(item, null);
+                }
+                wf.Agv_World_Home.PerformClick();
+                wf.assignTask.PerformClick();
+                Assert.Empty(wf._AGV_PathSystemDictionary);
+                Assert.Equal("", wf.Current_ProjectBarItem.EditValue);
                 wf.Hide();
             });
         }
