@@ -1,4 +1,4 @@
-// Stand-in for devDept Eyeshot (CAD engine and renderer): the ViewportLayout control - holds the scene and camera, paints a plain background (no 3D), answers projections and picking from the camera and the entities' geometry, moves the camera and the object manipulator with the mouse, selects, animates and runs work units.
+// Stand-in for devDept Eyeshot (CAD engine and renderer): the ViewportLayout control - holds the scene and camera, paints a plain background and the overlay texts (no 3D), answers projections and picking from the camera and the entities' geometry, moves the camera and the object manipulator with the mouse, selects, animates and runs work units.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -497,15 +497,29 @@ namespace devDept.Eyeshot
 
         #region Drawing
 
-        /// <summary>Writes text on the overlay (nothing is drawn by the stand-in).</summary>
-        public void DrawText(int x, int y, string text, Font font, Color color, ContentAlignment alignment) { }
+        System.Drawing.Graphics overlay;
+
+        /// <summary>
+        /// Writes text on the overlay of the frame being painted; (x, y) counts from the bottom
+        /// left of the view, and the alignment says which point of the text sits there.
+        /// </summary>
+        public void DrawText(int x, int y, string text, Font font, Color color, ContentAlignment alignment)
+        {
+            if (overlay == null)
+                return;
+            Size size = TextRenderer.MeasureText(text, font);
+            string a = alignment.ToString();
+            int left = x - (a.EndsWith("Center") ? size.Width / 2 : a.EndsWith("Right") ? size.Width : 0);
+            int top = ClientSize.Height - y - (a.StartsWith("Bottom") ? size.Height : a.StartsWith("Middle") ? size.Height / 2 : 0);
+            TextRenderer.DrawText(overlay, text, font, new Point(left, top), color);
+        }
 
         /// <summary>Hook drawn over the scene.</summary>
         protected virtual void DrawOverlay(DrawSceneParams myParams) { }
 
         /// <summary>
         /// Draws a frame: every visible block reference is placed (MoveTo) as the scene is walked,
-        /// then the overlay is drawn. No pixels are produced.
+        /// then the overlay is drawn. No 3D pixels are produced.
         /// </summary>
         public void PaintBackBuffer()
         {
@@ -546,7 +560,11 @@ namespace devDept.Eyeshot
                     TextRenderer.DrawText(e.Graphics, b.Key.Name.Substring(0, Math.Min(2, b.Key.Name.Length)), Font, r, Color.DimGray);
             }
             if (!DesignMode)
-                PaintBackBuffer();
+            {
+                overlay = e.Graphics;
+                try { PaintBackBuffer(); }
+                finally { overlay = null; }
+            }
             base.OnPaint(e);
         }
 

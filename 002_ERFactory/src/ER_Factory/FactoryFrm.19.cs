@@ -854,8 +854,9 @@ namespace ER_Factory
         private void Menu_Display_BoundingBox_Click(object sender, EventArgs e)
         {
             barDisplay.EditValue = "BoundingBox";
-            // Unlike the other display modes, BoundingBox also calls Display directly.
-            Display("BoundingBox");
+            // Unlike the other display modes, BoundingBox also calls Display directly: the value
+            // above matches no mode, and "Special" toggles the box once.
+            Display("Special");
         }
 
         //------------------

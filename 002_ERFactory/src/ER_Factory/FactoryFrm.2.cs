@@ -107,6 +107,7 @@ namespace ER_Factory
             switch (str)
             {
                 //基础操作方式
+                case ("_LButtonDown"):
                 case ("None"): ChangeActionMode(actionType.None); break;
                 case ("SelectVertices"):
                     // These two modes set the selection filter to entities plus vertices. The
@@ -117,7 +118,10 @@ namespace ER_Factory
                 case ("EditPolyline"): ChangeActionMode(actionType.SelectByBoxEnclosed); break;
                 case ("SelectByBox"):
                     viewportLayout1.SelectionFilterMode = selectionFilterType.Entity | selectionFilterType.Vertex;
-                    ChangeActionMode(actionType.SelectVisibleByPolygon); break;
+                    ChangeActionMode(actionType.SelectVisibleByBox); break;
+                // The context menu's pick and dynamic selection items.
+                case ("_SelectByPick"): ChangeActionMode(actionType.SelectVisibleByPick); break;
+                case ("SelectByDynamic"): ChangeActionMode(actionType.SelectVisibleByPickDynamic); break;
 
             }
         }
@@ -162,10 +166,16 @@ namespace ER_Factory
             switch (str)
             {
                 //显示方式
+                // The first label of each pair is the context menu's name for the mode.
+                case ("Shaded"):
                 case ("Solid"): viewportLayout1.DisplayMode = displayType.Shaded; viewportLayout1.Invalidate(); break;
+                case ("Wire Frame"):
                 case ("Wireframe"): viewportLayout1.DisplayMode = displayType.Wireframe; viewportLayout1.Invalidate(); break;
+                case ("Hidden Lines"):
                 case ("Hidden Line"): viewportLayout1.DisplayMode = displayType.HiddenLines; viewportLayout1.Invalidate(); break;
+                case ("Rendered"):
                 case ("Divided"): viewportLayout1.DisplayMode = displayType.Rendered; viewportLayout1.Invalidate(); break;
+                case ("Flat Lines"):
                 case ("Consistent"): viewportLayout1.DisplayMode = displayType.Flat; viewportLayout1.Invalidate(); break;
                 case ("Special"):
                     {

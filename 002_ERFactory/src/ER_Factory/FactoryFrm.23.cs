@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
@@ -13,16 +13,34 @@ namespace ER_Factory
     {
         #region Win32
         /// <summary>
-        /// user32 SendMessage; the world tree uses it to scroll (WM_VSCROLL) while dragging.
+        /// user32 SendMessage, done with Windows Forms so that it works under Mono too. The world
+        /// tree sends WM_VSCROLL (0x115) while dragging: wParam 1 scrolls a line down, 0 a line up.
         /// </summary>
-        [DllImport("user32.dll")]
-        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
+        private IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam)
+        {
+            TreeView tree = Control.FromHandle(hWnd) as TreeView;
+            if (msg == 0x115 && tree != null && tree.TopNode != null)
+            {
+                TreeNode next = wParam == 1 ? tree.TopNode.NextVisibleNode : tree.TopNode.PrevVisibleNode;
+                if (next != null)
+                {
+                    tree.TopNode = next;
+                }
+            }
+            return IntPtr.Zero;
+        }
 
         /// <summary>
-        /// user32 SetParent; a null parent makes the window top level (full-screen view).
+        /// user32 SetParent, done with Windows Forms so that it works under Mono too. A null
+        /// parent lays the child over the whole main window (the full-screen view).
         /// </summary>
-        [DllImport("user32.dll")]
-        private static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
+        private IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent)
+        {
+            Control child = Control.FromHandle(hWndChild);
+            child.Parent = hWndNewParent == IntPtr.Zero ? this : Control.FromHandle(hWndNewParent);
+            child.BringToFront();
+            return IntPtr.Zero;
+        }
         #endregion
 
         #region 资源图片

@@ -293,6 +293,7 @@ namespace ER_Factory
 
             // The language is applied after every menu strip has been registered, so all of them
             // receive the chosen text.
+            Load_Menu_LanguageDictionary();
             LoadDefaultLanguage();
 
             this.Visible = true;

@@ -402,6 +402,8 @@ namespace DevExpress.XtraBars
                         CommitText(view, box.Text);
                 };
                 box.Leave += delegate { CommitText(view, box.Text); };
+                // Under Mono the menu takes Enter and closes without a Leave, so closing commits too.
+                view.DropDownClosed += delegate { CommitText(view, box.Text); };
                 view.Editor = box;
             }
             view.DropDownItems.Add(view.Editor);
