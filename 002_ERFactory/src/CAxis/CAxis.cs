@@ -15,7 +15,28 @@ namespace CAxis
     [Serializable]
     public class CAxis : BlockReference
     {
+        /// <summary>Kind of joint: turning about its axis line, sliding along it, or fixed.</summary>
+        public enum AxisType
+        {
+            Rotate,
+            Linear,
+            Fixed
+        }
+
         public Machine_part _MachinePart;
+        public AxisType _AxisType = AxisType.Rotate;
+        /// <summary>Axis line in the link's coordinates: a point on it and its direction.</summary>
+        public Point3D _AxisPoint = new Point3D(0, 0, 0);
+        public Vector3D _AxisDirection = new Vector3D(0, 0, 1);
+        /// <summary>Limits and home of the joint value (degrees for a rotary axis, mm for a linear one).</summary>
+        public double _MinValue = -180;
+        public double _MaxValue = 180;
+        public double _HomeValue;
+        /// <summary>Placement of the link in its father at joint value 0.</summary>
+        public Transformation _HomeOffset = new Identity();
+        /// <summary>Symbol of the joint (MotionPair_*) and the bounding box wireframe, in the link block.</summary>
+        public BlockReference _PairMarker;
+        public LinearPath _BoxEntity;
         /// <summary>Path of link names from the machine down to this axis.</summary>
         public string _Nodepath = "";
         /// <summary>References from the machine reference down to this axis, in drill-down order.</summary>
@@ -60,10 +81,48 @@ namespace CAxis
             }
         }
 
-        /// <summary>Computes _MotionTransForm from the placement and the aimed value.</summary>
+        /// <summary>
+        /// Computes _MotionTransForm from the home placement and the aimed value, which is first
+        /// kept within the limits.
+        /// </summary>
         public void CalculateAxisMotionPlacement()
         {
-            throw new NotImplementedException();
+            _aimedValue = Math.Max(_MinValue, Math.Min(_MaxValue, _aimedValue));
+            _MotionTransForm = _HomeOffset * Motion(_aimedValue);
+        }
+
+        /// <summary>Moves the joint to the value (within the limits): VALUE, _aimedValue and the placement.</summary>
+        public void SetValue(double value)
+        {
+            _aimedValue = value;
+            CalculateAxisMotionPlacement();
+            VALUE = _aimedValue;
+            Transformation.Matrix = _MotionTransForm.Matrix;
+        }
+
+        /// <summary>The motion of the link for a joint value: a turn about the axis line or a slide along it.</summary>
+        Transformation Motion(double value)
+        {
+            Transformation t = new Identity();
+            if (_AxisType == AxisType.Rotate)
+            {
+                t.Rotation(Utility.DegToRad(value), _AxisDirection, _AxisPoint);
+            }
+            else if (_AxisType == AxisType.Linear)
+            {
+                Vector3D d = new Vector3D(_AxisDirection.X, _AxisDirection.Y, _AxisDirection.Z);
+                d.Normalize();
+                t.Translation(d * value);
+            }
+            return t;
+        }
+
+        /// <summary>Frame on the axis line in the link: origin at _AxisPoint, Z along _AxisDirection.</summary>
+        public Transformation AxisFrame()
+        {
+            Transformation t = new Identity();
+            t.Rotation(Vector3D.AxisZ, _AxisDirection, Point3D.Origin);
+            return new Translation(_AxisPoint.X, _AxisPoint.Y, _AxisPoint.Z) * t;
         }
 
         /// <summary>Red while colliding, the link's own colours otherwise.</summary>
@@ -83,7 +142,9 @@ namespace CAxis
         /// <summary>Takes the current placement as the home placement of the joint.</summary>
         public void UpdateHomeOffsetPQ()
         {
-            throw new NotImplementedException();
+            Transformation m = Motion(VALUE);
+            m.Invert();
+            _HomeOffset = Transformation * m;
         }
     }
 }

@@ -1,11 +1,12 @@
 using System;
+using System.Collections.Generic;
 using ABB.Robotics.Controllers.MotionDomain;
 
 namespace CMachine_Controller
 {
     /// <summary>
-    /// Controller of a machine: its kinematics, current joint values and the link to a real
-    /// controller of one brand.
+    /// Controller of a machine: its kinematics (the machine's DH, cylinder and coupling values and
+    /// axes), current joint values and the link to a real controller of one brand.
     /// </summary>
     public class Machine_Controller
     {
@@ -30,11 +31,29 @@ namespace CMachine_Controller
         /// <summary>Configuration (posture) mode of the arm.</summary>
         public int[] _Mode = new int[1];
         public Controller_TCP _TCP = new Controller_TCP();
+        public CMachine_part.CMachine _Machine;
+        /// <summary>DH a1..a6, d1..d7; cylinder x1, y1, x2, y2; coupling min1, max1, min2, max2 (the machine's arrays).</summary>
+        public double[] _DHPara, _CylinderPara, _CouplingPara;
+        /// <summary>Axes of the tools mounted on the machine, driven as auxiliary axes.</summary>
+        public List<CAxis.CAxis> _AuxAxisList = new List<CAxis.CAxis>();
+
+        public Machine_Controller(CMachine_part.CMachine machine)
+        {
+            _Machine = machine;
+            _DHPara = machine._DHPara;
+            _CylinderPara = machine._CylinderPara;
+            _CouplingPara = machine._CouplingPara;
+        }
+
+        public int AxisCount
+        {
+            get { return _Machine._AxisList.Count; }
+        }
 
         /// <summary>Forward kinematics: places the machine's axes for the joint values.</summary>
         public void Kinematic(double[] jointValues)
         {
-            throw new NotImplementedException();
+            _Machine.Set_JointValues(jointValues);
         }
 
         public void Controller_Connect(ControllerBrand brand)

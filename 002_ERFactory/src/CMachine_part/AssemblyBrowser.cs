@@ -162,8 +162,9 @@ namespace CMachine_part
         }
 
         /// <summary>
-        /// Rebuilds the axis lists of the machine from its block tree; every axis gets the chain of
-        /// references from the machine reference down to itself and its link path.
+        /// Rebuilds the axis lists of the machine from its block tree (fixed axes are left out of
+        /// the moving ones); every axis gets the chain of references from the machine reference
+        /// down to itself and its link path.
         /// </summary>
         public static void PopulateAxis(CMachine machine)
         {
@@ -188,7 +189,10 @@ namespace CMachine_part
                 axis._Br_Hierarchy = axisPath;
                 axis._Nodepath = AxisName(axis) + "/" + nodePath;
                 machine._AllAxisList.Add(axis);
-                machine._AxisList.Add(axis);
+                if (axis._AxisType != CAxis.CAxis.AxisType.Fixed)
+                {
+                    machine._AxisList.Add(axis);
+                }
                 Block child = FindBlock(axis.BlockName);
                 if (child != null)
                 {

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
@@ -129,16 +132,177 @@ namespace CMachine_part
         /// Reads a machine from a library file into the block blockname; with mach given, its
         /// saved state (placement, tasks, tools ...) is put back on the loaded machine.
         /// </summary>
+        /// <remarks>
+        /// The machine gets blockname, or the next free name, and its links the blocks
+        /// "&lt;machine&gt;.&lt;link&gt;". Given a live machine (clone), a copy of it is taken first. Returns
+        /// null when the file can't be read.
+        /// </remarks>
         public CMachine ReadMtdFile(string filename, string blockname, CMachine mach)
         {
-            throw new NotImplementedException();
+            string machineType, strDH, strCylinder, strCoupling;
+            CMachine library;
+            try
+            {
+                using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
+                {
+                    BinaryFormatter bf = new BinaryFormatter();
+                    machineType = (string)bf.Deserialize(fs);
+                    strDH = (string)bf.Deserialize(fs);
+                    strCylinder = (string)bf.Deserialize(fs);
+                    strCoupling = (string)bf.Deserialize(fs);
+                    library = (CMachine)bf.Deserialize(fs);
+                }
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+
+            CMachine machine = library;
+            if (mach == null)
+            {
+                machine._br = new CMachineBr(new Identity(), "");
+            }
+            else
+            {
+                if (_vp.Blocks.ContainsKey(mach.NAME) && _vp.Blocks[mach.NAME] == mach)
+                {
+                    mach = Copy(mach);
+                }
+                TakeLinks(mach, library);
+                machine = mach;
+            }
+
+            string name = FactoryFrm.gRoboxFram.CheckNAME(blockname);
+            Rename(machine, name);
+            _vp.Blocks.Add(name, machine);
+            RegisterLinks(machine);
+            machine._br.BlockName = name;
+            machine._br._machine = machine;
+            _vp.Entities.Add(machine._br, 0);
+
+            machine._mtdfile = filename;
+            GetValueArrayFromString(strDH, ref machine._DHPara);
+            GetValueArrayFromString(strCylinder, ref machine._CylinderPara);
+            GetValueArrayFromString(strCoupling, ref machine._CouplingPara);
+            AssemblyBrowser.PopulateAxis(machine);
+            machine.AssignMachineController(machineType);
+            machine.Set_JointValues(machine._Cur_Angle);
+
+            FactoryFrm.gRoboxFram._CMachineDictionary.Add(name, machine);
+            AddMachineTreeNode(machine);
+            _vp.Entities.Regen();
+            return machine;
         }
 
-        /// <summary>Writes the machine block to the library; returns the file path written.</summary>
+        /// <summary>A copy of the machine with its own links, frames and tasks.</summary>
+        static CMachine Copy(CMachine machine)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                bf.Serialize(ms, machine);
+                ms.Position = 0;
+                return (CMachine)bf.Deserialize(ms);
+            }
+        }
+
+        /// <summary>
+        /// Puts the links of the library machine in place of the machine's own; the stack points
+        /// and tool frames on a link go to the link of the same index.
+        /// </summary>
+        static void TakeLinks(CMachine machine, CMachine library)
+        {
+            List<CAxis.CAxis> oldAxes = Axes(machine), newAxes = Axes(library);
+            for (int i = 0; i < newAxes.Count; i++)
+            {
+                EntityList entities = newAxes[i]._MachinePart._block.Entities;
+                foreach (Entity frame in entities.Where(IsFrame).ToList())
+                {
+                    entities.Remove(frame);
+                }
+                if (i < oldAxes.Count)
+                {
+                    foreach (Entity frame in oldAxes[i]._MachinePart._block.Entities.Where(IsFrame))
+                    {
+                        entities.Add(frame);
+                    }
+                }
+            }
+            foreach (Entity axis in machine.Entities.OfType<CAxis.CAxis>().ToList())
+            {
+                machine.Entities.Remove(axis);
+            }
+            foreach (CAxis.CAxis axis in library.Entities.OfType<CAxis.CAxis>())
+            {
+                axis._MachinePart._FatherBlock = machine;
+                machine.Entities.Add(axis);
+            }
+        }
+
+        static bool IsFrame(Entity ent)
+        {
+            return ent is Coordinate.AssignedBr || ent is CTcpBr;
+        }
+
+        /// <summary>The axes under the block, depth first, found through their links.</summary>
+        static List<CAxis.CAxis> Axes(Block block)
+        {
+            List<CAxis.CAxis> axes = new List<CAxis.CAxis>();
+            foreach (CAxis.CAxis axis in block.Entities.OfType<CAxis.CAxis>())
+            {
+                axes.Add(axis);
+                axes.AddRange(Axes(axis._MachinePart._block));
+            }
+            return axes;
+        }
+
+        /// <summary>Gives the machine, its link blocks, frames and IO the new machine name.</summary>
+        static void Rename(CMachine machine, string name)
+        {
+            machine.NAME = name;
+            foreach (CAxis.CAxis axis in Axes(machine))
+            {
+                axis.BlockName = name + "." + axis._MachinePart.NAME;
+            }
+            machine._ListStackPoints.ForEach(s => s._MachineName = name);
+            machine._ToolFrame_List.ForEach(t => t._machineName = name);
+            foreach (IO io in machine._DIoInputList.Concat<IO>(machine._DIoOutputList).Concat(machine._AIoInputList).Concat(machine._AIoOutputList))
+            {
+                io._FatherName = name;
+            }
+        }
+
+        void RegisterLinks(CMachine machine)
+        {
+            foreach (CAxis.CAxis axis in Axes(machine))
+            {
+                _vp.Blocks[axis.BlockName] = axis._MachinePart._block;
+            }
+        }
+
+        /// <summary>
+        /// Writes the machine block to the library as libraryPath\subPath\&lt;last folder of subPath&gt;.mtd
+        /// beside the program: a BinaryFormatter stream of the machine type, the DH, cylinder and
+        /// coupling lists and the machine with its links. Returns the file path written.
+        /// </summary>
         public string WriteMtdFile(Block block, string libraryPath, string brand, string subPath, string machineType,
                                    string strDH, string strCylinder, string strCoupling)
         {
-            throw new NotImplementedException();
+            string[] folders = subPath.Split(new char[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries);
+            string folder = Path.Combine(Application.StartupPath, (libraryPath + "\\" + subPath).Replace('\\', Path.DirectorySeparatorChar));
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, folders[folders.Length - 1] + ".mtd");
+            using (FileStream fs = new FileStream(file, FileMode.Create))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                bf.Serialize(fs, machineType);
+                bf.Serialize(fs, strDH);
+                bf.Serialize(fs, strCylinder);
+                bf.Serialize(fs, strCoupling);
+                bf.Serialize(fs, block);
+            }
+            return file;
         }
     }
 }

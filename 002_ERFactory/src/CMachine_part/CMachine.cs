@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
@@ -7,6 +8,7 @@ using CMachine_Controller;
 using Coordinate;
 using Light_Project;
 using Part;
+using RobotMath;
 using Tag_Project.Tag;
 
 namespace CMachine_part
@@ -139,6 +141,11 @@ namespace CMachine_part
 
         bool _bAxesVisible = true;
         bool _bAxesBoxVisible = false;
+        [NonSerialized]
+        System.Windows.Forms.Timer _HomingTimer;
+        /// <summary>Workspace sweep and maximum motion box while they are shown.</summary>
+        [NonSerialized]
+        Entity _WorkspaceEntity, _MaxiBoxEntity;
 
         public CMachine(string name)
         {
@@ -171,13 +178,29 @@ namespace CMachine_part
         public bool AXESVISIBLE
         {
             get { return _bAxesVisible; }
-            set { _bAxesVisible = value; }
+            set
+            {
+                _bAxesVisible = value;
+                foreach (CAxis.CAxis axis in _AllAxisList.Where(a => a._PairMarker != null))
+                {
+                    axis._PairMarker.Visible = value;
+                }
+                Machine_part._vp.Entities.Regen();
+            }
         }
 
         public bool AXESBOXVISIBLE
         {
             get { return _bAxesBoxVisible; }
-            set { _bAxesBoxVisible = value; }
+            set
+            {
+                _bAxesBoxVisible = value;
+                foreach (CAxis.CAxis axis in _AllAxisList.Where(a => a._BoxEntity != null))
+                {
+                    axis._BoxEntity.Visible = value;
+                }
+                Machine_part._vp.Entities.Regen();
+            }
         }
 
         /// <summary>
@@ -211,12 +234,50 @@ namespace CMachine_part
             {
                 return;
             }
-            throw new NotImplementedException();
+            _Controller._AuxAxisList.Clear();
+            foreach (string toolName in _ListToolName)
+            {
+                CMachine tool = AssemblyBrowser.FindMachine(toolName);
+                if (tool != null)
+                {
+                    _Controller._AuxAxisList.AddRange(tool._AxisList);
+                }
+            }
         }
 
+        /// <summary>
+        /// Takes the type named by the text (a MachineType name; other text keeps the type) and
+        /// gives the machine a controller, which every type but CARTESIAN has.
+        /// </summary>
         public void AssignMachineController(string machineType)
         {
-            throw new NotImplementedException();
+            MachineType type;
+            if (Enum.TryParse(machineType, out type))
+            {
+                _machineType = type;
+            }
+            _Controller = _machineType == MachineType.CARTESIAN ? null : new Machine_Controller(this);
+        }
+
+        /// <summary>
+        /// Places the moving axes at the joint values, each within its limits, in joint order;
+        /// every link after an axis follows it. _Cur_Angle and the TCP are brought along.
+        /// </summary>
+        public void Set_JointValues(double[] jointValues)
+        {
+            for (int i = 0; i < _AxisList.Count && i < jointValues.Length; i++)
+            {
+                _AxisList[i].SetValue(jointValues[i]);
+            }
+            if (_Cur_Angle.Length < _AxisList.Count)
+            {
+                Array.Resize(ref _Cur_Angle, _AxisList.Count);
+            }
+            for (int i = 0; i < _AxisList.Count; i++)
+            {
+                _Cur_Angle[i] = _AxisList[i].VALUE;
+            }
+            SetTcpFrame();
         }
 
         public bool AttachTool(CMachine tool, int stackPointId)
@@ -249,9 +310,32 @@ namespace CMachine_part
             throw new NotImplementedException();
         }
 
+        /// <summary>Moves the joints from where they are to their home values in 25 steps of 40 ms.</summary>
         public void HomingAnimation()
         {
-            throw new NotImplementedException();
+            if (_HomingTimer != null)
+            {
+                _HomingTimer.Stop();
+            }
+            double[] start = _AxisList.Select(a => a.VALUE).ToArray();
+            double[] home = _AxisList.Select(a => a._HomeValue).ToArray();
+            int step = 0;
+            _beingInMotion = true;
+            _HomingTimer = new System.Windows.Forms.Timer();
+            _HomingTimer.Interval = 40;
+            _HomingTimer.Tick += delegate
+            {
+                step++;
+                Set_JointValues(start.Select((v, i) => v + (home[i] - v) * step / 25.0).ToArray());
+                Machine_part._vp.Entities.Regen();
+                Machine_part._vp.Invalidate();
+                if (step == 25)
+                {
+                    _HomingTimer.Stop();
+                    _beingInMotion = false;
+                }
+            };
+            _HomingTimer.Start();
         }
 
         public void InsertBaseFrame(Transformation trans)
@@ -269,9 +353,26 @@ namespace CMachine_part
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The TCP: the frame on the axis line of the last moving axis (the flange), in the
+        /// machine (_Transf_Tcp) and in the world (_Transf_Tcp_World); _CurrentTcpData gets its
+        /// x, y, z, a, b, c in the machine.
+        /// </summary>
         public void SetTcpFrame()
         {
-            throw new NotImplementedException();
+            _Transf_BaseWorld = new Transformation(_br.Transformation.Matrix);
+            _Transf_Tcp = new Identity();
+            if (_AxisList.Count > 0)
+            {
+                CAxis.CAxis last = _AxisList[_AxisList.Count - 1];
+                for (int i = 1; i < last._Br_Hierarchy.Count; i++)
+                {
+                    _Transf_Tcp = _Transf_Tcp * last._Br_Hierarchy[i].Transformation;
+                }
+                _Transf_Tcp = _Transf_Tcp * last.AxisFrame();
+            }
+            _Transf_Tcp_World = _Transf_BaseWorld * _Transf_Tcp;
+            CRobotMath.KinematicsXYZ(_Transf_Tcp.Matrix, _CurrentTcpData);
         }
 
         public void SetDefaultTcp()
@@ -318,14 +419,76 @@ namespace CMachine_part
             throw new NotImplementedException();
         }
 
+        /// <summary>Shows, or hides when shown, the sweep of the TCP over the ranges of the first three axes.</summary>
         public void Draw_Workspace()
         {
-            throw new NotImplementedException();
+            _WorkspaceEntity = ToggleEntity(_WorkspaceEntity, () => new LinearPath(WorkspacePoints()), System.Drawing.Color.Orange);
         }
 
+        /// <summary>Shows, or hides when shown, the box that holds every TCP position of the workspace.</summary>
         public void Draw_MaxiMotionBox()
         {
-            throw new NotImplementedException();
+            _MaxiBoxEntity = ToggleEntity(_MaxiBoxEntity, () =>
+            {
+                List<Point3D> points = WorkspacePoints();
+                Point3D min = new Point3D(points.Min(p => p.X), points.Min(p => p.Y), points.Min(p => p.Z));
+                Point3D max = new Point3D(points.Max(p => p.X), points.Max(p => p.Y), points.Max(p => p.Z));
+                return BoxPath(min, max - min);
+            }, System.Drawing.Color.Red);
+        }
+
+        Entity ToggleEntity(Entity shown, Func<Entity> create, System.Drawing.Color color)
+        {
+            ViewportLayout vp = Machine_part._vp;
+            if (shown != null && vp.Entities.Contains(shown))
+            {
+                vp.Entities.Remove(shown);
+                shown = null;
+            }
+            else
+            {
+                shown = create();
+                shown.ColorMethod = colorMethodType.byEntity;
+                shown.Color = color;
+                vp.Entities.Add(shown);
+            }
+            vp.Entities.Regen();
+            vp.Invalidate();
+            return shown;
+        }
+
+        /// <summary>World TCP positions with each of the first three axes stepped over its range in 8 steps; the joints are put back.</summary>
+        List<Point3D> WorkspacePoints()
+        {
+            double[] saved = _AxisList.Select(a => a.VALUE).ToArray();
+            int n = Math.Min(3, _AxisList.Count);
+            List<Point3D> points = new List<Point3D>();
+            for (int k = 0; k < (int)Math.Pow(9, n); k++)
+            {
+                double[] values = (double[])saved.Clone();
+                for (int i = 0, rest = k; i < n; i++, rest /= 9)
+                {
+                    values[i] = _AxisList[i]._MinValue + (_AxisList[i]._MaxValue - _AxisList[i]._MinValue) * (rest % 9) / 8;
+                }
+                Set_JointValues(values);
+                points.Add(_Transf_Tcp_World * Point3D.Origin);
+            }
+            Set_JointValues(saved);
+            return points;
+        }
+
+        /// <summary>Wireframe of the box at corner o with sides v.</summary>
+        public static LinearPath BoxPath(Point3D o, Point3D v)
+        {
+            Point3D[] c =
+            {
+                new Point3D(o.X, o.Y, o.Z), new Point3D(o.X + v.X, o.Y, o.Z),
+                new Point3D(o.X + v.X, o.Y + v.Y, o.Z), new Point3D(o.X, o.Y + v.Y, o.Z),
+                new Point3D(o.X, o.Y, o.Z + v.Z), new Point3D(o.X + v.X, o.Y, o.Z + v.Z),
+                new Point3D(o.X + v.X, o.Y + v.Y, o.Z + v.Z), new Point3D(o.X, o.Y + v.Y, o.Z + v.Z)
+            };
+            int[] path = { 0, 1, 2, 3, 0, 4, 5, 1, 5, 6, 2, 6, 7, 3, 7, 4 };
+            return new LinearPath(path.Select(i => c[i]).ToList());
         }
     }
 

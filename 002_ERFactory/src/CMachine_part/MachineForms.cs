@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -23,21 +25,53 @@ namespace CMachine_part
         }
     }
 
-    /// <summary>Panel of a human (worker) machine.</summary>
+    /// <summary>Panel of a human (worker) machine: a value box per joint, within its limits, that drives it.</summary>
     public class HumanFrm : Form
     {
+        public CMachine _machine;
+        public List<NumericUpDown> _JointEdits = new List<NumericUpDown>();
+
         public HumanFrm()
         {
             Name = "HumanFrm";
             Text = "Human";
             ClientSize = new Size(300, 240);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            AutoScroll = true;
         }
 
         /// <summary>Shows the human machine to drive.</summary>
         public void UpdateHuman(CMachine machine)
         {
-            throw new NotImplementedException();
+            _machine = machine;
+            Controls.Clear();
+            _JointEdits.Clear();
+            if (machine == null)
+            {
+                return;
+            }
+            Text = "Human " + machine.NAME;
+            foreach (CAxis.CAxis axis in machine._AxisList)
+            {
+                Label label = new Label();
+                label.Text = axis._MachinePart.NAME;
+                label.Location = new Point(8, 11 + _JointEdits.Count * 28);
+                NumericUpDown edit = new NumericUpDown();
+                edit.DecimalPlaces = 1;
+                edit.Minimum = (decimal)axis._MinValue;
+                edit.Maximum = (decimal)axis._MaxValue;
+                edit.Value = (decimal)axis.VALUE;
+                edit.Location = new Point(120, 8 + _JointEdits.Count * 28);
+                edit.ValueChanged += delegate
+                {
+                    _machine.Set_JointValues(_JointEdits.Select(e => (double)e.Value).ToArray());
+                    Machine_part._vp.Entities.Regen();
+                    Machine_part._vp.Invalidate();
+                };
+                Controls.Add(label);
+                Controls.Add(edit);
+                _JointEdits.Add(edit);
+            }
         }
     }
 

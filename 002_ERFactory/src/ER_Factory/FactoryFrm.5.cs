@@ -484,7 +484,7 @@ namespace ER_Factory
                          // not a JPEG. Any reader must deserialize the objects in exactly this
                          // order: the image, the file name with ".mtd", then brand, type, axes,
                          // payload, reach, repeat and weight.
-                         string sImgFileName = ER_Factory.Properties.Resources.Machine_File_Path + @"\" + MtdFrm._Brand + @"\" + strFileName + @"\" + "IMAGE.jpg";
+                         string sImgFileName = Application.StartupPath + @"\" + ER_Factory.Properties.Resources.Machine_File_Path + @"\" + MtdFrm._Brand + @"\" + strFileName + @"\" + "IMAGE.jpg";
                          // FileMode.Create overwrites any earlier preview from an export with the
                          // same brand and name.
                          using (FileStream file = new FileStream(sImgFileName, FileMode.Create))
