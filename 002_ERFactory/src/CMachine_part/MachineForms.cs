@@ -60,7 +60,7 @@ namespace CMachine_part
                 edit.DecimalPlaces = 1;
                 edit.Minimum = (decimal)axis._MinValue;
                 edit.Maximum = (decimal)axis._MaxValue;
-                edit.Value = (decimal)axis.VALUE;
+                edit.Value = Math.Max(edit.Minimum, Math.Min(edit.Maximum, (decimal)axis.VALUE));
                 edit.Location = new Point(120, 8 + _JointEdits.Count * 28);
                 edit.ValueChanged += delegate
                 {

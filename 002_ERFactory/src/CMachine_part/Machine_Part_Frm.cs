@@ -193,6 +193,10 @@ namespace CMachine_part
             _CurrentPart = part;
             Update_Part();
             AssemblyBrowser.PopulateMachineTreeNode(ref _MachinesRootNode);
+            foreach (TreeNode node in _MachinesRootNode.Nodes.Cast<TreeNode>().Where(n => n.Text == machine.NAME))
+            {
+                node.ExpandAll();
+            }
         }
 
         /// <summary>Shows a link of a machine for editing.</summary>
