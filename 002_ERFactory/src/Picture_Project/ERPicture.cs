@@ -102,40 +102,83 @@ namespace Picture_Project
     /// Chooser shown before the picture editor: OK means a new picture, Yes edits
     /// _SelectedPicture.
     /// </summary>
-    public class SelectPicture_Frm : Form
+    public class SelectPicture_Frm : ER_Factory.SelectObjectFrm<ERPicture>
     {
-        public ERPicture _SelectedPicture = null;
+        public SelectPicture_Frm() : base("SelectPicture_Frm", "Picture", ER_Factory.FactoryFrm.gRoboxFram._PictureDictionary) { }
 
-        public SelectPicture_Frm()
+        public ERPicture _SelectedPicture
         {
-            Text = "Picture";
+            get { return Selected; }
         }
     }
 
     /// <summary>
     /// Picture editor: New_Picture builds a picture from the chosen image and size,
-    /// UpdatePicture loads an existing one for editing.
+    /// UpdatePicture loads an existing one for editing (OK then applies the change).
     /// </summary>
-    public class ERPictureClassFrm : Form
+    public class ERPictureClassFrm : ER_Factory.ObjectFrm
     {
         private ViewportLayout _vp;
         private TreeNode _RootNode;
+        private ERPicture _Picture;
+        TextBox textBox_Name, textBox_File, textBox_Width, textBox_Height;
 
-        public ERPictureClassFrm(ViewportLayout vp, TreeNode rootNode)
+        public ERPictureClassFrm(ViewportLayout vp, TreeNode rootNode) : base("ERPictureClassFrm", "Picture")
         {
             _vp = vp;
             _RootNode = rootNode;
-            Text = "Picture";
+            textBox_Name = AddField("textBox_Name", "Name", "Picture1");
+            textBox_File = AddFileField("textBox_File", "Image file", "Image files|*.png;*.jpg;*.jpeg;*.bmp;*.tif;*.tiff");
+            textBox_Width = AddField("textBox_Width", "Width", "1000");
+            textBox_Height = AddField("textBox_Height", "Height", "1000");
+            AddOkCancel();
         }
 
         public void New_Picture()
         {
-            throw new NotImplementedException();
+            ERPicture picture = new ERPicture(textBox_Name.Text, _vp);
+            picture._br = new ERPictureBr(new Identity(), picture._name);
+            Read(picture);
+            ER_Factory.FactoryFrm.gRoboxFram.CreatePicture(picture);
         }
 
         public void UpdatePicture(ERPicture picture)
         {
-            throw new NotImplementedException();
+            _Picture = picture;
+            textBox_Name.Text = picture._name;
+            textBox_Name.ReadOnly = true;
+            textBox_File.Text = picture._Picturefile;
+            textBox_Width.Text = picture._Width.ToString();
+            textBox_Height.Text = picture._Height.ToString();
+        }
+
+        void Read(ERPicture picture)
+        {
+            picture._Picturefile = textBox_File.Text;
+            picture._Width = double.Parse(textBox_Width.Text);
+            picture._Height = double.Parse(textBox_Height.Text);
+        }
+
+        /// <summary>The image must exist and the sizes be positive; an edited picture is redrawn.</summary>
+        protected override bool Check()
+        {
+            double w, h;
+            if (!ReadFile(textBox_File) || !ReadSize(textBox_Width, out w) || !ReadSize(textBox_Height, out h))
+            {
+                return false;
+            }
+            if (_Picture != null)
+            {
+                Read(_Picture);
+                _Picture.Entities.Remove(_Picture._picture);
+                Picture picture = new Picture(Plane.XY, Point3D.Origin, w, h, System.Drawing.Image.FromFile(_Picture._Picturefile));
+                picture.DrawEdge = false;
+                picture.Lighted = false;
+                _Picture.Add_Picture(picture);
+                _vp.Entities.Regen();
+                _vp.Invalidate();
+            }
+            return true;
         }
     }
 }
