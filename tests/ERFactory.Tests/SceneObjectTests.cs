@@ -103,6 +103,35 @@ namespace ERFactory.Tests
             return path;
         }
 
+        /// <summary>An STL of one facet whose box is 10 x 20 x 30.</summary>
+        static string Stl(string name)
+        {
+            Directory.CreateDirectory(Dir);
+            string path = Path.Combine(Dir, name);
+            File.WriteAllText(path, "solid t\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex 10 0 0\nvertex 0 20 30\nendloop\nendfacet\nendsolid t\n");
+            return path;
+        }
+
+        /// <summary>Makes name.dmtco in the DMT library with the DMT window, as M11 does.</summary>
+        static string MakeDmt(FactoryFrm wf, string name)
+        {
+            Call(wf, "Dmt_File_Definiation");
+            DmtFileFrm dmt = wf._DmtFile_DefineDlg;
+            Find<TextBox>(dmt, "textBox_Name").Text = name;
+            Find<TextBox>(dmt, "textBox_Model").Text = Stl("m.stl");
+            Find<TextBox>(dmt, "textBox_Preview").Text = Png("m.png");
+            Find<Button>(dmt, "simpleButton_Save").PerformClick();
+            Call(wf, "Dmt_File_Definiation");
+            return Path.Combine(DmtFileFrm.DmtFolder, name + ".dmtco");
+        }
+
+        /// <summary>Answers the DMT explorer by clicking the tile of the package.</summary>
+        static void AnswerDmt(string dmtco)
+        {
+            Answer<DmtfileExploreFrm>(f => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Controls(f).OfType<UIControl.UCDmtcoFile>().First(t => t.Info.FileName == dmtco).Controls[0], new object[] { EventArgs.Empty }));
+        }
+
         static void Run(Action<FactoryFrm> test)
         {
             UiThread.Run(() =>
@@ -170,6 +199,68 @@ namespace ERFactory.Tests
                 Answered();
                 Assert.StartsWith("/no/such.png", message);
                 Assert.Empty(wf._PictureDictionary);
+            });
+        }
+    
+        // ---- M11 DMT model files, M7 accessories ----
+
+        [Fact]
+        public void Dmt_model_file_is_made_from_an_STL_and_picked_by_the_accessory_window()
+        {
+            Run(wf =>
+            {
+                string dmtco = MakeDmt(wf, "bracket");
+                Assert.False(wf._DmtFile_DefineDlg.Visible);
+                Assert.Contains("bracket.dmtco", Find<ListBox>(wf._DmtFile_DefineDlg, "listBox_DmtFiles").Items.Cast<string>());
+
+                Answer<Accessory_Project.SelectAccessory_Frm>(DialogResult.OK);
+                Answer<Accessory_Project.AccessoryClassFrm>(f =>
+                {
+                    Find<Button>(f, "textBox_Dmt_Browse").PerformClick();
+                    Find<Button>(f, "simpleButton_OK").PerformClick();
+                });
+                AnswerDmt(dmtco);
+                Call(wf, "Accessory_New");
+                Answered();
+                Accessory_Project.Accessory accessory = wf._AccessoryDictionary["Accessory1"];
+                Assert.Equal(dmtco, accessory._dmtfile);
+                Mesh mesh = (Mesh)Assert.Single(wf.viewportLayout1.Blocks["Accessory1.dmt"].Entities);
+                Assert.Equal(new Point3D(0, 20, 30), mesh.Vertices[2]);
+                Assert.Equal("Accessory1", wf._AccessoriesRootNode.Nodes[0].Text);
+            });
+        }
+
+        [Fact]
+        public void Accessory_names_are_made_unique_edit_changes_the_model_and_delete_asks()
+        {
+            Run(wf =>
+            {
+                string first = MakeDmt(wf, "first"), second = MakeDmt(wf, "second");
+                for (int i = 0; i < 2; i++)
+                {
+                    Answer<Accessory_Project.SelectAccessory_Frm>(DialogResult.OK);
+                    Answer<Accessory_Project.AccessoryClassFrm>("simpleButton_OK", "textBox_Dmt", first);
+                    Call(wf, "Accessory_New");
+                }
+                Answer<Accessory_Project.SelectAccessory_Frm>(f =>
+                {
+                    Find<ListBox>(f, "listBox_Objects").SelectedItem = "Accessory2";
+                    f.DialogResult = DialogResult.Yes;
+                });
+                Answer<Accessory_Project.AccessoryClassFrm>("simpleButton_OK", "textBox_Dmt", second);
+                Call(wf, "Accessory_New");
+                Answered();
+                Assert.Equal(new[] { "Accessory1", "Accessory2" }, wf._AccessoryDictionary.Keys);
+                Assert.Equal(second, wf._AccessoryDictionary["Accessory2"]._dmtfile);
+
+                wf._CurrentAccessory = wf._AccessoryDictionary["Accessory1"];
+                Answer<AreYouSureFrm>(DialogResult.Cancel);
+                Call(wf, "Accessory_Delete");
+                Answer<AreYouSureFrm>(DialogResult.OK);
+                Call(wf, "Accessory_Delete");
+                Answered();
+                Assert.Equal(new[] { "Accessory2" }, wf._AccessoryDictionary.Keys);
+                Assert.Single(wf._AccessoriesRootNode.Nodes);
             });
         }
     }

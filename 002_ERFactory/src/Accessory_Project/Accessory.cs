@@ -79,40 +79,69 @@ namespace Accessory_Project
     /// Chooser shown before the accessory editor: OK means a new accessory, Yes edits
     /// _SelectedAccessory.
     /// </summary>
-    public class SelectAccessory_Frm : Form
+    public class SelectAccessory_Frm : ER_Factory.SelectObjectFrm<Accessory>
     {
-        public Accessory _SelectedAccessory = null;
+        public SelectAccessory_Frm() : base("SelectAccessory_Frm", "Accessory", ER_Factory.FactoryFrm.gRoboxFram._AccessoryDictionary) { }
 
-        public SelectAccessory_Frm()
+        public Accessory _SelectedAccessory
         {
-            Text = "Accessory";
+            get { return Selected; }
         }
     }
 
     /// <summary>
-    /// Accessory editor: New_Accessory builds an accessory from the entered data,
-    /// UpdateAccessory loads an existing one for editing.
+    /// Accessory editor: New_Accessory builds an accessory from the name and the DMT model picked
+    /// in the DMT explorer, UpdateAccessory loads an existing one for editing (OK then changes
+    /// its model).
     /// </summary>
-    public class AccessoryClassFrm : Form
+    public class AccessoryClassFrm : ER_Factory.ObjectFrm
     {
         private ViewportLayout _vp;
         private TreeNode _RootNode;
+        private Accessory _Accessory;
+        TextBox textBox_Name, textBox_Dmt;
 
-        public AccessoryClassFrm(ViewportLayout vp, TreeNode rootNode)
+        public AccessoryClassFrm(ViewportLayout vp, TreeNode rootNode) : base("AccessoryClassFrm", "Accessory")
         {
             _vp = vp;
             _RootNode = rootNode;
-            Text = "Accessory";
+            textBox_Name = AddField("textBox_Name", "Name", "Accessory1");
+            textBox_Dmt = AddBrowseField("textBox_Dmt", "Model (.dmtco)", ER_Factory.DmtfileExploreFrm.Pick);
+            AddOkCancel();
         }
 
         public void New_Accessory()
         {
-            throw new NotImplementedException();
+            Accessory accessory = new Accessory(textBox_Name.Text, _vp);
+            accessory._br = new AccessoryBr(new Identity(), accessory._name);
+            accessory._dmtfile = textBox_Dmt.Text;
+            ER_Factory.FactoryFrm.gRoboxFram.CreateAccessory(accessory._dmtfile, accessory._name, accessory);
         }
 
         public void UpdateAccessory(Accessory accessory)
         {
-            throw new NotImplementedException();
+            _Accessory = accessory;
+            textBox_Name.Text = accessory._name;
+            textBox_Name.ReadOnly = true;
+            textBox_Dmt.Text = accessory._dmtfile;
+        }
+
+        /// <summary>The model must exist; an edited accessory gets the new model.</summary>
+        protected override bool Check()
+        {
+            if (!ReadFile(textBox_Dmt))
+            {
+                return false;
+            }
+            if (_Accessory != null && _Accessory._dmtfile != textBox_Dmt.Text)
+            {
+                _Accessory._dmtfile = textBox_Dmt.Text;
+                _Accessory.Entities.Clear();
+                new CMachine_part.CDocument_MTD(_vp, _RootNode).AddDmtcoModel2Block(_Accessory, _Accessory._dmtfile);
+                _vp.Entities.Regen();
+                _vp.Invalidate();
+            }
+            return true;
         }
     }
 }

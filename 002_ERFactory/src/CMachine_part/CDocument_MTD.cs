@@ -12,7 +12,7 @@ using Tag_Project.Tag;
 namespace CMachine_part
 {
     /// <summary>
-    /// Reads and writes machine library files (.mtd), loads .dmtco model packages into resource
+    /// Reads and writes machine library files (.mtd), loads .dmtco model packages (a zip holding the mesh as ER.dmt) into resource
     /// blocks and adds machine nodes under the tree root it is given.
     /// </summary>
     public class CDocument_MTD
@@ -42,17 +42,11 @@ namespace CMachine_part
             {
                 return;
             }
-            ReadFile reader = new ReadFile(dmtPath);
+            // ER.dmt holds the model's mesh as STL.
+            ReadSTL reader = new ReadSTL(dmtPath);
             reader.DoWork();
 
             Block model = new Block();
-            foreach (var pair in reader.Blocks)
-            {
-                if (!_vp.Blocks.ContainsKey(pair.Key))
-                {
-                    _vp.Blocks.Add(pair.Key, pair.Value);
-                }
-            }
             foreach (Entity ent in reader.Entities)
             {
                 model.Entities.Add(ent);

@@ -1,23 +1,41 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using devDept.Eyeshot;
 
 namespace ER_Factory
 {
     /// <summary>
-    /// DMT model-file definition window for the given viewport, shown and hidden from the ribbon.
+    /// DMT model-file definition window for the given viewport, shown and hidden from the ribbon:
+    /// it lists the packages of the DMT library and makes a new one (name.dmtco) from a model and
+    /// its preview picture.
     /// </summary>
-    public class DmtFileFrm : FrmBase.frmBase
+    public class DmtFileFrm : ObjectFrm
     {
-        public DmtFileFrm(ViewportLayout viewport)
+        /// <summary>The DMT library: the folder of the .dmtco packages.</summary>
+        public static string DmtFolder = Path.Combine(Application.StartupPath, "UserLibrary", "Dmt");
+
+        ListBox listBox_DmtFiles;
+        TextBox textBox_Name, textBox_Model, textBox_Preview;
+
+        public DmtFileFrm(ViewportLayout viewport) : base("DmtFileFrm", "DMT File")
         {
-            Name = "DmtFileFrm";
-            Text = "DMT File";
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
-            ClientSize = new Size(420, 480);
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            listBox_DmtFiles = AddRow("DMT files", new ListBox(), 200);
+            listBox_DmtFiles.Name = "listBox_DmtFiles";
+            textBox_Name = AddField("textBox_Name", "Name", "");
+            textBox_Model = AddFileField("textBox_Model", "Model", "STL files|*.stl");
+            textBox_Preview = AddFileField("textBox_Preview", "Preview", "Image files|*.png;*.jpg;*.jpeg;*.bmp");
+            Button save = AddButton("simpleButton_Save", "Save", DialogResult.None);
+            save.Click += delegate { SaveDmtFile(); };
             FormClosing += new FormClosingEventHandler(DmtFileFrm_FormClosing);
+        }
+
+        public static string[] GetDmtFiles()
+        {
+            Directory.CreateDirectory(DmtFolder);
+            return Directory.GetFiles(DmtFolder, "*.dmtco");
         }
 
         /// <summary>
@@ -25,7 +43,31 @@ namespace ER_Factory
         /// </summary>
         public void InitializationDmtFiles()
         {
-            throw new NotImplementedException();
+            listBox_DmtFiles.Items.Clear();
+            foreach (string file in GetDmtFiles())
+            {
+                listBox_DmtFiles.Items.Add(Path.GetFileName(file));
+            }
+        }
+
+        /// <summary>Packs the model and preview into the library under the name; false when a field is wrong.</summary>
+        public bool SaveDmtFile()
+        {
+            string name = textBox_Name.Text.Trim();
+            if (name == "" || name.IndexOfAny(Path.GetInvalidFileNameChars()) != -1)
+            {
+                return Refuse(Properties.Resources.Please_Select + " Name");
+            }
+            if (!ReadFile(textBox_Model) || !ReadFile(textBox_Preview))
+            {
+                return false;
+            }
+            using (Bitmap preview = new Bitmap(textBox_Preview.Text))
+            {
+                new Zip.ZipOperation().ZipDmtco(Path.Combine(DmtFolder, name + ".dmtco"), textBox_Model.Text, preview);
+            }
+            InitializationDmtFiles();
+            return true;
         }
 
         private void DmtFileFrm_FormClosing(object sender, FormClosingEventArgs e)

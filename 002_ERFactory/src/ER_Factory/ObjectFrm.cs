@@ -60,22 +60,32 @@ namespace ER_Factory
         /// <summary>A file field: the text box with a button that browses for the file.</summary>
         protected TextBox AddFileField(string name, string label, string filter)
         {
-            TextBox box = AddField(name, label, "");
-            box.Width -= 30;
-            Button browse = new Button();
-            browse.Name = name + "_Browse";
-            browse.Text = "...";
-            browse.Bounds = new Rectangle(box.Right + 4, box.Top, 26, box.Height);
-            browse.Click += delegate
+            return AddBrowseField(name, label, delegate
             {
                 OpenFileDialog dlg = new OpenFileDialog();
                 dlg.Filter = filter;
-                if (dlg.ShowDialog() == DialogResult.OK)
+                return dlg.ShowDialog() == DialogResult.OK ? dlg.FileName : null;
+            });
+        }
+
+        /// <summary>The text box with a button; browse gives the new text, or null to keep it.</summary>
+        protected TextBox AddBrowseField(string name, string label, Func<string> browse)
+        {
+            TextBox box = AddField(name, label, "");
+            box.Width -= 30;
+            Button button = new Button();
+            button.Name = name + "_Browse";
+            button.Text = "...";
+            button.Bounds = new Rectangle(box.Right + 4, box.Top, 26, box.Height);
+            button.Click += delegate
+            {
+                string text = browse();
+                if (text != null)
                 {
-                    box.Text = dlg.FileName;
+                    box.Text = text;
                 }
             };
-            Controls.Add(browse);
+            Controls.Add(button);
             return box;
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -5,7 +6,7 @@ namespace UIControl
 {
     /// <summary>
     /// Tile of one .dmtco model package in the DMT file explorer (the explorer passed in):
-    /// preview picture and model file.
+    /// preview picture and model file. A click picks the package in the explorer.
     /// </summary>
     public class UCDmtcoFile : UserControl
     {
@@ -23,6 +24,10 @@ namespace UIControl
             label_FileName.Location = new Point(3, 190);
             label_FileName.Size = new Size(184, 20);
             label_FileName.AutoEllipsis = true;
+
+            EventHandler click = delegate { explore.SelectDmtFile(_info.FileName); };
+            pictureBox.Click += click;
+            label_FileName.Click += click;
 
             Size = new Size(190, 213);
             Controls.Add(pictureBox);

@@ -10,6 +10,8 @@ namespace ER_Factory.Zip
 {
     public class ZipOperation
     {
+        /// <summary>Where .dmtco packages are unpacked (a fixed C:\\DorriVan\\Temp exists on Windows only).</summary>
+        public static readonly string TempFolder = Path.Combine(Path.GetTempPath(), "DorriVan", "Temp");
         private DmtfileExploreFrm _dmtfileExploreFrm=null;
         public ZipOperation(DmtfileExploreFrm frm)
         {
@@ -30,14 +32,14 @@ namespace ER_Factory.Zip
         {
             // The temp folder is shared with UnZipDmpcoAndGetDmtFile, so it is emptied first to
             // keep files from an earlier archive out of the search below.
-            FactoryFrm.gRoboxFram.DelectDir("C:\\DorriVan\\Temp");
-            string[] args = new string[2] { filename, "C:\\DorriVan\\Temp" };
+            FactoryFrm.gRoboxFram.DelectDir(TempFolder);
+            string[] args = new string[2] { filename, TempFolder };
             UnZipFloClass unZipFloClass = new UnZipFloClass();
             unZipFloClass.unZipFile(args[0], args[1]);
-            UIControl.UCDmtcoFile ucDmtcoFile = ReadDmtInfoFromFolder("C:\\DorriVan\\Temp");
+            UIControl.UCDmtcoFile ucDmtcoFile = ReadDmtInfoFromFolder(TempFolder);
             // The folder is cleared again after reading, so the returned control holds only
             // in-memory data and no file paths into it.
-            FactoryFrm.gRoboxFram.DelectDir("C:\\DorriVan\\Temp");
+            FactoryFrm.gRoboxFram.DelectDir(TempFolder);
             return ucDmtcoFile;
         }
         public UIControl.UCDmtcoFile ReadDmtInfoFromFolder(string folder)
@@ -77,8 +79,8 @@ namespace ER_Factory.Zip
         /// <returns></returns>
         public string UnZipDmpcoAndGetDmtFile(string filename)
         {
-            FactoryFrm.gRoboxFram.DelectDir("C:\\DorriVan\\Temp");
-            string[] args = new string[2] { filename, "C:\\DorriVan\\Temp" };
+            FactoryFrm.gRoboxFram.DelectDir(TempFolder);
+            string[] args = new string[2] { filename, TempFolder };
             UnZipFloClass unZipFloClass = new UnZipFloClass();
             unZipFloClass.unZipFile(args[0], args[1]);
             // Unlike the reading path, the temp folder is not cleared afterwards, because the
@@ -86,8 +88,7 @@ namespace ER_Factory.Zip
             string[] files1 = Directory.GetFiles(args[1], "*.dmt", SearchOption.AllDirectories);
             foreach (string file in files1)
             {
-                int index = file.LastIndexOf("\\") + 1;
-                string subfile = file.Substring(index);
+                string subfile = Path.GetFileName(file);
                 // The match is exact and case-sensitive on the file name; an empty string means no
                 // ER.dmt was found.
                 if (subfile == "ER.dmt")
@@ -97,6 +98,25 @@ namespace ER_Factory.Zip
             }
             return "";
         }
+        /// <summary>
+        /// Packs a model (any STL file, kept as ER.dmt) and its preview into the .dmtco package
+        /// dmtcoFile; its .dmtinfo holds the preview and the package's path.
+        /// </summary>
+        public void ZipDmtco(string dmtcoFile, string modelFile, Image preview)
+        {
+            FactoryFrm.gRoboxFram.DelectDir(TempFolder);
+            Directory.CreateDirectory(TempFolder);
+            File.Copy(modelFile, Path.Combine(TempFolder, "ER.dmt"));
+            using (FileStream fStream = new FileStream(Path.Combine(TempFolder, Path.GetFileNameWithoutExtension(dmtcoFile) + ".dmtinfo"), FileMode.Create))
+            {
+                BinaryFormatter binFormat = new BinaryFormatter();
+                binFormat.Serialize(fStream, preview);
+                binFormat.Serialize(fStream, dmtcoFile);
+            }
+            new FastZip().CreateZip(dmtcoFile, TempFolder, false, null);
+            FactoryFrm.gRoboxFram.DelectDir(TempFolder);
+        }
+
         private static bool ThumbnailCallback()
         {
             return false;
