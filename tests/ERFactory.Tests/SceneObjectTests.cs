@@ -58,6 +58,38 @@ namespace ERFactory.Tests
             });
         }
 
+        /// <summary>Runs the item's method: New in the chooser, then the fields and OK in the editor.</summary>
+        static void New<TSelect, TEdit>(FactoryFrm wf, string method, params string[] fields) where TSelect : Form where TEdit : Form
+        {
+            Answer<TSelect>(DialogResult.OK);
+            Answer<TEdit>("simpleButton_OK", fields);
+            Call(wf, method);
+        }
+
+        /// <summary>As New, where the editor refuses the fields: gives its message, then Cancel.</summary>
+        static string Refused<TSelect, TEdit>(FactoryFrm wf, string method, params string[] fields) where TSelect : Form where TEdit : Form
+        {
+            string message = null;
+            Answer<TSelect>(DialogResult.OK);
+            Answer<TEdit>("simpleButton_OK", fields);
+            Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
+            Answer<TEdit>(DialogResult.Cancel);
+            Call(wf, method);
+            return message;
+        }
+
+        /// <summary>Runs the item's method: the object and Edit in the chooser, then the fields and OK in the editor.</summary>
+        static void Edit<TSelect, TEdit>(FactoryFrm wf, string method, string name, params string[] fields) where TSelect : Form where TEdit : Form
+        {
+            Answer<TSelect>(f =>
+            {
+                Find<ListBox>(f, "listBox_Objects").SelectedItem = name;
+                f.DialogResult = DialogResult.Yes;
+            });
+            Answer<TEdit>("simpleButton_OK", fields);
+            Call(wf, method);
+        }
+
         /// <summary>Picks a file in the open/save file dialog.</summary>
         static void AnswerFile(string path)
         {
@@ -151,24 +183,14 @@ namespace ERFactory.Tests
             string png = Png("p.png");
             Run(wf =>
             {
-                Answer<Picture_Project.SelectPicture_Frm>(DialogResult.OK);
-                Answer<Picture_Project.ERPictureClassFrm>("simpleButton_OK", "textBox_File", png, "textBox_Width", "300", "textBox_Height", "200");
-                Answer<Picture_Project.SelectPicture_Frm>(DialogResult.OK);
-                Answer<Picture_Project.ERPictureClassFrm>("simpleButton_OK", "textBox_File", png);
-                Call(wf, "Picture_New");
-                Call(wf, "Picture_New");
+                New<Picture_Project.SelectPicture_Frm, Picture_Project.ERPictureClassFrm>(wf, "Picture_New", "textBox_File", png, "textBox_Width", "300", "textBox_Height", "200");
+                New<Picture_Project.SelectPicture_Frm, Picture_Project.ERPictureClassFrm>(wf, "Picture_New", "textBox_File", png);
                 Answered();
                 Assert.Equal(new[] { "Picture1", "Picture2" }, wf._PictureDictionary.Keys);
                 Picture_Project.ERPicture picture = wf._PictureDictionary["Picture1"];
                 Assert.Equal(new Point3D(300, 200, 0), picture._picture.Vertices[2]);
 
-                Answer<Picture_Project.SelectPicture_Frm>(f =>
-                {
-                    Find<ListBox>(f, "listBox_Objects").SelectedItem = "Picture1";
-                    f.DialogResult = DialogResult.Yes;
-                });
-                Answer<Picture_Project.ERPictureClassFrm>("simpleButton_OK", "textBox_Width", "50");
-                Call(wf, "Picture_New");
+                Edit<Picture_Project.SelectPicture_Frm, Picture_Project.ERPictureClassFrm>(wf, "Picture_New", "Picture1", "textBox_Width", "50");
                 Answered();
                 Assert.Equal(new Point3D(50, 200, 0), picture._picture.Vertices[2]);
 
@@ -190,12 +212,7 @@ namespace ERFactory.Tests
         {
             Run(wf =>
             {
-                Answer<Picture_Project.SelectPicture_Frm>(DialogResult.OK);
-                Answer<Picture_Project.ERPictureClassFrm>("simpleButton_OK", "textBox_File", "/no/such.png");
-                string message = null;
-                Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
-                Answer<Picture_Project.ERPictureClassFrm>(DialogResult.Cancel);
-                Call(wf, "Picture_New");
+                string message = Refused<Picture_Project.SelectPicture_Frm, Picture_Project.ERPictureClassFrm>(wf, "Picture_New", "textBox_File", "/no/such.png");
                 Answered();
                 Assert.StartsWith("/no/such.png", message);
                 Assert.Empty(wf._PictureDictionary);
@@ -237,18 +254,8 @@ namespace ERFactory.Tests
             {
                 string first = MakeDmt(wf, "first"), second = MakeDmt(wf, "second");
                 for (int i = 0; i < 2; i++)
-                {
-                    Answer<Accessory_Project.SelectAccessory_Frm>(DialogResult.OK);
-                    Answer<Accessory_Project.AccessoryClassFrm>("simpleButton_OK", "textBox_Dmt", first);
-                    Call(wf, "Accessory_New");
-                }
-                Answer<Accessory_Project.SelectAccessory_Frm>(f =>
-                {
-                    Find<ListBox>(f, "listBox_Objects").SelectedItem = "Accessory2";
-                    f.DialogResult = DialogResult.Yes;
-                });
-                Answer<Accessory_Project.AccessoryClassFrm>("simpleButton_OK", "textBox_Dmt", second);
-                Call(wf, "Accessory_New");
+                    New<Accessory_Project.SelectAccessory_Frm, Accessory_Project.AccessoryClassFrm>(wf, "Accessory_New", "textBox_Dmt", first);
+                Edit<Accessory_Project.SelectAccessory_Frm, Accessory_Project.AccessoryClassFrm>(wf, "Accessory_New", "Accessory2", "textBox_Dmt", second);
                 Answered();
                 Assert.Equal(new[] { "Accessory1", "Accessory2" }, wf._AccessoryDictionary.Keys);
                 Assert.Equal(second, wf._AccessoryDictionary["Accessory2"]._dmtfile);
@@ -261,6 +268,73 @@ namespace ERFactory.Tests
                 Answered();
                 Assert.Equal(new[] { "Accessory2" }, wf._AccessoryDictionary.Keys);
                 Assert.Single(wf._AccessoriesRootNode.Nodes);
+            });
+        }
+    
+        // ---- M8 fences, M9 lights, M10 KanBan ----
+
+        [Fact]
+        public void Fence_is_added_along_its_track_edited_and_deleted()
+        {
+            Run(wf =>
+            {
+                New<Fence_Project.SelectFence_Frm, Fence_Project.Fence_EditFrm>(wf, "Fence_New", "textBox_Track", "0,0;1000,0;1000,500");
+                Assert.Equal("0,0 ?", Refused<Fence_Project.SelectFence_Frm, Fence_Project.Fence_EditFrm>(wf, "Fence_New", "textBox_Track", "0,0"));
+                Answered();
+                Fence_Project.Fence fence = Assert.Single(wf._FenceDictionary.Values);
+                Assert.Equal(2, fence.Entities.Count);
+                Assert.Equal("Fence1", wf._FencesRootNode.Nodes[0].Text);
+
+                Edit<Fence_Project.SelectFence_Frm, Fence_Project.Fence_EditFrm>(wf, "Fence_New", "Fence1", "textBox_Height", "900");
+                Answered();
+                Assert.Equal(900, fence._Height);
+                wf.viewportLayout1.Entities.Regen();
+                Assert.Equal(900, fence._br.BoxMax.Z, 3);
+
+                wf._CurrentFence = fence;
+                Call(wf, "Fence_Delete");
+                Assert.Empty(wf._FenceDictionary);
+                Assert.Empty(wf._FencesRootNode.Nodes);
+            });
+        }
+
+        [Fact]
+        public void Light_is_added_with_a_unique_name_edited_and_deleted_after_asking()
+        {
+            Run(wf =>
+            {
+                string dmtco = MakeDmt(wf, "lamp");
+                New<Light_Project.SelectLight_Frm, Light_Project.DrawLightFrm>(wf, "Light_New", "textBox_Dmt", dmtco);
+                Assert.Equal("x, 1 ?", Refused<Light_Project.SelectLight_Frm, Light_Project.DrawLightFrm>(wf, "Light_New", "textBox_Dmt", dmtco, "textBox_DIO", "x"));
+                New<Light_Project.SelectLight_Frm, Light_Project.DrawLightFrm>(wf, "Light_New", "textBox_Dmt", dmtco);
+                Edit<Light_Project.SelectLight_Frm, Light_Project.DrawLightFrm>(wf, "Light_New", "Light1", "textBox_DIO", "7");
+                Answered();
+                Assert.Equal(new[] { "Light1", "Light2" }, wf._LightDictionary.Keys);
+                Assert.Equal(7, wf._LightDictionary["Light1"]._PowerDIO_Index);
+
+                wf._CurrentLight = wf._LightDictionary["Light1"];
+                Answer<AreYouSureFrm>(DialogResult.OK);
+                Call(wf, "Light_Delete");
+                Answered();
+                Assert.Equal(new[] { "Light2" }, wf._LightDictionary.Keys);
+                Assert.DoesNotContain(wf._CurrentLight._LightBr, wf.viewportLayout1.Entities);
+            });
+        }
+
+        [Fact]
+        public void KanBan_is_added_edited_and_a_second_of_the_same_name_is_not_added()
+        {
+            Run(wf =>
+            {
+                New<KanBan_Project.SelectKanBan_Frm, KanBan_Project.KanbanFrm>(wf, "New_KanBan", "textBox_Title", "Line 1", "textBox_Monitor", "Robot1,Conveyor1");
+                New<KanBan_Project.SelectKanBan_Frm, KanBan_Project.KanbanFrm>(wf, "New_KanBan", "textBox_Title", "Other");
+                Edit<KanBan_Project.SelectKanBan_Frm, KanBan_Project.KanbanFrm>(wf, "New_KanBan", "KanBan1", "textBox_Width", "2000");
+                Answered();
+                KanBan_Project.KanBan kanban = Assert.Single(wf._KanbanDictionary.Values);
+                Assert.Equal("Line 1", kanban.TITLE);
+                Assert.Equal(new[] { "Robot1", "Conveyor1" }, kanban._ListMonitorObject);
+                wf.viewportLayout1.Entities.Regen();
+                Assert.Equal(2000, kanban._Br.BoxMax.X - kanban._Br.BoxMin.X, 3);
             });
         }
     }

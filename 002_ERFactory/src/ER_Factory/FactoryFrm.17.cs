@@ -74,6 +74,7 @@ namespace ER_Factory
                 {
                     List<DrawLight> pnfs_List = new List<DrawLight>();
                     pnfs_List.Add(_CurrentLight);
+                    Command_Project.Command.RemoveLightCommand command_RemoveLight = new Command_Project.Command.RemoveLightCommand(gRoboxFram, pnfs_List);
                 }
             }
         }

@@ -32,6 +32,13 @@ namespace KanBan_Project
             _Width = width;
             _Height = height;
             _BroadcastingContent = broadcastingContent;
+            Build();
+        }
+
+        /// <summary>Draws the board at its size.</summary>
+        public void Build()
+        {
+            Entities.Clear();
             Entities.Add(Mesh.CreateBox(_Width, BoardThickness, _Height));
         }
 
@@ -90,33 +97,72 @@ namespace KanBan_Project
     /// <summary>
     /// Chooser shown before the board editor: OK means a new board, Yes edits _SelectedKanBan.
     /// </summary>
-    public class SelectKanBan_Frm : Form
+    public class SelectKanBan_Frm : ER_Factory.SelectObjectFrm<KanBan>
     {
-        public KanBan _SelectedKanBan = null;
+        public SelectKanBan_Frm() : base("SelectKanBan_Frm", "KanBan", ER_Factory.FactoryFrm.gRoboxFram._KanbanDictionary) { }
 
-        public SelectKanBan_Frm()
+        public KanBan _SelectedKanBan
         {
-            Text = "KanBan";
+            get { return Selected; }
         }
     }
 
     /// <summary>
     /// Board editor: on OK _Kanban holds the new board and _TranS its placement; UpdateKanban
-    /// loads an existing board for editing.
+    /// loads an existing board for editing (OK then applies the change). Monitored objects are
+    /// names separated by ','.
     /// </summary>
-    public class KanbanFrm : Form
+    public class KanbanFrm : ER_Factory.ObjectFrm
     {
         public KanBan _Kanban = null;
         public Transformation _TranS = new Identity();
+        TextBox textBox_Name, textBox_Title, textBox_Monitor, textBox_Width, textBox_Height, textBox_Content;
 
-        public KanbanFrm()
+        public KanbanFrm() : base("KanbanFrm", "KanBan")
         {
-            Text = "KanBan";
+            textBox_Name = AddField("textBox_Name", "Name", "KanBan1");
+            textBox_Title = AddField("textBox_Title", "Title", "");
+            textBox_Monitor = AddField("textBox_Monitor", "Monitored objects", "");
+            textBox_Width = AddField("textBox_Width", "Width", "1000");
+            textBox_Height = AddField("textBox_Height", "Height", "600");
+            textBox_Content = AddField("textBox_Content", "Broadcast", "");
+            AddOkCancel();
         }
 
         public void UpdateKanban(KanBan kanban)
         {
-            throw new NotImplementedException();
+            _Kanban = kanban;
+            textBox_Name.Text = kanban._name;
+            textBox_Name.ReadOnly = true;
+            textBox_Title.Text = kanban._title;
+            textBox_Monitor.Text = string.Join(",", kanban._ListMonitorObject);
+            textBox_Width.Text = kanban._Width.ToString();
+            textBox_Height.Text = kanban._Height.ToString();
+            textBox_Content.Text = kanban._BroadcastingContent;
+        }
+
+        /// <summary>Sizes must be positive; makes the new board or applies the edit.</summary>
+        protected override bool Check()
+        {
+            double width, height;
+            if (!ReadSize(textBox_Width, out width) || !ReadSize(textBox_Height, out height))
+            {
+                return false;
+            }
+            List<string> monitor = new List<string>(textBox_Monitor.Text.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+            if (_Kanban == null)
+            {
+                _Kanban = new KanBan(textBox_Name.Text, textBox_Title.Text, monitor, width, height, textBox_Content.Text);
+                return true;
+            }
+            _Kanban._title = textBox_Title.Text;
+            _Kanban._ListMonitorObject = monitor;
+            _Kanban._Width = width;
+            _Kanban._Height = height;
+            _Kanban._BroadcastingContent = textBox_Content.Text;
+            _Kanban.Build();
+            ER_Factory.FactoryFrm.gRoboxFram.viewportLayout1.Entities.Regen();
+            return true;
         }
     }
 }

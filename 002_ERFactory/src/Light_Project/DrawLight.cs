@@ -111,40 +111,92 @@ namespace Light_Project
     /// <summary>
     /// Chooser shown before the light editor: OK means a new light, Yes edits _SelectedLight.
     /// </summary>
-    public class SelectLight_Frm : Form
+    public class SelectLight_Frm : ER_Factory.SelectObjectFrm<DrawLight>
     {
-        public DrawLight _SelectedLight = null;
+        public SelectLight_Frm() : base("SelectLight_Frm", "Light", ER_Factory.FactoryFrm.gRoboxFram._LightDictionary) { }
 
-        public SelectLight_Frm()
+        public DrawLight _SelectedLight
         {
-            Text = "Light";
+            get { return Selected; }
         }
     }
 
     /// <summary>
-    /// Light editor: New_Light builds a light from the entered settings, UpdateLight loads an
-    /// existing one for editing.
+    /// Light editor: New_Light builds a light from the name, DMT model, power IO, type and light
+    /// number (the other settings start at their defaults and are changed in the property grid),
+    /// UpdateLight loads an existing one for editing (OK then applies the change).
     /// </summary>
-    public class DrawLightFrm : Form
+    public class DrawLightFrm : ER_Factory.ObjectFrm
     {
         private ViewportLayout _vp;
         private TreeNode _RootNode;
+        private DrawLight _Light;
+        TextBox textBox_Name, textBox_Dmt, textBox_DIO, textBox_Number;
+        ComboBox comboBox_Type;
 
-        public DrawLightFrm(ViewportLayout vp, TreeNode rootNode)
+        public DrawLightFrm(ViewportLayout vp, TreeNode rootNode) : base("DrawLightFrm", "Light")
         {
             _vp = vp;
             _RootNode = rootNode;
-            Text = "Light";
+            textBox_Name = AddField("textBox_Name", "Name", "Light1");
+            textBox_Dmt = AddBrowseField("textBox_Dmt", "Model (.dmtco)", ER_Factory.DmtfileExploreFrm.Pick);
+            textBox_DIO = AddField("textBox_DIO", "Power DIO", "0");
+            comboBox_Type = AddRow("Type", new ComboBox());
+            comboBox_Type.Name = "comboBox_Type";
+            comboBox_Type.DropDownStyle = ComboBoxStyle.DropDownList;
+            comboBox_Type.Items.AddRange(new object[] { lightType.Directional, lightType.Point, lightType.Spot });
+            comboBox_Type.SelectedIndex = 2;
+            textBox_Number = AddField("textBox_Number", "Light number", "1");
+            AddOkCancel();
         }
 
+        /// <summary>Adds the light under a name made unique.</summary>
         public void New_Light()
         {
-            throw new NotImplementedException();
+            string name = ER_Factory.FactoryFrm.gRoboxFram.CheckNAME(textBox_Name.Text);
+            DrawLight light = new DrawLight(_vp, int.Parse(textBox_DIO.Text), true, (lightType)comboBox_Type.SelectedItem, int.Parse(textBox_Number.Text),
+                1000, 0, 0, Math.PI / 6, false, Color.White, textBox_Dmt.Text, name);
+            light._LightBr = new DrawLightBr(new Identity(), name);
+            ER_Factory.FactoryFrm.gRoboxFram.CreateDrawLight(light._dmtfile, name, light);
         }
 
         public void UpdateLight(DrawLight light)
         {
-            throw new NotImplementedException();
+            _Light = light;
+            textBox_Name.Text = light._name;
+            textBox_Name.ReadOnly = true;
+            textBox_Dmt.Text = light._dmtfile;
+            textBox_DIO.Text = light._PowerDIO_Index.ToString();
+            comboBox_Type.SelectedItem = light._type;
+            textBox_Number.Text = light._NumLight.ToString();
+        }
+
+        /// <summary>The model must exist and the numbers be whole; an edited light takes the new settings.</summary>
+        protected override bool Check()
+        {
+            int dio, number;
+            if (!ReadFile(textBox_Dmt))
+            {
+                return false;
+            }
+            if (!int.TryParse(textBox_DIO.Text, out dio) || !int.TryParse(textBox_Number.Text, out number))
+            {
+                return Refuse(textBox_DIO.Text + ", " + textBox_Number.Text + " ?");
+            }
+            if (_Light != null)
+            {
+                _Light._PowerDIO_Index = dio;
+                _Light._NumLight = number;
+                _Light._type = (lightType)comboBox_Type.SelectedItem;
+                if (_Light._dmtfile != textBox_Dmt.Text)
+                {
+                    _Light._dmtfile = textBox_Dmt.Text;
+                    _Light.Entities.Clear();
+                    new CMachine_part.CDocument_MTD(_vp, _RootNode).AddDmtcoModel2Block(_Light, _Light._dmtfile);
+                    _vp.Entities.Regen();
+                }
+            }
+            return true;
         }
     }
 }
