@@ -164,6 +164,13 @@ namespace ERFactory.Tests
                 .Invoke(Controls(f).OfType<UIControl.UCDmtcoFile>().First(t => t.Info.FileName == dmtco).Controls[0], new object[] { EventArgs.Empty }));
         }
 
+        /// <summary>The mouse position over a world point.</summary>
+        static Point Screen(FactoryFrm wf, double x, double y, double z)
+        {
+            Point3D p = wf.viewportLayout1.WorldToScreen(x, y, z);
+            return new Point((int)p.X, wf.viewportLayout1.ClientSize.Height - (int)p.Y);
+        }
+
         static void Run(Action<FactoryFrm> test)
         {
             UiThread.Run(() =>
@@ -335,6 +342,47 @@ namespace ERFactory.Tests
                 Assert.Equal(new[] { "Robot1", "Conveyor1" }, kanban._ListMonitorObject);
                 wf.viewportLayout1.Entities.Regen();
                 Assert.Equal(2000, kanban._Br.BoxMax.X - kanban._Br.BoxMin.X, 3);
+            });
+        }
+    
+        // ---- M3 primitives ----
+
+        [Fact]
+        public void Primitives_get_their_sizes_an_empty_alpha_throws_and_a_double_click_edits()
+        {
+            Run(wf =>
+            {
+                Answer<FrmGeometry_Primitive>(f =>
+                {
+                    Find<TextBox>(f, "Text_ColorAlpha").Text = "";
+                    Assert.Throws<FormatException>(() => Find<Button>(f, "OK").PerformClick());
+                    f.DialogResult = DialogResult.Cancel;
+                });
+                Answer<FrmGeometry_Primitive>("OK", "textBox_x", "100", "textBox_y", "200", "textBox_z", "300", "Text_ColorAlpha", "255");
+                Answer<FrmGeometry_Primitive>(f =>
+                {
+                    Find<TabControl>(f, "TabCtrl_Primitive").SelectedIndex = 2;
+                    Find<TextBox>(f, "textCylinder_Radius").Text = "50";
+                    Find<Button>(f, "OK").PerformClick();
+                });
+                for (int i = 0; i < 3; i++) Call(wf, "barGeometry_Box_ItemClick", null, null);
+                Answered();
+                Assert.Equal(new[] { "Primitive1", "Primitive2" }, wf._GeomPrimitiveDictionary.Keys);
+                wf.viewportLayout1.Entities.Regen();
+                Geom_Primitive box = wf._GeomPrimitiveDictionary["Primitive1"], cylinder = wf._GeomPrimitiveDictionary["Primitive2"];
+                Assert.Equal(new Vector3D(100, 200, 300), box._br.BoxMax - box._br.BoxMin);
+                Assert.Equal(new Vector3D(100, 100, 10), cylinder._br.BoxMax - cylinder._br.BoxMin);
+
+                cylinder._br.Transformation = new Translation(1000, 0, 0);
+                wf.viewportLayout1.Entities.Regen();
+                wf.viewportLayout1.ZoomFit();
+                Point pt = Screen(wf, 1000, 0, 5);
+                wf.viewportLayout1.ActionMode = devDept.Eyeshot.actionType.SelectVisibleByPick;
+                Call(wf, "Viewport_MouseMove", null, new MouseEventArgs(MouseButtons.None, 0, pt.X, pt.Y, 0));
+                Answer<FrmGeometry_Primitive>("OK", "textCylinder_Height", "70");
+                Call(wf, "ViewPortOperation_DoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, pt.X, pt.Y, 0));
+                Answered();
+                Assert.Equal(70, cylinder._CylinderHeight);
             });
         }
     }

@@ -582,7 +582,8 @@ namespace ER_Factory
                                 bIsContainBlockRef = true;
                                 break;
                             }
-                            else if (TempEnt is Solid3D && TempBrentity is Geom_PrimitiveBr)
+                            // Only a double-click edits: hovering also runs PickSelect.
+                            else if (TempEnt is Solid3D && TempBrentity is Geom_PrimitiveBr && bDoubleClicked)
                             {
                                 Geom_PrimitiveBr geom_blockref = (Geom_PrimitiveBr)TempBrentity;
                                 Geom_Primitive geom_primitive = (Geom_Primitive)TempBlock;
