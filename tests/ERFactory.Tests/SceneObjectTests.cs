@@ -21,6 +21,7 @@ namespace ERFactory.Tests
 
         static readonly Queue<KeyValuePair<Type, Action<Form>>> _Answers = new Queue<KeyValuePair<Type, Action<Form>>>();
         static Timer _Timer;
+        static Exception _Error;
 
         /// <summary>Queues an answer for the next modal window of type T: act fills it and closes it.</summary>
         static void Answer<T>(Action<T> act) where T : Form
@@ -36,7 +37,11 @@ namespace ERFactory.Tests
                     {
                         // Not inside Tick: a window that the answer opens needs the timer again.
                         Action<Form> next = _Answers.Dequeue().Value;
-                        top.BeginInvoke((MethodInvoker)(() => next(top)));
+                        top.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            try { next(top); }
+                            catch (Exception e) { _Error = _Error ?? e; top.Close(); }
+                        }));
                     }
                 };
             }
@@ -104,6 +109,7 @@ namespace ERFactory.Tests
         static void Answered()
         {
             UiThread.Pump();
+            if (_Error != null) throw _Error;
             Assert.Empty(_Answers);
         }
 
@@ -176,9 +182,15 @@ namespace ERFactory.Tests
             UiThread.Run(() =>
             {
                 _Answers.Clear();
+                _Error = null;
+                // The part library is the "Part" folder of the working folder.
+                string cwd = Environment.CurrentDirectory;
+                if (Directory.Exists(Dir + "/Part")) Directory.Delete(Dir + "/Part", true);
+                Directory.CreateDirectory(Dir);
+                Environment.CurrentDirectory = Dir;
                 FactoryFrm wf = StartTests.Start("");
                 try { test(wf); }
-                finally { wf.Hide(); }
+                finally { wf.Hide(); Environment.CurrentDirectory = cwd; }
             });
         }
 
@@ -383,6 +395,71 @@ namespace ERFactory.Tests
                 Call(wf, "ViewPortOperation_DoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, pt.X, pt.Y, 0));
                 Answered();
                 Assert.Equal(70, cylinder._CylinderHeight);
+            });
+        }
+    
+        // ---- M5 part classes, M6 pieces ----
+
+        static void NewPart(FactoryFrm wf, Action<Part.PartClassFrm> fill)
+        {
+            Answer<Part.SelectPart_Frm>(DialogResult.OK);
+            Answer<Part.PartClassFrm>(f => { fill(f); Find<Button>(f, "simpleButton_OK").PerformClick(); });
+            Call(wf, "Btn_NewPartClass_ItemClick", null, null);
+        }
+
+        [Fact]
+        public void Part_class_is_made_from_an_STL_and_from_the_part_library()
+        {
+            Run(wf =>
+            {
+                NewPart(wf, f => Find<TextBox>(f, "textBox_Model").Text = Stl("a.stl"));
+                NewPart(wf, f =>
+                {
+                    Answer<ModelExploreFrm>(e => { Assert.Equal("Part1", e.listView.Items[0].Name); e._modelName = "Part1"; e.DialogResult = DialogResult.OK; });
+                    Find<Button>(f, "simpleButton_Library").PerformClick();
+                });
+                Answer<Part.SelectPart_Frm>(DialogResult.Cancel);
+                Call(wf, "Btn_NewPartClass_ItemClick", null, null);
+                Answered();
+                Assert.Equal(new[] { "Part1", "Part2" }, wf._CPartDictionary.Keys);
+                Assert.Equal(new double[] { 10, 20, 30 }, wf._CPartDictionary["Part2"]._BoundingBox);
+                Assert.Equal(Path.Combine(Dir, "a.stl"), wf._CPartDictionary["Part2"].BlockName);
+            });
+        }
+
+        [Fact]
+        public void Piece_of_two_parts_is_inserted_shows_its_box_is_reset_and_deleted()
+        {
+            Run(wf =>
+            {
+                NewPart(wf, f => Find<TextBox>(f, "textBox_Model").Text = Stl("a.stl"));
+                NewPart(wf, f => Find<TextBox>(f, "textBox_Model").Text = Stl("a.stl"));
+                Answer<Part.SelectPart_Frm>("simpleButton_Edit");
+                Answer<Part.SelectPart_Frm>(f =>
+                {
+                    CheckedListBox list = Find<CheckedListBox>(f, "checkedListBox_Parts");
+                    list.SetItemChecked(0, true);
+                    list.SetItemChecked(1, true);
+                    Find<Button>(f, "simpleButton_Edit").PerformClick();
+                });
+                Answer<Part.PieceClassFrm>(DialogResult.OK);
+                for (int i = 0; i < 2; i++) Call(wf, "barButtonItem_InsertPiece_ItemClick", null, null);
+                Answered();
+                Part.CPiece piece = Assert.Single(wf._CPieceDictionary.Values);
+                Assert.Equal(2, piece._Part_List.Count);
+                Assert.Equal(new Point3D(10, 20, 30), piece._BoundVolume);
+                Assert.Equal("Piece1", wf._PiecesRootNode.Nodes[0].Text);
+
+                wf._CurrentPiece = piece;
+                Call(wf, "Piece_BoxVisible", true);
+                Assert.True(piece.BOXVISIBLE);
+                piece._br._AnimateTransformation = new Translation(5, 0, 0);
+                Call(wf, "Piece_HomingAnimation");
+                Assert.Equal(Point3D.Origin, piece._br._AnimateTransformation * Point3D.Origin);
+                Call(wf, "Piece_Delete");
+                Assert.Empty(wf._CPieceDictionary);
+                Assert.Empty(wf._PiecesRootNode.Nodes);
+                Assert.False(wf.viewportLayout1.Blocks.ContainsKey("Piece1"));
             });
         }
     }

@@ -4,8 +4,9 @@ using devDept.Eyeshot;
 namespace Part
 {
     /// <summary>
-    /// Model block of a part; it is registered in the viewport under its name so that the parts
-    /// referring to that name can be drawn.
+    /// Model block of a part: its name is the model file (STL), read when the block is
+    /// registered in the viewport under that name, so that the parts referring to it can be
+    /// drawn (a project keeps only the name and reads the file again).
     /// </summary>
     [Serializable]
     public class CModelBlock : Block
@@ -17,6 +18,12 @@ namespace Part
             NAME = name;
             if (!vp.Blocks.ContainsKey(name))
             {
+                if (System.IO.File.Exists(name))
+                {
+                    devDept.Eyeshot.Translators.ReadSTL reader = new devDept.Eyeshot.Translators.ReadSTL(name);
+                    reader.DoWork();
+                    Entities.AddRange(reader.Entities);
+                }
                 vp.Blocks.Add(name, this);
             }
         }

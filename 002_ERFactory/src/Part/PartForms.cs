@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using devDept.Eyeshot;
 using DevExpress.XtraEditors;
@@ -66,25 +68,97 @@ namespace Part
         }
     }
 
-    /// <summary>Defines or edits a part class of the library (_Part when editing).</summary>
-    public class PartClassFrm : Form
+    /// <summary>
+    /// Defines or edits a part class of the library (_Part when editing): a name and its model
+    /// file, opened from disk or picked in the part library of ModelExploreFrm ("Part" folder,
+    /// where each new class leaves its preview and model path). OK measures the model's box.
+    /// </summary>
+    public class PartClassFrm : ER_Factory.ObjectFrm
     {
         public CPart _Part;
         ViewportLayout _vp;
+        TextBox textBox_Name, textBox_Model;
+        Label label_Box;
 
-        public PartClassFrm(ViewportLayout vp)
+        public PartClassFrm(ViewportLayout vp) : base("PartClassFrm", "Part Class")
         {
             _vp = vp;
-            Name = "PartClassFrm";
-            Text = "Part Class";
-            ClientSize = new Size(360, 300);
-            StartPosition = FormStartPosition.CenterParent;
+            textBox_Name = AddField("textBox_Name", "Name", "Part" + (ER_Factory.FactoryFrm.gRoboxFram._CPartDictionary.Count + 1));
+            textBox_Model = AddFileField("textBox_Model", "Model", "STL files|*.stl");
+            label_Box = AddRow("Box", new Label());
+            label_Box.Name = "label_Box";
+            AddOkCancel();
+            AddButton("simpleButton_Library", "Library", DialogResult.None).Click += delegate
+            {
+                ER_Factory.ModelExploreFrm dlg = new ER_Factory.ModelExploreFrm();
+                dlg._dirtionary = "Part";
+                Directory.CreateDirectory(dlg._dirtionary);
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    textBox_Model.Text = ReadLibraryModel(Path.Combine(dlg._dirtionary, dlg._modelName));
+                }
+            };
             Load += new EventHandler(PartClassFrm_Load);
+        }
+
+        /// <summary>A part library file: its preview picture, then the model file's path.</summary>
+        static string ReadLibraryModel(string file)
+        {
+            using (Stream stream = new FileStream(file, FileMode.Open))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                bf.Deserialize(stream);
+                return (string)bf.Deserialize(stream);
+            }
         }
 
         private void PartClassFrm_Load(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (_Part != null)
+            {
+                textBox_Name.Text = _Part._name;
+                textBox_Name.ReadOnly = true;
+                textBox_Model.Text = _Part.BlockName;
+                label_Box.Text = string.Join(" x ", Array.ConvertAll(_Part._BoundingBox, v => v.ToString()));
+            }
+        }
+
+        /// <summary>The model must exist and a new name be free; then the class is made or changed.</summary>
+        protected override bool Check()
+        {
+            Dictionary<string, CPart> parts = ER_Factory.FactoryFrm.gRoboxFram._CPartDictionary;
+            string name = textBox_Name.Text.Trim();
+            if (!ReadFile(textBox_Model))
+            {
+                return false;
+            }
+            if (_Part == null && (name == "" || parts.ContainsKey(name)))
+            {
+                return Refuse(name + ER_Factory.Properties.Resources.Has_Existed);
+            }
+            string model = Path.GetFullPath(textBox_Model.Text);
+            new CModelBlock(model, _vp);
+            CPart part = _Part ?? new CPart(new devDept.Geometry.Identity(), name, model);
+            part.BlockName = model;
+            _vp.Entities.Add(part);
+            _vp.Entities.Regen();
+            for (int i = 0; i < 3; i++)
+            {
+                part._BoundingBox[i] = part.BoxMax[i] - part.BoxMin[i];
+            }
+            _vp.Entities.Remove(part);
+            if (_Part == null)
+            {
+                parts.Add(name, part);
+                Directory.CreateDirectory("Part");
+                using (Stream stream = new FileStream(Path.Combine("Part", name), FileMode.Create))
+                {
+                    BinaryFormatter bf = new BinaryFormatter();
+                    bf.Serialize(stream, _vp.RenderToBitmap(new Rectangle(0, 0, 100, 100), 1, false, false));
+                    bf.Serialize(stream, model);
+                }
+            }
+            return true;
         }
     }
 
