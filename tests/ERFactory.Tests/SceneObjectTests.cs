@@ -24,7 +24,7 @@ namespace ERFactory.Tests
         static Exception _Error;
 
         /// <summary>Queues an answer for the next modal window of type T: act fills it and closes it.</summary>
-        static void Answer<T>(Action<T> act) where T : Form
+        internal static void Answer<T>(Action<T> act) where T : Form
         {
             _Answers.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
             if (_Timer == null)
@@ -48,7 +48,7 @@ namespace ERFactory.Tests
             _Timer.Start();
         }
 
-        static void Answer<T>(DialogResult result) where T : Form
+        internal static void Answer<T>(DialogResult result) where T : Form
         {
             Answer<T>(f => f.DialogResult = result);
         }
@@ -106,14 +106,14 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Checks that every queued window came and was answered.</summary>
-        static void Answered()
+        internal static void Answered()
         {
             UiThread.Pump();
             if (_Error != null) throw _Error;
             Assert.Empty(_Answers);
         }
 
-        static T Find<T>(Control parent, string name) where T : Control
+        internal static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).First();
         }
@@ -128,7 +128,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Runs a private member of the form, as the wired item does.</summary>
-        static object Call(FactoryFrm wf, string method, params object[] args)
+        internal static object Call(FactoryFrm wf, string method, params object[] args)
         {
             return typeof(FactoryFrm).GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(wf, args);
         }
@@ -142,7 +142,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>An STL of one facet whose box is 10 x 20 x 30.</summary>
-        static string Stl(string name)
+        internal static string Stl(string name)
         {
             Directory.CreateDirectory(Dir);
             string path = Path.Combine(Dir, name);
@@ -171,13 +171,13 @@ namespace ERFactory.Tests
         }
 
         /// <summary>The mouse position over a world point.</summary>
-        static Point Screen(FactoryFrm wf, double x, double y, double z)
+        internal static Point Screen(FactoryFrm wf, double x, double y, double z)
         {
             Point3D p = wf.viewportLayout1.WorldToScreen(x, y, z);
             return new Point((int)p.X, wf.viewportLayout1.ClientSize.Height - (int)p.Y);
         }
 
-        static void Run(Action<FactoryFrm> test)
+        internal static void Run(Action<FactoryFrm> test)
         {
             UiThread.Run(() =>
             {
@@ -400,7 +400,7 @@ namespace ERFactory.Tests
     
         // ---- M5 part classes, M6 pieces ----
 
-        static void NewPart(FactoryFrm wf, Action<Part.PartClassFrm> fill)
+        internal static void NewPart(FactoryFrm wf, Action<Part.PartClassFrm> fill)
         {
             Answer<Part.SelectPart_Frm>(DialogResult.OK);
             Answer<Part.PartClassFrm>(f => { fill(f); Find<Button>(f, "simpleButton_OK").PerformClick(); });

@@ -310,7 +310,10 @@ namespace CMachine_part
             throw new NotImplementedException();
         }
 
-        /// <summary>Moves the joints from where they are to their home values in 25 steps of 40 ms.</summary>
+        /// <summary>
+        /// Moves the joints from where they are to their home values in 25 steps of 40 ms; while
+        /// the simulation is stopped the steps wait where they stand.
+        /// </summary>
         public void HomingAnimation()
         {
             if (_HomingTimer != null)
@@ -325,6 +328,10 @@ namespace CMachine_part
             _HomingTimer.Interval = 40;
             _HomingTimer.Tick += delegate
             {
+                if (CTask._GlobalSimulateStop)
+                {
+                    return;
+                }
                 step++;
                 Set_JointValues(start.Select((v, i) => v + (home[i] - v) * step / 25.0).ToArray());
                 Machine_part._vp.Entities.Regen();

@@ -511,7 +511,7 @@ namespace ER_Factory
                     //當碰撞產生機器就自動停止.
                     if (gRoboxFram._CollisionDlg._CollisionHandle == Collision_DectectFrm.collisionHandle.Simulation_Off)
                     {
-                        if (_ListCollisionAxis.Count > 0)
+                        if (_ListCollisionAxis.Count > 0 && !CMachine_part.CTask._GlobalSimulateStop)
                         {
                             gRoboxFram.Simulation_Change();
                         }

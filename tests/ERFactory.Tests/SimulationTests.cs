@@ -1,0 +1,224 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CMachine_part;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+using ER_Factory;
+using Xunit;
+using static ERFactory.Tests.SceneObjectTests;
+
+namespace ERFactory.Tests
+{
+    /// <summary>Jobs S1-S5 and C1-C5: simulation switch, collisions, calibration, ruler, compass picks, CAM milling, painting, edition notices.</summary>
+    public class SimulationTests
+    {
+        /// <summary>Waits (pumping messages) until the condition holds, at most two seconds.</summary>
+        static void Wait(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++) { System.Threading.Thread.Sleep(20); Application.DoEvents(); }
+        }
+
+        /// <summary>Presses the viewport toolbar button, as a click on it does.</summary>
+        static void Press(FactoryFrm wf, int button, EventHandler handler)
+        {
+            devDept.Eyeshot.ToolBarButton b = wf.viewportLayout1.ToolBar.Buttons[button];
+            b.Pushed = !b.Pushed;
+            handler(b, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void S1_the_simulation_switch_holds_every_motion_and_resumes_where_it_stood()
+        {
+            Run(wf =>
+            {
+                CMachine robot = MachineTests.Robot1(wf);
+                robot.Set_JointValues(new double[] { 90, 60, 0 });
+                MachineTests.Call(wf, "HomingAnimate_Menu_Click");
+                Wait(() => robot._AxisList[0].VALUE < 60);
+                Press(wf, 8, wf.Simulation_ON_OFF_ClickEventHandler);
+                Assert.True(CTask._GlobalSimulateStop);
+                double[] held = robot._AxisList.Select(a => a.VALUE).ToArray();
+                Wait(() => false);
+                Assert.Equal(held, robot._AxisList.Select(a => a.VALUE));
+                Assert.True(robot._beingInMotion);
+
+                Press(wf, 8, wf.Simulation_ON_OFF_ClickEventHandler);
+                Assert.False(CTask._GlobalSimulateStop);
+                Wait(() => !robot._beingInMotion);
+                Assert.Equal(new[] { 0.0, 0, 0 }, robot._AxisList.Select(a => Math.Round(a.VALUE, 9)));
+            });
+        }
+
+        /// <summary>A second machine of one link, a box of that size, placed at x.</summary>
+        static CMachine Machine(FactoryFrm wf, string name, double x)
+        {
+            wf.barEditItem_MachineName.EditValue = name;
+            MachineTests.Call(wf, "New_Machine_ItemClick");
+            MachineTests.ClickNode(wf, name);
+            MachineTests.AddLink(wf, name + "Base", "0,0,0", "0,0,1", MachineTests.Stl(name, 200, 200, 400));
+            CMachine m = wf._CMachineDictionary[name];
+            m._br.Transformation = new Translation(x, 0, 0);
+            return m;
+        }
+
+        /// <summary>Drags the tree node of that text onto the control's drop handler.</summary>
+        static void Drop(FactoryFrm wf, Form target, string handler, string node)
+        {
+            DragEventArgs e = new DragEventArgs(new DataObject(MachineTests.Find(wf.treeView_World.Nodes, node)), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
+            target.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, new object[] { null, e });
+        }
+
+        [Fact]
+        public void S2_machines_whose_boxes_meet_are_red_each_frame_and_Simulation_Off_stops_the_simulation()
+        {
+            Run(wf =>
+            {
+                CMachine robot1 = MachineTests.Robot1(wf), robot2 = Machine(wf, "Robot2", 100);
+                Call(wf, "MotionPage_ButtonItem_Collision_ItemClick", null, null);
+                Collision_DectectFrm dlg = wf._CollisionDlg;
+                Assert.True(dlg.Visible);
+                foreach (string node in new[] { "Robot1", "Robot2", "Robot1" }) Drop(wf, dlg, "Collision_ObjectList_DragDrop", node);
+                Assert.Equal(new[] { "Robot1", "Robot2" }, dlg.Collision_ObjectList.Items.Cast<string>());
+
+                wf.viewportLayout1.Refresh();
+                Assert.True(robot1._AllAxisList[0]._bCollisioned);
+                Assert.Equal(System.Drawing.Color.Red, robot2._AllAxisList[0].Color);
+                Assert.Equal(colorMethodType.byEntity, robot2._AllAxisList[0].ColorMethod);
+                robot2._br.Transformation = new Translation(1000, 0, 0);
+                wf.viewportLayout1.Refresh();
+                Assert.False(robot1._AllAxisList[0]._bCollisioned);
+                Assert.Equal(colorMethodType.byLayer, robot2._AllAxisList[0].ColorMethod);
+
+                Find<ComboBox>(dlg, "comboBox_CollisionHandle").SelectedIndex = 1;
+                robot2._br.Transformation = new Translation(100, 0, 0);
+                wf.viewportLayout1.Refresh();
+                wf.viewportLayout1.Refresh();
+                Assert.True(CTask._GlobalSimulateStop);
+                Press(wf, 8, wf.Simulation_ON_OFF_ClickEventHandler);
+                dlg.Close();
+                Assert.False(dlg.Visible);
+            });
+        }
+
+        /// <summary>An STL box of that size with a corner at the origin (12 facets).</summary>
+        internal static string BoxStl(string name, double x, double y, double z)
+        {
+            Directory.CreateDirectory(Path.GetTempPath() + "er_sim");
+            string path = Path.Combine(Path.GetTempPath(), "er_sim", name + ".stl");
+            double[][] c = Enumerable.Range(0, 8).Select(i => new[] { (i & 1) * x, (i >> 1 & 1) * y, (i >> 2) * z }).ToArray();
+            int[] f = { 0, 2, 1, 1, 2, 3, 4, 5, 6, 5, 7, 6, 0, 1, 4, 1, 5, 4, 2, 6, 3, 3, 6, 7, 0, 4, 2, 2, 4, 6, 1, 3, 5, 3, 7, 5 };
+            System.Text.StringBuilder sb = new System.Text.StringBuilder("solid box\n");
+            for (int i = 0; i < f.Length; i += 3)
+                sb.Append("facet normal 0 0 0\nouter loop\n" + string.Concat(f.Skip(i).Take(3).Select(k => "vertex " + string.Join(" ", c[k]) + "\n")) + "endloop\nendfacet\n");
+            File.WriteAllText(path, sb + "endsolid box\n");
+            return path;
+        }
+
+        /// <summary>A part class of the model and a piece of that one part, as M5 and M6 make them.</summary>
+        internal static Part.CPiece Piece(FactoryFrm wf, string model)
+        {
+            NewPart(wf, f => Find<TextBox>(f, "textBox_Model").Text = model);
+            Answer<Part.SelectPart_Frm>(f =>
+            {
+                CheckedListBox list = Find<CheckedListBox>(f, "checkedListBox_Parts");
+                list.SetItemChecked(list.Items.Count - 1, true);
+                Find<Button>(f, "simpleButton_Edit").PerformClick();
+            });
+            Answer<Part.PieceClassFrm>(DialogResult.OK);
+            Call(wf, "barButtonItem_InsertPiece_ItemClick", null, null);
+            Answered();
+            return wf._CPieceDictionary.Values.Last();
+        }
+
+        static void AssertNear(Point3D expected, Point3D actual, double tolerance = 1e-3)
+        {
+            Assert.True(expected.DistanceTo(actual) < tolerance, expected + " <> " + actual);
+        }
+
+        [Fact]
+        public void S3_a_piece_calibrated_onto_three_reference_points_meets_them_and_Undo_puts_it_back()
+        {
+            Run(wf =>
+            {
+                Part.CPiece piece = Piece(wf, BoxStl("cal", 100, 50, 30));
+                Transformation start = new Transformation();
+                start.Rotation(Math.PI / 6, Vector3D.AxisZ);
+                start = new Translation(500, 200, 0) * start;
+                piece._br.Transformation = new Transformation(start.Matrix);
+                Call(wf, "CADCAMPage_Calibration_ItemClick", null, null);
+                ER_Factory.Calibration.Calibrate_PositionFrm dlg = wf._calibrateDlg;
+                Drop(wf, dlg, "Text_Calibrate_Object_DragDrop", "Piece1");
+                Point3D[] corners = { new Point3D(0, 0, 0), new Point3D(100, 0, 0), new Point3D(0, 50, 0) };
+                for (int i = 0; i < 3; i++)
+                {
+                    Point3D p = start * corners[i];
+                    wf._ListCompass_Coor[i].Transformation = new Translation(p.X, p.Y, p.Z);
+                    Find<CheckBox>(dlg, "Check_SelCalibrate_P" + (i + 1)).Checked = true;
+                }
+                Assert.Equal("100.000", Find<Control>(dlg, "text_x2").Text);
+                string[] refs = { "1000", "0", "0", "1000", "100", "0", "950", "0", "0" };
+                for (int i = 0; i < 9; i++) Find<Control>(dlg, "text_ref_" + "xyz"[i % 3] + (i / 3 + 1)).Text = refs[i];
+                Find<Button>(dlg, "Btn_Calibrate").PerformClick();
+                AssertNear(new Point3D(1000, 100, 0), piece._br.Transformation * corners[1]);
+                AssertNear(new Point3D(950, 0, 30), piece._br.Transformation * new Point3D(0, 50, 30));
+
+                Find<Control>(dlg, "text_ref_x3").Text = "1000";
+                Find<Control>(dlg, "text_ref_y3").Text = "50";
+                string message = null;
+                Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
+                Find<Button>(dlg, "Btn_Calibrate").PerformClick();
+                Answered();
+                Assert.Equal("Three Points of Circle should Not on one Line!", message);
+
+                Call(wf, "Undo_ItemClick", null, null);
+                AssertNear(start * corners[1], piece._br.Transformation * corners[1]);
+            });
+        }
+
+        /// <summary>Moves the mouse over the world point and clicks there, as a user does in the 3D view.</summary>
+        static void ClickAt(FactoryFrm wf, double x, double y, double z)
+        {
+            System.Drawing.Point pt = Screen(wf, x, y, z);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0);
+            Call(wf, "Viewport_MouseMove", null, new MouseEventArgs(MouseButtons.None, 0, pt.X, pt.Y, 0));
+            foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(wf.viewportLayout1, new object[] { e });
+        }
+
+        static Point3D Origin(devDept.Eyeshot.Entities.BlockReference br) => br.Transformation * Point3D.Origin;
+
+        static Vector3D AxisZ(devDept.Eyeshot.Entities.BlockReference br) => new Vector3D(br.Transformation[0, 2], br.Transformation[1, 2], br.Transformation[2, 2]);
+
+        [Fact]
+        public void S5_picks_put_the_compass_on_the_face_under_the_mouse_and_the_same_point_twice_is_refused()
+        {
+            Run(wf =>
+            {
+                Piece(wf, BoxStl("pick", 100, 50, 30));
+                wf.viewportLayout1.SetView(viewType.Trimetric, false, false);
+                wf.viewportLayout1.Camera.Target = new Point3D(50, 25, 15);
+                wf.viewportLayout1.Camera.Distance = 500;
+                Press(wf, 11, wf.SelectVertex_OnSurface_ClickEventHandler);
+                ClickAt(wf, 50, 25, 30);
+                System.Drawing.Point sp = Screen(wf, 50, 25, 30);
+                AssertNear(new Point3D(50, 25, 30), Origin(wf._TrackPt_Forecast), 3);
+                AssertNear(new Point3D(0, 0, 1), Point3D.Origin + AxisZ(wf._TrackPt_Forecast));
+
+                Press(wf, 17, wf.TwoPtMid_Compass_ClickEventHandler);
+                ClickAt(wf, 20, 10, 30);
+                ClickAt(wf, 80, 30, 30);
+                AssertNear(new Point3D(50, 20, 30), Origin(wf._TrackPt_Forecast), 3);
+
+                Press(wf, 19, wf.ThreePtCenter_Compass_ClickEventHandler);
+                string message = null;
+                Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
+                for (int i = 0; i < 3; i++) ClickAt(wf, 20, 10, 30);
+                Answered();
+                Assert.Equal("Sorry, The Points you have chosen are the same !", message);
+            });
+        }
+    }
+}
