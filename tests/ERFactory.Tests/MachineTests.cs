@@ -119,7 +119,7 @@ namespace ERFactory.Tests
         static Point3D Tcp(CMachine m) => m._Transf_Tcp_World * Point3D.Origin;
 
         /// <summary>Exports the machine selected in the tree as type and brand, answering the export window.</summary>
-        static void Export(FactoryFrm wf, string machine, string fileName, string type = "ROBOT")
+        internal static void Export(FactoryFrm wf, string machine, string fileName, string type = "ROBOT")
         {
             ClickNode(wf, machine);
             Answer(f =>

@@ -96,7 +96,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Picks a file in the open/save file dialog.</summary>
-        static void AnswerFile(string path)
+        internal static void AnswerFile(string path)
         {
             Answer<Form>(f =>
             {

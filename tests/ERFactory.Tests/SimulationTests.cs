@@ -188,6 +188,14 @@ namespace ERFactory.Tests
                 typeof(Control).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(wf.viewportLayout1, new object[] { e });
         }
 
+        /// <summary>A trimetric view of the box of 100 x 50 x 30 at the origin (its top, front and left faces show).</summary>
+        static void Look(FactoryFrm wf)
+        {
+            wf.viewportLayout1.SetView(viewType.Trimetric, false, false);
+            wf.viewportLayout1.Camera.Target = new Point3D(50, 25, 15);
+            wf.viewportLayout1.Camera.Distance = 500;
+        }
+
         static Point3D Origin(devDept.Eyeshot.Entities.BlockReference br) => br.Transformation * Point3D.Origin;
 
         static Vector3D AxisZ(devDept.Eyeshot.Entities.BlockReference br) => new Vector3D(br.Transformation[0, 2], br.Transformation[1, 2], br.Transformation[2, 2]);
@@ -198,9 +206,7 @@ namespace ERFactory.Tests
             Run(wf =>
             {
                 Piece(wf, BoxStl("pick", 100, 50, 30));
-                wf.viewportLayout1.SetView(viewType.Trimetric, false, false);
-                wf.viewportLayout1.Camera.Target = new Point3D(50, 25, 15);
-                wf.viewportLayout1.Camera.Distance = 500;
+                Look(wf);
                 Press(wf, 11, wf.SelectVertex_OnSurface_ClickEventHandler);
                 ClickAt(wf, 50, 25, 30);
                 System.Drawing.Point sp = Screen(wf, 50, 25, 30);
@@ -218,6 +224,153 @@ namespace ERFactory.Tests
                 for (int i = 0; i < 3; i++) ClickAt(wf, 20, 10, 30);
                 Answered();
                 Assert.Equal("Sorry, The Points you have chosen are the same !", message);
+            });
+        }
+
+        [Fact]
+        public void S4_two_picked_points_give_their_distance_and_height_and_coincident_points_nothing()
+        {
+            Run(wf =>
+            {
+                Piece(wf, BoxStl("ruler", 100, 50, 30));
+                Look(wf);
+                Press(wf, 11, wf.SelectVertex_OnSurface_ClickEventHandler);
+                Press(wf, 20, wf.Measurement_ON_OFF_ClickEventHandler);
+                ClickAt(wf, 20, 20, 30);
+                ClickAt(wf, 50, 0, 10);
+                Assert.Equal(new[] { "_Diamension", "_Diamension" }, wf._ListDiemensions.Select(d => d.LayerName));
+                Point3D[] v = wf._ListDiemensions[1].Vertices;
+                AssertNear(new Point3D(20, 20, 30), v[0], 3);
+                AssertNear(new Point3D(v[0].X, v[0].Y, 10), v[1], 1);
+                Call(wf, "ToolMenu_ClearDimension_Click", null, null);
+                Assert.Empty(wf._ListDiemensions);
+
+                Press(wf, 20, wf.Measurement_ON_OFF_ClickEventHandler);
+                ClickAt(wf, 20, 20, 30);
+                ClickAt(wf, 20, 20, 30);
+                Assert.Empty(wf._ListDiemensions);
+                Assert.Empty(wf.viewportLayout1.Entities.OfType<LinearDim>());
+            });
+        }
+
+        [Fact]
+        public void C1_C2_the_mill_window_needs_a_piece_and_its_boundary_pick_takes_the_piece_model()
+        {
+            Run(wf =>
+            {
+                // As at program start: no piece, a selected piece is taken for milling.
+                CAM_Mill.MillFrm._Piece = null;
+                CAM_Mill.MillFrm._Current_OperationType = CAM_Mill.MillFrm.OperationType.setting;
+                string message = null;
+                Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
+                Call(wf, "barButtonItem_CAM_Mill_ItemClick", null, null);
+                Answered();
+                Assert.Equal("Please Select!Pieces", message);
+
+                try
+                {
+                    Part.CPiece piece = Piece(wf, BoxStl("mill", 100, 50, 30));
+                    Look(wf);
+                    wf.ChangeActionMode(actionType.SelectByPick);
+                    ClickAt(wf, 50, 25, 30);
+                    Assert.Same(piece, CAM_Mill.MillFrm._Piece);
+                    Call(wf, "barButtonItem_CAM_Mill_ItemClick", null, null);
+                    Assert.Equal("Piece: Piece1", Find<Label>(wf._MillCAM_Frm, "label_Piece").Text);
+
+                    Find<Button>(wf._MillCAM_Frm, "button_PickBoundary").PerformClick();
+                    Answer<AreYouSureFrm>(f => { message = f.Content; f.DialogResult = DialogResult.OK; });
+                    ClickAt(wf, 50, 25, 30);
+                    Answered();
+                    Assert.Equal("Please select some pieces!", message);
+                    Assert.Same(wf.viewportLayout1.Blocks[piece._Part_List[0].BlockName], CAM_Mill.MillFrm._OwnedBlock);
+                    Assert.NotNull(CAM_Mill.MillFrm._Selected_Mesh);
+                    Assert.Equal(actionType.None, wf.viewportLayout1.ActionMode);
+                }
+                finally
+                {
+                    // A double-click in the view ends the milling picks.
+                    CAM_Mill.MillFrm._Current_OperationType = CAM_Mill.MillFrm.OperationType.PickMill;
+                }
+                wf._MillCAM_Frm.Close();
+                Assert.False(wf._MillCAM_Frm.Visible);
+            });
+        }
+
+        [Fact]
+        public void C3_the_tool_direction_settings_turn_the_picked_frame_and_the_angle_box_takes_numbers()
+        {
+            Run(wf =>
+            {
+                Piece(wf, BoxStl("tool", 100, 50, 30));
+                Look(wf);
+                try
+                {
+                    wf.comboBoxEdit_ZDirection.SelectedIndex = (int)CAM_Mill.MillFrm.ToolEdgeBr_Z_DirType.WorldZReverse;
+                    wf.comboBoxEdit_XDirection.SelectedIndex = (int)CAM_Mill.MillFrm.ToolEdgeBr_X_DirType.WorldY;
+                    Press(wf, 11, wf.SelectVertex_OnSurface_ClickEventHandler);
+                    ClickAt(wf, 50, 25, 30);
+                    Transformation t = wf._TrackPt_Forecast.Transformation;
+                    AssertNear(new Point3D(0, 0, -1), new Point3D(t[0, 2], t[1, 2], t[2, 2]));
+                    AssertNear(new Point3D(0, 1, 0), new Point3D(t[0, 0], t[1, 0], t[2, 0]));
+                }
+                finally
+                {
+                    wf.comboBoxEdit_ZDirection.SelectedIndex = wf.comboBoxEdit_XDirection.SelectedIndex = 0;
+                }
+                wf.Loop_Rotate_A.Text = "-";
+                wf.Loop_Rotate_A.Text = "-30";
+                Assert.Equal(-30, CAM_Mill.MillFrm._Rotate_X_Angle);
+                Assert.Throws<FormatException>(() => wf.Loop_Rotate_A.Text = "1-");
+                KeyPressEventArgs key = new KeyPressEventArgs('a');
+                Call(wf, "Loop_Rotate_A_KeyPress", wf.Loop_Rotate_A, key);
+                Assert.True(key.Handled);
+            });
+        }
+
+        [Fact]
+        public void C4_the_spray_gun_follows_the_robot_TCP_and_the_painting_file_is_kept_with_the_project()
+        {
+            string project = Path.Combine(Path.GetTempPath(), "er_sim", "paint.vr");
+            Run(wf =>
+            {
+                CMachine robot = MachineTests.Robot1(wf);
+                MachineTests.Export(wf, "Robot1", "Arm3");
+                Call(wf, "CADCAMPage__CAM_Paint_ItemClick", null, null);
+                CAM_Mill.Painting.PaintFrm paint = wf._PaintCAM_Frm;
+                File.WriteAllText(project + ".paint", "");
+                AnswerFile(project + ".paint");
+                Find<Button>(paint, "button_Browse").PerformClick();
+                Answered();
+                Find<ComboBox>(paint, "comboBox_Machine").SelectedItem = "Robot1";
+                Find<CheckBox>(paint, "checkBox_Spray").Checked = true;
+                robot.Set_JointValues(new double[] { 90, 0, 0 });
+                wf.viewportLayout1.Refresh();
+                Assert.Equal(robot._Transf_Tcp_World.Matrix, CAM_Mill.Painting.PaintFrm._ToolSprayBr._AnimateTransformation.Matrix);
+                Find<CheckBox>(paint, "checkBox_Spray").Checked = false;
+                Assert.False(wf._bPaintingOn);
+                wf.Save_Project(project);
+            });
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = StartTests.Start(project);
+                Assert.Equal(project + ".paint", wf._PaintCAM_Frm._sPaintingFileName);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void C5_the_vision_items_give_the_edition_notice()
+        {
+            Run(wf =>
+            {
+                foreach (string item in new[] { "CADCAMPage_Gocator_ItemClick", "CADCAMPage_RobotMoveCameraData_ItemClick" })
+                {
+                    string message = null;
+                    Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
+                    Call(wf, item, null, null);
+                    Answered();
+                    Assert.Equal("This function needs a higher edition of ER-Factory.", message);
+                }
             });
         }
     }

@@ -154,9 +154,13 @@ namespace CAM_Mill
             HostForm(_FaceBoundaryFrm, tabPage_Face);
             HostForm(_EdgeBoundaryFrm, tabPage_Edge);
 
+            AddPickButton("button_PickBoundary", "Boundary", OperationType.Boundary, selectionFilterType.Entity, 12);
+            AddPickButton("button_PickFaces", "Faces", OperationType.FaceBoundary, selectionFilterType.Face, 100);
+            AddPickButton("button_PickEdges", "Edges", OperationType.EdgeBoundary, selectionFilterType.Edge, 188);
+
             tabControl_Boundary = new TabControl
             {
-                Name = "tabControl_Boundary", Location = new Point(12, 70), Size = new Size(336, 338),
+                Name = "tabControl_Boundary", Location = new Point(12, 100), Size = new Size(336, 308),
                 Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right
             };
             tabControl_Boundary.TabPages.Add(tabPage_Face);
@@ -169,6 +173,22 @@ namespace CAM_Mill
 
             // Closing only hides the window, so it keeps its state and can be shown again.
             FormClosing += MillFrm_FormClosing;
+        }
+
+        /// <summary>
+        /// A button that starts picking in the viewport: what the next pick is taken for, and
+        /// whether a click takes the whole model, a face or an edge of it.
+        /// </summary>
+        private void AddPickButton(string name, string text, OperationType type, selectionFilterType filter, int x)
+        {
+            Button button = new Button { Name = name, Text = text, Location = new Point(x, 66), Width = 84 };
+            button.Click += delegate
+            {
+                _Current_OperationType = type;
+                _vp.SelectionFilterMode = filter;
+                ER_Factory.FactoryFrm.gRoboxFram.ChangeActionMode(actionType.SelectVisibleByPickLabel);
+            };
+            Controls.Add(button);
         }
 
         private static void HostForm(Form form, TabPage page)
