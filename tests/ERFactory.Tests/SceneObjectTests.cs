@@ -13,7 +13,7 @@ using Xunit;
 namespace ERFactory.Tests
 {
     /// <summary>Jobs M1-M16: scene objects made, edited, deleted, selected and moved through the main form.</summary>
-    public class SceneObjectTests
+    public partial class SceneObjectTests
     {
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "er_scene_tests");
 

@@ -38,6 +38,12 @@ namespace AGV_Project
         public int _iNowAtSegmentId = 0;
         public double _dNowAtCurve_t = 0;
         public bool _bRunning = false;
+        /// <summary>
+        /// Distance along the path where the run ends (set by Run_To_Decide), or -1.
+        /// </summary>
+        public double _GoalDistance = -1;
+        private System.Windows.Forms.Timer _Timer;
+        private DateTime _LastStep;
 
         public AGV(string name, ViewportLayout vp)
         {
@@ -136,24 +142,123 @@ namespace AGV_Project
             }
         }
 
+        /// <summary>
+        /// Adds a stack point at t (in the AGV frame), with the next free id.
+        /// </summary>
+        public void AddStackPoint(Transformation t)
+        {
+            AssignedBr stackPoint = new AssignedBr(t, Stack_Coor.BlockName);
+            foreach (AssignedBr sp in _ListStackPoints)
+            {
+                stackPoint._id = Math.Max(stackPoint._id, sp._id + 1);
+            }
+            stackPoint._OwnedBlock = this;
+            _ListStackPoints.Add(stackPoint);
+            Entities.Add(stackPoint);
+        }
+
+        /// <summary>
+        /// Puts the manipulator on the stack point, as on the base frame of a machine; the move is
+        /// taken when the user ends it.
+        /// </summary>
         public void TranslateStackPoint(AssignedBr stackPoint)
         {
-            throw new NotImplementedException();
+            ER_Factory.FactoryFrm frm = ER_Factory.FactoryFrm.gRoboxFram;
+            _vp.Entities.SetCurrent(_br);
+            stackPoint.Selected = true;
+            frm._ListObjectManipulator_Br.Clear();
+            frm._ListOldTMovedObjectransformation.Clear();
+            frm._ListObjectManipulator_Br.Add(stackPoint);
+            frm._ListOldTMovedObjectransformation.Add(new Transformation(stackPoint.Transformation.Matrix));
+            _vp.ObjectManipulator.Enable(_owned_AgvPath._br.Transformation * _br.Transformation * stackPoint.Transformation, false);
+            frm._Manipulatefrm._SelectedBlockRefernce = stackPoint;
+            frm._Manipulatefrm.Text = ER_Factory.Properties.Resources.Translate_Label + stackPoint.ToString();
+            frm._Manipulatefrm.StartShowData(_vp.ObjectManipulator.Transformation);
+            frm._Editing = true;
         }
 
+        /// <summary>
+        /// Removes the stack point with that id; a model picked onto it goes back into the scene.
+        /// </summary>
         public void RemoveStackPointAt(int stackPtId)
         {
-            throw new NotImplementedException();
+            AssignedBr stackPoint = _ListStackPoints.Find(sp => sp._id == stackPtId);
+            if (stackPoint != null)
+            {
+                Drop_Picked_Br(stackPtId);
+                _ListStackPoints.Remove(stackPoint);
+                Entities.Remove(stackPoint);
+                _vp.Entities.Regen();
+            }
         }
 
+        /// <summary>
+        /// Unloads the AGV: every model picked onto its stack points goes back into the scene.
+        /// </summary>
         public void Remove_AllPicked_Br()
         {
-            throw new NotImplementedException();
+            foreach (int stackPtId in new List<int>(_DictionaryPickedResource.Keys))
+            {
+                Drop_Picked_Br(stackPtId);
+            }
+            _vp.Entities.Regen();
         }
 
+        /// <summary>
+        /// Puts the model picked onto stack point stackPtId back into the scene where it stands.
+        /// </summary>
+        private void Drop_Picked_Br(int stackPtId)
+        {
+            string name;
+            if (_DictionaryPickedResource.TryGetValue(stackPtId, out name))
+            {
+                _DictionaryPickedResource.Remove(stackPtId);
+                BlockReference br = AssemblyBrowser.FindResource(name);
+                if (br != null && Entities.Remove(br))
+                {
+                    br.Transformation = _owned_AgvPath._br.Transformation * _br.Transformation * br.Transformation;
+                    _vp.Entities.Add(br);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the AGV along its path at the path's maximum speed (mm/s): to _GoalDistance when it
+        /// is set, else to the end of the path, or round a closed path, until _bRunning is cleared.
+        /// </summary>
         public void Run()
         {
-            throw new NotImplementedException();
+            if (_owned_AgvPath._ListCurves.Count == 0)
+            {
+                return;
+            }
+            if (_Timer == null)
+            {
+                _Timer = new System.Windows.Forms.Timer();
+                _Timer.Interval = 40;
+                _Timer.Tick += delegate { Step(); };
+            }
+            _bRunning = true;
+            _LastStep = DateTime.Now;
+            _Timer.Start();
+        }
+
+        private void Step()
+        {
+            if (_bRunning)
+            {
+                double step = _owned_AgvPath._MaximumSpeed * (DateTime.Now - _LastStep).TotalSeconds;
+                _LastStep = DateTime.Now;
+                double goal = _GoalDistance >= 0 ? _GoalDistance : _owned_AgvPath.IsClosed() ? double.MaxValue : _owned_AgvPath.PathLength();
+                _bRunning = _owned_AgvPath.MoveTowards(ref _iNowAtSegmentId, ref _dNowAtCurve_t, goal, step);
+                _br.CalculatePosition_For_SegmentId_T(_iNowAtSegmentId, _dNowAtCurve_t, true);
+                _vp.Invalidate();
+            }
+            if (!_bRunning)
+            {
+                _Timer.Stop();
+                _GoalDistance = -1;
+            }
         }
     }
 

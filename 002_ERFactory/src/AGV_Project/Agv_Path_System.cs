@@ -64,7 +64,12 @@ namespace AGV_Project
         /// </summary>
         public void Run_To_Decide(int decidePointId)
         {
-            throw new NotImplementedException();
+            Agv_Dec_PtBr dp = _DecidePointsList[decidePointId];
+            foreach (AGV agv in _ListAGV)
+            {
+                agv._GoalDistance = DistanceAt(dp._SegmentId, dp._Curve_t);
+                agv.Run();
+            }
         }
 
         /// <summary>
@@ -73,7 +78,19 @@ namespace AGV_Project
         /// </summary>
         public void Viewport_MouseMove(object sender, MouseEventArgs e)
         {
-            throw new NotImplementedException();
+            Point3D mouse;
+            if (_ListAGV.Count == 0 || _ListCurves.Count == 0 || !_vp.ScreenToPlane(e.Location, Plane.XY, out mouse))
+            {
+                return;
+            }
+            // The last AGV goes to the point of the path nearest to the mouse.
+            AGV agv = _ListAGV[_ListAGV.Count - 1];
+            Transformation toLocal = new Transformation(_br.Transformation.Matrix);
+            toLocal.Invert();
+            Point3D nearest = new Point3D();
+            ((ER_Factory.ERView)_vp).FindClosest_Segment_T(toLocal * mouse, ref nearest, _ListCurves, ref agv._iNowAtSegmentId, ref agv._dNowAtCurve_t);
+            agv._br.CalculatePosition_For_SegmentId_T(agv._iNowAtSegmentId, agv._dNowAtCurve_t, true);
+            _vp.Invalidate();
         }
     }
 

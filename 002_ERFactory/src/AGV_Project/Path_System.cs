@@ -184,5 +184,69 @@ namespace AGV_Project
             axisY.Normalize();
             return new Transformation(point, tangent, axisY, Vector3D.AxisZ);
         }
+
+        private double CurveLength(int segmentId)
+        {
+            return ((ICurve)_ListCurves[segmentId]).Length();
+        }
+
+        /// <summary>
+        /// Distance along the path from its start to fraction t of curve segmentId.
+        /// </summary>
+        public double DistanceAt(int segmentId, double t)
+        {
+            double s = t * CurveLength(segmentId);
+            for (int i = 0; i < segmentId; i++)
+            {
+                s += CurveLength(i);
+            }
+            return s;
+        }
+
+        /// <summary>
+        /// The curve and the fraction along it at distance s from the start of the path.
+        /// </summary>
+        public void PlaceAt(double s, ref int segmentId, ref double t)
+        {
+            segmentId = 0;
+            while (segmentId < _ListCurves.Count - 1 && s > CurveLength(segmentId))
+            {
+                s -= CurveLength(segmentId);
+                segmentId++;
+            }
+            double length = CurveLength(segmentId);
+            t = length > 0 ? Math.Max(0, Math.Min(1, s / length)) : 0;
+        }
+
+        public double PathLength()
+        {
+            return _ListCurves.Count == 0 ? 0 : DistanceAt(_ListCurves.Count - 1, 1);
+        }
+
+        /// <summary>
+        /// Whether the last curve ends where the first begins, so that a run goes round.
+        /// </summary>
+        public bool IsClosed()
+        {
+            return _ListCurves.Count > 0 &&
+                ((ICurve)_ListCurves[0]).StartPoint.DistanceTo(((ICurve)_ListCurves[_ListCurves.Count - 1]).EndPoint) < 1e-3;
+        }
+
+        /// <summary>
+        /// Moves the position (segmentId, t) by step towards the distance goal along the path; past
+        /// the end of a closed path it goes on from the start. False once the goal is reached.
+        /// </summary>
+        public bool MoveTowards(ref int segmentId, ref double t, double goal, double step)
+        {
+            double s = DistanceAt(segmentId, t);
+            bool reached = Math.Abs(goal - s) <= step;
+            s = reached ? goal : s + Math.Sign(goal - s) * step;
+            if (s > PathLength())
+            {
+                s -= PathLength();
+            }
+            PlaceAt(s, ref segmentId, ref t);
+            return !reached;
+        }
     }
 }

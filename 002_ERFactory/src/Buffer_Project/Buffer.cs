@@ -149,41 +149,105 @@ namespace Buffer_Project
     /// <summary>
     /// Chooser shown before the buffer editor: OK means a new buffer, Yes edits _SelectedBuffer.
     /// </summary>
-    public class SelectBuffer_Frm : Form
+    public class SelectBuffer_Frm : ER_Factory.SelectObjectFrm<Buffer>
     {
-        public Buffer _SelectedBuffer = null;
+        public SelectBuffer_Frm() : base("SelectBuffer_Frm", "Buffer", ER_Factory.FactoryFrm.gRoboxFram._BufferDictionary) { }
 
-        public SelectBuffer_Frm()
+        public Buffer _SelectedBuffer
         {
-            Text = "Buffer";
+            get { return Selected; }
         }
     }
 
     /// <summary>
     /// Buffer editor: New_Buffer builds a buffer from the entered data and keeps it in _Buffer,
-    /// UpdateBuffer loads an existing one for editing.
+    /// UpdateBuffer loads an existing one for editing (OK then takes the new part setup, which
+    /// the parts added afterwards follow, and model).
     /// </summary>
-    public class BufferClassFrm : Form
+    public class BufferClassFrm : ER_Factory.ObjectFrm
     {
         public Buffer _Buffer = null;
         private ViewportLayout _vp;
         private TreeNode _RootNode;
+        TextBox textBox_Name, textBox_Dmt, textBox_Offset, textBox_Count;
+        ComboBox comboBox_Part;
+        Vector3D _Offset;
+        int _Count;
 
-        public BufferClassFrm(ViewportLayout vp, TreeNode rootNode)
+        public BufferClassFrm(ViewportLayout vp, TreeNode rootNode) : base("BufferClassFrm", "Buffer")
         {
             _vp = vp;
             _RootNode = rootNode;
-            Text = "Buffer";
+            textBox_Name = AddField("textBox_Name", "Name", "Buffer1");
+            textBox_Dmt = AddBrowseField("textBox_Dmt", "Model (.dmtco)", ER_Factory.DmtfileExploreFrm.Pick);
+            comboBox_Part = AddRow("Part", new ComboBox());
+            comboBox_Part.Name = "comboBox_Part";
+            comboBox_Part.Items.AddRange(new List<string>(ER_Factory.FactoryFrm.gRoboxFram._CPartDictionary.Keys).ToArray());
+            textBox_Offset = AddField("textBox_Offset", "Part offset (x y z)", "0 0 100");
+            textBox_Count = AddField("textBox_Count", "Initial parts", "0");
+            AddOkCancel();
         }
 
         public void New_Buffer()
         {
-            throw new NotImplementedException();
+            string name = ER_Factory.FactoryFrm.gRoboxFram.CheckNAME(textBox_Name.Text);
+            Buffer buffer = new Buffer(name, _vp);
+            buffer._br = new BufferBr(new Identity(), name);
+            buffer._dmtfile = textBox_Dmt.Text;
+            Apply(buffer);
+            ER_Factory.FactoryFrm.gRoboxFram.CreateBuffer(buffer._dmtfile, name, buffer);
+            _Buffer = ER_Factory.FactoryFrm.gRoboxFram._BufferDictionary[name];
         }
 
         public void UpdateBuffer(Buffer buffer)
         {
-            throw new NotImplementedException();
+            _Buffer = buffer;
+            textBox_Name.Text = buffer._name;
+            textBox_Name.ReadOnly = true;
+            textBox_Dmt.Text = buffer._dmtfile;
+            comboBox_Part.Text = buffer._PartName;
+            textBox_Offset.Text = buffer._PartOffset.X + " " + buffer._PartOffset.Y + " " + buffer._PartOffset.Z;
+            textBox_Count.Text = buffer._InitialPartCount.ToString();
+        }
+
+        private void Apply(Buffer buffer)
+        {
+            buffer._PartName = comboBox_Part.Text;
+            buffer._PartOffset = _Offset;
+            buffer._InitialPartCount = _Count;
+        }
+
+        /// <summary>
+        /// The model must exist, the offset be three numbers and the count a whole number from 0;
+        /// an edited buffer takes the entries.
+        /// </summary>
+        protected override bool Check()
+        {
+            string[] xyz = textBox_Offset.Text.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            double x = 0, y = 0, z = 0;
+            if (!ReadFile(textBox_Dmt))
+            {
+                return false;
+            }
+            if (xyz.Length != 3 || !double.TryParse(xyz[0], out x) || !double.TryParse(xyz[1], out y) || !double.TryParse(xyz[2], out z))
+            {
+                return Refuse(textBox_Offset.Text + " ?");
+            }
+            if (!int.TryParse(textBox_Count.Text, out _Count) || _Count < 0)
+            {
+                return Refuse(textBox_Count.Text + " ?");
+            }
+            _Offset = new Vector3D(x, y, z);
+            if (_Buffer != null)
+            {
+                Apply(_Buffer);
+                if (_Buffer._dmtfile != textBox_Dmt.Text)
+                {
+                    _Buffer._dmtfile = textBox_Dmt.Text;
+                    ReplaceModel(_vp, _RootNode, _Buffer, _Buffer._dmtfile);
+                }
+            }
+            return true;
         }
     }
 }

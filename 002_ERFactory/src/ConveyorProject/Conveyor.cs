@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.Serialization;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
@@ -130,9 +131,16 @@ namespace ConveyorProject
             Entities.Add(dp);
         }
 
+        /// <summary>
+        /// Takes the parts off the conveyor.
+        /// </summary>
         public void ClearParts()
         {
-            throw new NotImplementedException();
+            foreach (Part.CPart part in Entities.OfType<Part.CPart>().ToList())
+            {
+                Entities.Remove(part);
+            }
+            _vp.Entities.Regen();
         }
     }
 

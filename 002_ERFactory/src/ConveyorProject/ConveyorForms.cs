@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using devDept.Eyeshot;
+using devDept.Geometry;
 
 namespace ConveyorProject
 {
@@ -9,40 +10,66 @@ namespace ConveyorProject
     /// Chooser shown before the conveyor editor: OK means a new conveyor, Yes edits
     /// _SelectedConveyor.
     /// </summary>
-    public class SelectConveyor_Frm : Form
+    public class SelectConveyor_Frm : ER_Factory.SelectObjectFrm<Conveyor>
     {
-        public Conveyor _SelectedConveyor = null;
+        public SelectConveyor_Frm() : base("SelectConveyor_Frm", "Conveyor", ER_Factory.FactoryFrm.gRoboxFram._ConveyorDictionary) { }
 
-        public SelectConveyor_Frm()
+        public Conveyor _SelectedConveyor
         {
-            Text = "Conveyor";
+            get { return Selected; }
         }
     }
 
     /// <summary>
-    /// Conveyor editor: New_Conveyor builds a conveyor from the entered data, UpdateConveyor loads
-    /// an existing one for editing.
+    /// Conveyor editor: New_Conveyor builds a conveyor from the name and the DMT model picked in
+    /// the DMT explorer, UpdateConveyor loads an existing one for editing (OK then changes its
+    /// model).
     /// </summary>
-    public class ConveyorClassFrm : Form
+    public class ConveyorClassFrm : ER_Factory.ObjectFrm
     {
         private ViewportLayout _vp;
         private TreeNode _RootNode;
+        private Conveyor _Conveyor;
+        TextBox textBox_Name, textBox_Dmt;
 
-        public ConveyorClassFrm(ViewportLayout vp, TreeNode rootNode)
+        public ConveyorClassFrm(ViewportLayout vp, TreeNode rootNode) : base("ConveyorClassFrm", "Conveyor")
         {
             _vp = vp;
             _RootNode = rootNode;
-            Text = "Conveyor";
+            textBox_Name = AddField("textBox_Name", "Name", "Conveyor1");
+            textBox_Dmt = AddBrowseField("textBox_Dmt", "Model (.dmtco)", ER_Factory.DmtfileExploreFrm.Pick);
+            AddOkCancel();
         }
 
         public void New_Conveyor()
         {
-            throw new NotImplementedException();
+            Conveyor conveyor = new Conveyor(textBox_Name.Text, _vp);
+            conveyor._br = new ConvenyorBr(new Identity(), conveyor._name);
+            conveyor._dmtfile = textBox_Dmt.Text;
+            ER_Factory.FactoryFrm.gRoboxFram.CreateConveyor(conveyor._dmtfile, conveyor._name, conveyor);
         }
 
         public void UpdateConveyor(Conveyor conveyor)
         {
-            throw new NotImplementedException();
+            _Conveyor = conveyor;
+            textBox_Name.Text = conveyor._name;
+            textBox_Name.ReadOnly = true;
+            textBox_Dmt.Text = conveyor._dmtfile;
+        }
+
+        /// <summary>The model must exist; an edited conveyor gets the new model.</summary>
+        protected override bool Check()
+        {
+            if (!ReadFile(textBox_Dmt))
+            {
+                return false;
+            }
+            if (_Conveyor != null && _Conveyor._dmtfile != textBox_Dmt.Text)
+            {
+                _Conveyor._dmtfile = textBox_Dmt.Text;
+                ReplaceModel(_vp, _RootNode, _Conveyor, _Conveyor._dmtfile);
+            }
+            return true;
         }
     }
 

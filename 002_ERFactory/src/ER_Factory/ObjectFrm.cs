@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ER_Factory
@@ -109,10 +110,21 @@ namespace ER_Factory
                 if (Check())
                 {
                     DialogResult = DialogResult.OK;
+                    CloseModeless();
                 }
             };
+            cancel.Click += delegate { CloseModeless(); };
             AcceptButton = ok;
             CancelButton = cancel;
+        }
+
+        /// <summary>An editor shown modeless (Show) is closed here, as ShowDialog closes its own.</summary>
+        void CloseModeless()
+        {
+            if (!Modal)
+            {
+                Close();
+            }
         }
 
         /// <summary>Checks the fields (and applies an edit); false keeps the window open.</summary>
@@ -140,6 +152,18 @@ namespace ER_Factory
         protected static bool ReadFile(TextBox box)
         {
             return File.Exists(box.Text) || Refuse(box.Text + Properties.Resources.Not_Existed);
+        }
+
+        /// <summary>Puts the DMT model dmtfile into the block in place of the one it holds.</summary>
+        protected static void ReplaceModel(devDept.Eyeshot.ViewportLayout vp, TreeNode rootNode, devDept.Eyeshot.Block block, string dmtfile)
+        {
+            foreach (CMachine_part.DmtBr br in block.Entities.OfType<CMachine_part.DmtBr>().ToList())
+            {
+                block.Entities.Remove(br);
+            }
+            new CMachine_part.CDocument_MTD(vp, rootNode).AddDmtcoModel2Block(block, dmtfile);
+            vp.Entities.Regen();
+            vp.Invalidate();
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.Serialization;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
@@ -22,6 +23,11 @@ namespace PNF_Project
         [NonSerialized]
         public LeaderAndText _Label;
         public PNF_Path_System _owned_PnfPath;
+        /// <summary>
+        /// Where the carrier stands: the curve of its path and the fraction along it.
+        /// </summary>
+        public int _iNowAtSegmentId = 0;
+        public double _dNowAtCurve_t = 0;
 
         public Carrier(string name, ViewportLayout vp)
         {
@@ -61,9 +67,16 @@ namespace PNF_Project
             target._dmtfile = source._dmtfile;
         }
 
+        /// <summary>
+        /// Takes the parts off the carrier.
+        /// </summary>
         public void ClearPart()
         {
-            throw new NotImplementedException();
+            foreach (Part.CPart part in Entities.OfType<Part.CPart>().ToList())
+            {
+                Entities.Remove(part);
+            }
+            _vp.Entities.Regen();
         }
     }
 
@@ -87,11 +100,21 @@ namespace PNF_Project
         /// </summary>
         public void InitialLocation()
         {
-            Transformation pose = _carrier._owned_PnfPath.PoseAt(0, 0);
+            CalculatePosition_For_SegmentId_T(0, 0);
+        }
+
+        /// <summary>
+        /// Puts the carrier on curve segmentId of its path at fraction t, facing along the curve.
+        /// </summary>
+        public void CalculatePosition_For_SegmentId_T(int segmentId, double t)
+        {
+            Transformation pose = _carrier._owned_PnfPath.PoseAt(segmentId, t);
             if (pose != null)
             {
                 Transformation = pose;
                 _Position = new double[] { pose[0, 3], pose[1, 3], pose[2, 3] };
+                _carrier._iNowAtSegmentId = segmentId;
+                _carrier._dNowAtCurve_t = t;
             }
         }
     }

@@ -24,6 +24,8 @@ namespace PNF_Project
         public List<Carrier> _ListCarrier = new List<Carrier>();
         public double _Stepper_Dura;
         public bool _bSynchronize;
+        private System.Windows.Forms.Timer _Timer;
+        private DateTime _LastStep;
 
         /// <summary>
         /// 16 digital and 16 analog channels each way, read and written by the device IO calls.
@@ -88,14 +90,66 @@ namespace PNF_Project
             Entities.Add(dp);
         }
 
+        /// <summary>
+        /// Runs the carriers along the path at its maximum speed (mm/s), a step every _Stepper_Dura
+        /// ms. A carrier stops at a decision point that holds carriers while its digital output is
+        /// on, and at the end of an open path; with _bSynchronize all wait while one is held.
+        /// </summary>
         public void Run()
         {
-            throw new NotImplementedException();
+            if (_ListCurves.Count == 0)
+            {
+                return;
+            }
+            if (_Timer == null)
+            {
+                _Timer = new System.Windows.Forms.Timer();
+                _Timer.Tick += delegate { Step(); };
+            }
+            _Timer.Interval = _Stepper_Dura >= 1 ? (int)_Stepper_Dura : 40;
+            _LastStep = DateTime.Now;
+            _Timer.Start();
         }
 
         public void Stop()
         {
-            throw new NotImplementedException();
+            if (_Timer != null)
+            {
+                _Timer.Stop();
+            }
+        }
+
+        private void Step()
+        {
+            double step = _MaximumSpeed * (DateTime.Now - _LastStep).TotalSeconds;
+            _LastStep = DateTime.Now;
+            double length = PathLength();
+            List<double> goals = new List<double>();
+            bool held = false;
+            foreach (Carrier carrier in _ListCarrier)
+            {
+                double s = DistanceAt(carrier._iNowAtSegmentId, carrier._dNowAtCurve_t);
+                double goal = double.MaxValue;
+                foreach (PNF_Dec_PtBr dp in _DecidePointsList)
+                {
+                    double d = DistanceAt(dp._SegmentId, dp._Curve_t);
+                    d += d < s - 1e-6 && IsClosed() ? length : 0;
+                    if (dp._bHoldCarrier && _DIoOutputList[dp._HoldCarrier_DoID].VALUE && d >= s - 1e-6 && d < goal)
+                    {
+                        goal = d;
+                    }
+                }
+                held |= goal - s < step;
+                goals.Add(IsClosed() ? goal : Math.Min(goal, length));
+            }
+            for (int i = 0; i < _ListCarrier.Count && !(held && _bSynchronize); i++)
+            {
+                Carrier carrier = _ListCarrier[i];
+                MoveTowards(ref carrier._iNowAtSegmentId, ref carrier._dNowAtCurve_t, goals[i], step);
+                carrier._br.CalculatePosition_For_SegmentId_T(carrier._iNowAtSegmentId, carrier._dNowAtCurve_t);
+            }
+            _vp.Entities.Regen();
+            _vp.Invalidate();
         }
     }
 
