@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using devDept.Eyeshot.Entities;
@@ -40,6 +41,66 @@ namespace ERFactory.Tests
                 Part.CPart part = new Part.CPart(new Identity(), "bolt", "bolt");
                 block.Entities.Add(part);
                 return part;
+            }
+
+            /// <summary>A left click on the world point (x, y, 0) of the viewport seen from the top.</summary>
+            static void Click(FactoryFrm wf, double x, double y)
+            {
+                ERView vp = wf.viewportLayout1;
+                vp.SetView(devDept.Eyeshot.viewType.Top, false, false);
+                vp.Camera.Target = new Point3D(1000, 1000, 0);
+                Point3D s = vp.WorldToScreen(x, y, 0);
+                MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(s.X), vp.ClientSize.Height - (int)Math.Round(s.Y), 0);
+                typeof(ERView).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vp, new object[] { e });
+                vp.PaintBackBuffer();
+                typeof(ERView).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vp, new object[] { e });
+            }
+
+            /// <summary>
+            /// Makes a path system with the ribbon's check items (new path, line, arc, decision
+            /// point): a line from (0,0) to (1000,0), a quarter arc on to (2000,1000) leaving along X,
+            /// a line up to (2000,2000) and a decision point halfway up it.
+            /// </summary>
+            static AGV_Project.Path_System DrawPath<TSelect, TEdit>(FactoryFrm wf, params DevExpress.XtraBars.BarCheckItem[] items) where TSelect : Form where TEdit : Form
+            {
+                Answer<TSelect>(DialogResult.OK);
+                Answer<TEdit>("simpleButton_OK", "textBox_Speed", "5000");
+                items[0].Checked = true;
+                AGV_Project.Path_System path = (AGV_Project.Path_System)wf._CurrentAgvPath ?? wf._CurrentPnfPath;
+                items[1].Checked = true;
+                Click(wf, 0, 0);
+                Click(wf, 1000, 0);
+                items[1].Checked = false;
+                items[2].Checked = true;
+                Click(wf, 1000, 0);
+                Click(wf, 2000, 1000);
+                items[2].Checked = false;
+                items[1].Checked = true;
+                Click(wf, 2000, 1000);
+                Click(wf, 2000, 2000);
+                items[1].Checked = false;
+                items[3].Checked = true;
+                Answer<Form>(f =>
+                {
+                    foreach (CheckBox hold in Controls(f).OfType<CheckBox>()) hold.Checked = true;
+                    f.DialogResult = DialogResult.OK;
+                });
+                Click(wf, 2000, 1500);
+                items[3].Checked = false;
+                Answered();
+                return path;
+            }
+
+            /// <summary>The distance along the path and the world point where a vehicle stands.</summary>
+            static double At(AGV_Project.Path_System path, int segmentId, double t, devDept.Eyeshot.Entities.BlockReference br)
+            {
+                Assert.Equal(path.PoseAt(segmentId, t) * Point3D.Origin, br.Transformation * Point3D.Origin);
+                return path.DistanceAt(segmentId, t);
+            }
+
+            static void Wait(int ms)
+            {
+                for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
             }
 
             // ---- L1-L3 conveyors ----
@@ -114,6 +175,110 @@ namespace ERFactory.Tests
                     Call(wf, "deleteBuffer_Click", null, null);
                     Assert.Equal(new[] { "Buffer2" }, wf._BufferDictionary.Keys);
                     Assert.Equal("Buffer2", wf._BuffersRootNode.Nodes.Cast<TreeNode>().Single().Text);
+                });
+            }
+
+            // ---- L5-L7 AGV paths and AGVs ----
+
+            [Fact]
+            public void Agv_path_of_two_lines_and_an_arc_with_an_agv_that_runs_stops_goes_to_the_decision_point_and_unloads()
+            {
+                Run(wf =>
+                {
+                    var path = (AGV_Project.Agv_Path_System)DrawPath<AGV_Project.Select_AGV_Path_Frm, AGV_Project.Agv_Path_Frm>(wf,
+                        wf.AGVPage_New_Path, wf.AGVPage_Path_Line, wf.AGVPage_Path_Arc, wf.AGVPage_DecidePt_New);
+                    Assert.Equal(new[] { "Line", "Arc", "Line" }, path._ListCurves.Select(c => c.GetType().Name));
+                    Assert.Equal(new Point3D(2000, 1000, 0), ((Arc)path._ListCurves[1]).EndPoint);
+                    AGV_Project.Agv_Dec_PtBr dp = path._DecidePointsList.Single();
+                    Assert.Equal(2, dp._SegmentId);
+                    Assert.Equal(0.5, dp._Curve_t, 1);
+                    Assert.Equal(new[] { "AGV_Path1", "Dec_0" }, new[] { wf._AGVResourceRootNode.Nodes[0].Text, wf._AGVResourceRootNode.Nodes[0].Nodes[0].Text });
+
+                    string dmt = MakeDmt(wf, "agv");
+                    Answer<AGV_Project.SelecAgv_Frm>(DialogResult.OK);
+                    Answer<AGV_Project.AGVFrm>("simpleButton_OK", "textBox_Dmt", dmt);
+                    wf.AGVPage_AGV_New.Checked = true;
+                    Answered();
+                    AGV_Project.AGV agv = wf._CurrentAgv = path._ListAGV.Single();
+                    Assert.Equal(0, At(path, agv._iNowAtSegmentId, agv._dNowAtCurve_t, agv._br));
+
+                    Call(wf, "Agv_Run_Click", null, null);
+                    Wait(200);
+                    Call(wf, "Agv_Stop_Click", null, null);
+                    Wait(100);
+                    double stopped = At(path, agv._iNowAtSegmentId, agv._dNowAtCurve_t, agv._br);
+                    Wait(100);
+                    Assert.InRange(stopped, 500, 2500);
+                    Assert.Equal(stopped, path.DistanceAt(agv._iNowAtSegmentId, agv._dNowAtCurve_t));
+
+                    Answer<Accessory_Project.SelectAccessory_Frm>(DialogResult.OK);
+                    Answer<Accessory_Project.AccessoryClassFrm>("simpleButton_OK", "textBox_Dmt", dmt);
+                    Call(wf, "Accessory_New");
+                    Answered();
+                    var load = wf._AccessoryDictionary["Accessory1"]._br;
+                    Assert.True(agv.Pick_BlockReference_ForStackPtId(load, 0, "Accessory1"));
+                    wf.treeView_World.SelectedNode = wf._AGVResourceRootNode.Nodes[0].Nodes[1];
+                    Call(wf, "treeView_World_MouseDoubleClick", null, null);
+                    Wait(1000);
+                    Assert.False(agv._bRunning);
+                    Assert.Equal(path.DistanceAt(2, dp._Curve_t), At(path, agv._iNowAtSegmentId, agv._dNowAtCurve_t, agv._br), 6);
+                    Call(wf, "Agv_ClearChildren_Click", null, null);
+                    Assert.Contains(load, wf.viewportLayout1.Entities);
+                    Assert.Equal(dp.Transformation * new Point3D(0, 0, 500), load.Transformation * Point3D.Origin);
+                });
+            }
+
+            // ---- L8-L10 PNF paths and carriers ----
+
+            [Fact]
+            public void Pnf_path_with_a_carrier_held_by_its_output_run_stopped_monitored_cleared_cloned_and_deleted()
+            {
+                Run(wf =>
+                {
+                    var path = (PNF_Project.PNF_Path_System)DrawPath<PNF_Project.Select_PNF_Path_Frm, PNF_Project.Pnf_Path_Frm>(wf,
+                        wf.PNFPage_Create_PNF, wf.PNFPage_Line_Button, wf.PNFPage_Arc_Button, wf.PNFPage_Dec_Button);
+                    PNF_Project.PNF_Dec_PtBr dp = path._DecidePointsList.Single();
+                    Assert.True(dp._bHoldCarrier);
+                    Answer<PNF_Project.SelecCarrier_Frm>(DialogResult.OK);
+                    Answer<PNF_Project.CarrierFrm>("simpleButton_OK", "textBox_Dmt", MakeDmt(wf, "pallet"));
+                    wf.PNFPage_Carrier_Button.Checked = true;
+                    Answered();
+                    PNF_Project.Carrier carrier = path._ListCarrier.Single();
+                    Assert.Equal("Carrier1", wf._PNFSystemRootNode.Nodes[0].Nodes[0].Text);
+
+                    bool[] di = new bool[16], dout = new bool[16];
+                    dout[dp._HoldCarrier_DoID] = true;
+                    wf.WriteDeviceIO("PNF_Path1", di, dout, new double[16], new double[16]);
+                    Call(wf, "Pnf_Run_Click", null, null);
+                    Wait(1000);
+                    double held = At(path, carrier._iNowAtSegmentId, carrier._dNowAtCurve_t, carrier._br);
+                    Assert.Equal(path.DistanceAt(2, dp._Curve_t), held, 6);
+                    dout[dp._HoldCarrier_DoID] = false;
+                    wf.WriteDeviceIO("PNF_Path1", di, dout, new double[16], new double[16]);
+                    Wait(100);
+                    Call(wf, "Pnf_Stop_Click", null, null);
+                    double stopped = At(path, carrier._iNowAtSegmentId, carrier._dNowAtCurve_t, carrier._br);
+                    Wait(100);
+                    Assert.InRange(stopped, held + 1, path.PathLength());
+                    Assert.Equal(stopped, path.DistanceAt(carrier._iNowAtSegmentId, carrier._dNowAtCurve_t));
+
+                    Call(wf, "Menu_Pnf_Monitor_Click", null, null);
+                    ListBox monitor = Find<ListBox>(Application.OpenForms.OfType<PNF_Project.Pnf_Path_Frm>().Last(), "listBox_Monitor");
+                    Assert.Equal(new[] { "Carrier1: " + stopped.ToString("0") + " mm", "DI: 0000000000000000", "DO: 0000000000000000" }, monitor.Items.Cast<string>());
+                    Modeless<PNF_Project.Pnf_Path_Frm>("textBox_Speed", "100");
+                    Assert.Equal(100, path._MaximumSpeed);
+
+                    Part.CPart part = PutPart(carrier);
+                    Call(wf, "Menu_Pnf_Clear_Parts_Click", null, null);
+                    Assert.DoesNotContain(part, carrier.Entities);
+
+                    Call(wf, "Menu_Pnf_Clone_Click", null, null);
+                    PNF_Project.PNF_Path_System clone = wf._PNF_PathSystemDictionary["PNF_Path2"];
+                    Assert.Equal(3, clone._ListCurves.Count);
+                    Assert.Equal("Carrier2", clone._ListCarrier.Single().NAME);
+                    Call(wf, "deletePnfPath_Click", null, null);
+                    Assert.Equal(new[] { "PNF_Path2" }, wf._PNF_PathSystemDictionary.Keys);
+                    Assert.Equal("PNF_Path2", wf._PNFSystemRootNode.Nodes.Cast<TreeNode>().Single().Text);
                 });
             }
         }
