@@ -281,6 +281,55 @@ namespace ERFactory.Tests
                     Assert.Equal("PNF_Path2", wf._PNFSystemRootNode.Nodes.Cast<TreeNode>().Single().Text);
                 });
             }
+
+            [Fact]
+            public void Saved_and_opened_the_project_gives_back_conveyors_buffers_paths_and_their_vehicles()
+            {
+                string file = System.IO.Path.Combine(Dir, "logistics.vr");
+                Run(wf =>
+                {
+                    string dmt = MakeDmt(wf, "box");
+                    Answer<ConveyorProject.SelectConveyor_Frm>(DialogResult.OK);
+                    Answer<ConveyorProject.ConveyorClassFrm>("simpleButton_OK", "textBox_Dmt", dmt);
+                    Answer<Buffer_Project.SelectBuffer_Frm>(DialogResult.OK);
+                    Answer<Buffer_Project.BufferClassFrm>("simpleButton_OK", "textBox_Dmt", dmt, "textBox_Offset", "0 10 0");
+                    Call(wf, "Conveyor_New");
+                    Call(wf, "New_Buffer");
+                    ConveyorProject.Conveyor conveyor = wf._ConveyorDictionary["Conveyor1"];
+                    conveyor.InsertPathpointAt(0, new Translation(10, 0, 0), ConveyorProject.Path_PointBr.PointType.End_Point);
+                    conveyor.InsertDecidePointAt(0, new Translation(20, 0, 0), "Dec_0", new System.Collections.Generic.List<ConveyorProject.Command>());
+                    DrawPath<AGV_Project.Select_AGV_Path_Frm, AGV_Project.Agv_Path_Frm>(wf, wf.AGVPage_New_Path, wf.AGVPage_Path_Line, wf.AGVPage_Path_Arc, wf.AGVPage_DecidePt_New);
+                    Answer<AGV_Project.SelecAgv_Frm>(DialogResult.OK);
+                    Answer<AGV_Project.AGVFrm>("simpleButton_OK", "textBox_Dmt", dmt);
+                    wf.AGVPage_AGV_New.Checked = true;
+                    wf.AGVPage_AGV_New.Checked = false;
+                    DrawPath<PNF_Project.Select_PNF_Path_Frm, PNF_Project.Pnf_Path_Frm>(wf, wf.PNFPage_Create_PNF, wf.PNFPage_Line_Button, wf.PNFPage_Arc_Button, wf.PNFPage_Dec_Button);
+                    Answer<PNF_Project.SelecCarrier_Frm>(DialogResult.OK);
+                    Answer<PNF_Project.CarrierFrm>("simpleButton_OK", "textBox_Dmt", dmt);
+                    wf.PNFPage_Carrier_Button.Checked = true;
+                    Answered();
+                    wf.Save_Project(file);
+                    wf.Hide();
+
+                    wf = StartTests.Start(file);
+                    wf.Hide();
+                    conveyor = wf._ConveyorDictionary["Conveyor1"];
+                    Assert.Equal(dmt, conveyor._dmtfile);
+                    Assert.Equal(ConveyorProject.Path_PointBr.PointType.End_Point, conveyor._PathPointsList.Single()._PointType);
+                    Assert.Equal("Dec_0", conveyor._DecidePointsList.Single()._name);
+                    Assert.Equal(new Vector3D(0, 10, 0), wf._BufferDictionary["Buffer1"]._PartOffset);
+                    AGV_Project.Agv_Path_System agvPath = wf._AGV_PathSystemDictionary["AGV_Path1"];
+                    Assert.Equal(3, agvPath._ListCurves.Count);
+                    Assert.Equal(new Point3D(2000, 1000, 0), ((Arc)agvPath._ListCurves[1]).EndPoint);
+                    Assert.Equal(2, agvPath._DecidePointsList.Single()._SegmentId);
+                    Assert.Single(agvPath._ListAGV.Single()._ListStackPoints);
+                    PNF_Project.PNF_Path_System pnf = wf._PNF_PathSystemDictionary["PNF_Path1"];
+                    Assert.Equal(new[] { 3, 1 }, new[] { pnf._ListCurves.Count, pnf._ListCarrier.Count });
+                    Assert.True(pnf._DecidePointsList.Single()._bHoldCarrier);
+                    Assert.Equal(new[] { "AGV_Path1", "PNF_Path1" }, new[] { wf._AGVResourceRootNode.Nodes[0].Text, wf._PNFSystemRootNode.Nodes[0].Text });
+                    wf.viewportLayout1.PaintBackBuffer();
+                });
+            }
         }
     }
 }
