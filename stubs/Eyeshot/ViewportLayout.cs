@@ -638,7 +638,7 @@ namespace devDept.Eyeshot
         #region Mouse
 
         static bool IsPickMode(actionType a)
-            => a == actionType.SelectByPick || a == actionType.SelectVisibleByPick || a == actionType.SelectVisibleByPickDynamic;
+            => a == actionType.SelectByPick || a == actionType.SelectVisibleByPick || a == actionType.SelectVisibleByPickDynamic || a == actionType.SelectVisibleByPickLabel;
 
         static bool IsBoxMode(actionType a)
             => a == actionType.SelectVisibleByBox || a == actionType.SelectByBoxEnclosed || a == actionType.ZoomWindow;
@@ -732,7 +732,8 @@ namespace devDept.Eyeshot
                     changed = true;
                 }
             }
-            if (changed)
+            // Picking points (label mode) reports every click on an entity, also on the same one.
+            if (changed || (index >= 0 && ActionMode == actionType.SelectVisibleByPickLabel))
                 SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
         }
 

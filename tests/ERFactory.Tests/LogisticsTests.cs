@@ -87,6 +87,7 @@ namespace ERFactory.Tests
                 });
                 Click(wf, 2000, 1500);
                 items[3].Checked = false;
+                items[0].Checked = false;
                 Answered();
                 return path;
             }
@@ -103,6 +104,25 @@ namespace ERFactory.Tests
                 for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
             }
 
+            /// <summary>Logistics, New Conveyor: New in the chooser, the name and model in the editor.</summary>
+            static ConveyorProject.Conveyor NewConveyor(FactoryFrm wf, string name, string dmt)
+            {
+                Answer<ConveyorProject.SelectConveyor_Frm>(DialogResult.OK);
+                Answer<ConveyorProject.ConveyorClassFrm>("simpleButton_OK", "textBox_Name", name, "textBox_Dmt", dmt);
+                Call(wf, "New_Conveyor_ItemClick", null, null);
+                Answered();
+                return wf._ConveyorDictionary[name];
+            }
+
+            /// <summary>Moves the mouse to the world point and clicks it in the viewport.</summary>
+            static void ClickOn(ERView vp, Point3D p)
+            {
+                Point3D s = vp.WorldToScreen(p);
+                MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(s.X), vp.ClientSize.Height - (int)Math.Round(s.Y), 0);
+                foreach (string m in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                    typeof(ERView).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vp, new object[] { e });
+            }
+
             // ---- L1-L3 conveyors ----
 
             [Fact]
@@ -111,11 +131,7 @@ namespace ERFactory.Tests
                 Run(wf =>
                 {
                     string belt = MakeDmt(wf, "belt"), roller = MakeDmt(wf, "roller");
-                    Answer<ConveyorProject.SelectConveyor_Frm>(DialogResult.OK);
-                    Answer<ConveyorProject.ConveyorClassFrm>("simpleButton_OK", "textBox_Name", "Belt1", "textBox_Dmt", belt);
-                    Call(wf, "New_Conveyor_ItemClick", null, null);
-                    Answered();
-                    ConveyorProject.Conveyor conveyor = wf._ConveyorDictionary["Belt1"];
+                    ConveyorProject.Conveyor conveyor = NewConveyor(wf, "Belt1", belt);
                     Assert.IsType<Mesh>(wf.viewportLayout1.Blocks["Belt1.dmt"].Entities.Single());
                     Assert.Contains(conveyor._br, wf.viewportLayout1.Entities);
 
@@ -140,6 +156,44 @@ namespace ERFactory.Tests
                     Call(wf, "deleteConveyor_Click", null, null);
                     Assert.Equal(new[] { "Belt2" }, wf._ConveyorDictionary.Keys);
                     Assert.False(wf.viewportLayout1.Blocks.ContainsKey("Belt1"));
+                });
+            }
+
+            [Fact]
+            public void Path_points_and_a_decision_point_are_clicked_on_the_conveyor()
+            {
+                Run(wf =>
+                {
+                    ConveyorProject.Conveyor conveyor = NewConveyor(wf, "Belt1", MakeDmt(wf, "belt"));
+                    conveyor._br.Transformation = new Translation(100, 0, 0);
+                    ERView vp = wf.viewportLayout1;
+                    vp.Camera.Target = new Point3D(102, 5, 7.5);
+                    vp.Camera.Distance = 200;
+                    vp.ToolBar.Buttons[11].Pushed = true;
+                    Call(wf, "SelectVertex_OnSurface_ClickEventHandler", vp.ToolBar.Buttons[11], EventArgs.Empty);
+                    wf.ConveyorPage__New_PathPoint.Checked = true;
+                    Call(wf, "BtnNewPathPoint_ItemClick", null, null);
+                    foreach (double f in new[] { 0.1, 0.2, 0.3 })
+                    {
+                        wf.Path_Point_Type.EditValue = f < 0.3 ? "Stop_Point" : "End_Point";
+                        ClickOn(vp, new Point3D(100 + f * 10, f * 20, f * 30));
+                    }
+                    Assert.Equal(3, conveyor._PathPointsList.Count);
+                    Assert.Equal(ConveyorProject.Path_PointBr.PointType.End_Point, conveyor._PathPointsList[0]._PointType);
+                    Assert.InRange(new Point3D(3, 6, 9).DistanceTo(conveyor._PathPointsList[0].Transformation * Point3D.Origin), 0, 0.5);
+
+                    wf.ConveyorPage__New_PathPoint.Checked = false;
+                    wf.ConveyorPage__New_DecidePoint.Checked = true;
+                    Call(wf, "New_DecidePoint_ItemClick", null, null);
+                    Answer<ConveyorProject.Cnv_Dec_PtFrm>(DialogResult.Cancel);
+                    ClickOn(vp, new Point3D(104, 8, 12));
+                    Answer<ConveyorProject.Cnv_Dec_PtFrm>(f => { f.Controls[0].Text = "Gate"; f.DialogResult = DialogResult.OK; });
+                    ClickOn(vp, new Point3D(104, 8, 12));
+                    Answered();
+                    Assert.Equal("Gate", conveyor._DecidePointsList.Single()._name);
+                    Assert.Equal(3, conveyor._PathPointsList.Count);
+                    wf.ConveyorPage__New_DecidePoint.Checked = false;
+                    Call(wf, "New_DecidePoint_ItemClick", null, null);
                 });
             }
 
@@ -224,7 +278,7 @@ namespace ERFactory.Tests
                     Assert.Equal(path.DistanceAt(2, dp._Curve_t), At(path, agv._iNowAtSegmentId, agv._dNowAtCurve_t, agv._br), 6);
                     Call(wf, "Agv_ClearChildren_Click", null, null);
                     Assert.Contains(load, wf.viewportLayout1.Entities);
-                    Assert.Equal(dp.Transformation * new Point3D(0, 0, 500), load.Transformation * Point3D.Origin);
+                    Assert.InRange((dp.Transformation * new Point3D(0, 0, 500)).DistanceTo(load.Transformation * Point3D.Origin), 0, 1e-6);
                 });
             }
 
