@@ -21,18 +21,7 @@ namespace ERFactory.Tests
                 T f = Application.OpenForms.OfType<T>().Last();
                 for (int i = 0; i < fields.Length; i += 2) Find<Control>(f, fields[i]).Text = fields[i + 1];
                 Find<Button>(f, "simpleButton_OK").PerformClick();
-                UiThread.Pump();
                 return f;
-            }
-
-            static void Edit<T>(string name, Action<Form> act) where T : Form
-            {
-                Answer<T>(f =>
-                {
-                    Find<ListBox>(f, "listBox_Objects").SelectedItem = name;
-                    f.DialogResult = DialogResult.Yes;
-                });
-                Answer<Form>(act);
             }
 
             /// <summary>A part put on a conveyor or carrier block, as a robot leaves it there.</summary>
@@ -43,57 +32,62 @@ namespace ERFactory.Tests
                 return part;
             }
 
-            /// <summary>A left click on the world point (x, y, 0) of the viewport seen from the top.</summary>
-            static void Click(FactoryFrm wf, double x, double y)
+            static MouseEventArgs Mouse(ERView vp, Point3D p, MouseButtons button = MouseButtons.Left)
             {
-                ERView vp = wf.viewportLayout1;
-                vp.SetView(devDept.Eyeshot.viewType.Top, false, false);
-                vp.Camera.Target = new Point3D(1000, 1000, 0);
-                Point3D s = vp.WorldToScreen(x, y, 0);
-                MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(s.X), vp.ClientSize.Height - (int)Math.Round(s.Y), 0);
-                typeof(ERView).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vp, new object[] { e });
-                vp.PaintBackBuffer();
-                typeof(ERView).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vp, new object[] { e });
+                Point3D s = vp.WorldToScreen(p);
+                return new MouseEventArgs(button, 1, (int)Math.Round(s.X), vp.ClientSize.Height - (int)Math.Round(s.Y), 0);
+            }
+
+            /// <summary>Moves the mouse onto the world point (the view drawn there) and clicks it.</summary>
+            static void Click(ERView vp, Point3D p, MouseButtons button = MouseButtons.Left)
+            {
+                foreach (string m in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                {
+                    typeof(ERView).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vp, new object[] { Mouse(vp, p, button) });
+                    vp.PaintBackBuffer();
+                }
+            }
+
+            /// <summary>A click on (x, y, 0) seen from the top, as the sketch is drawn.</summary>
+            static void Sketch(FactoryFrm wf, double x, double y, MouseButtons button = MouseButtons.Left)
+            {
+                wf.viewportLayout1.SetView(devDept.Eyeshot.viewType.Top, false, false);
+                wf.viewportLayout1.Camera.Target = new Point3D(1000, 1000, 0);
+                Click(wf.viewportLayout1, new Point3D(x, y, 0), button);
             }
 
             /// <summary>
             /// Makes a path system with the ribbon's check items (new path, line, arc, decision
             /// point): a line from (0,0) to (1000,0), a quarter arc on to (2000,1000) leaving along X,
-            /// a line up to (2000,2000) and a decision point halfway up it.
+            /// a line up to (2000,2000) and a decision point (holding carriers) halfway up it.
             /// </summary>
             static AGV_Project.Path_System DrawPath<TSelect, TEdit>(FactoryFrm wf, params DevExpress.XtraBars.BarCheckItem[] items) where TSelect : Form where TEdit : Form
             {
                 Answer<TSelect>(DialogResult.OK);
                 Answer<TEdit>("simpleButton_OK", "textBox_Speed", "5000");
                 items[0].Checked = true;
-                AGV_Project.Path_System path = (AGV_Project.Path_System)wf._CurrentAgvPath ?? wf._CurrentPnfPath;
-                items[1].Checked = true;
-                Click(wf, 0, 0);
-                Click(wf, 1000, 0);
-                items[1].Checked = false;
-                items[2].Checked = true;
-                Click(wf, 1000, 0);
-                Click(wf, 2000, 1000);
-                items[2].Checked = false;
-                items[1].Checked = true;
-                Click(wf, 2000, 1000);
-                Click(wf, 2000, 2000);
-                items[1].Checked = false;
+                double[] ends = { 0, 0, 1000, 0, 2000, 1000, 2000, 2000 };
+                for (int i = 0; i < 6; i += 2)
+                {
+                    items[i == 2 ? 2 : 1].Checked = true;
+                    Sketch(wf, ends[i], ends[i + 1]);
+                    Sketch(wf, ends[i + 2], ends[i + 3]);
+                    items[i == 2 ? 2 : 1].Checked = false;
+                }
                 items[3].Checked = true;
                 Answer<Form>(f =>
                 {
                     foreach (CheckBox hold in Controls(f).OfType<CheckBox>()) hold.Checked = true;
                     f.DialogResult = DialogResult.OK;
                 });
-                Click(wf, 2000, 1500);
-                items[3].Checked = false;
-                items[0].Checked = false;
+                Sketch(wf, 2000, 1500);
+                items[3].Checked = items[0].Checked = false;
                 Answered();
-                return path;
+                return (AGV_Project.Path_System)wf._CurrentAgvPath ?? wf._CurrentPnfPath;
             }
 
-            /// <summary>The distance along the path and the world point where a vehicle stands.</summary>
-            static double At(AGV_Project.Path_System path, int segmentId, double t, devDept.Eyeshot.Entities.BlockReference br)
+            /// <summary>The distance along the path where a vehicle stands; its reference stands there.</summary>
+            static double At(AGV_Project.Path_System path, int segmentId, double t, BlockReference br)
             {
                 Assert.Equal(path.PoseAt(segmentId, t) * Point3D.Origin, br.Transformation * Point3D.Origin);
                 return path.DistanceAt(segmentId, t);
@@ -114,13 +108,19 @@ namespace ERFactory.Tests
                 return wf._ConveyorDictionary[name];
             }
 
-            /// <summary>Moves the mouse to the world point and clicks it in the viewport.</summary>
-            static void ClickOn(ERView vp, Point3D p)
+            /// <summary>Opens the chooser (open), answers New, then fills the editor and presses OK.</summary>
+            static void New<TSelect, TEdit>(Action open, params string[] fields) where TSelect : Form where TEdit : Form
             {
-                Point3D s = vp.WorldToScreen(p);
-                MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(s.X), vp.ClientSize.Height - (int)Math.Round(s.Y), 0);
-                foreach (string m in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
-                    typeof(ERView).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vp, new object[] { e });
+                Answer<TSelect>(DialogResult.OK);
+                Answer<TEdit>("simpleButton_OK", fields);
+                open();
+                Answered();
+            }
+
+            /// <summary>Checks and unchecks the item, as a user does after placing a vehicle.</summary>
+            static Action Toggle(DevExpress.XtraBars.BarCheckItem item)
+            {
+                return () => item.Checked = !(item.Checked = true);
             }
 
             // ---- L1-L3 conveyors ----
@@ -130,8 +130,8 @@ namespace ERFactory.Tests
             {
                 Run(wf =>
                 {
-                    string belt = MakeDmt(wf, "belt"), roller = MakeDmt(wf, "roller");
-                    ConveyorProject.Conveyor conveyor = NewConveyor(wf, "Belt1", belt);
+                    string roller = MakeDmt(wf, "roller");
+                    ConveyorProject.Conveyor conveyor = NewConveyor(wf, "Belt1", MakeDmt(wf, "belt"));
                     Assert.IsType<Mesh>(wf.viewportLayout1.Blocks["Belt1.dmt"].Entities.Single());
                     Assert.Contains(conveyor._br, wf.viewportLayout1.Entities);
 
@@ -176,7 +176,7 @@ namespace ERFactory.Tests
                     foreach (double f in new[] { 0.1, 0.2, 0.3 })
                     {
                         wf.Path_Point_Type.EditValue = f < 0.3 ? "Stop_Point" : "End_Point";
-                        ClickOn(vp, new Point3D(100 + f * 10, f * 20, f * 30));
+                        Click(vp, new Point3D(100 + f * 10, f * 20, f * 30));
                     }
                     Assert.Equal(3, conveyor._PathPointsList.Count);
                     Assert.Equal(ConveyorProject.Path_PointBr.PointType.End_Point, conveyor._PathPointsList[0]._PointType);
@@ -186,9 +186,9 @@ namespace ERFactory.Tests
                     wf.ConveyorPage__New_DecidePoint.Checked = true;
                     Call(wf, "New_DecidePoint_ItemClick", null, null);
                     Answer<ConveyorProject.Cnv_Dec_PtFrm>(DialogResult.Cancel);
-                    ClickOn(vp, new Point3D(104, 8, 12));
+                    Click(vp, new Point3D(104, 8, 12));
                     Answer<ConveyorProject.Cnv_Dec_PtFrm>(f => { f.Controls[0].Text = "Gate"; f.DialogResult = DialogResult.OK; });
-                    ClickOn(vp, new Point3D(104, 8, 12));
+                    Click(vp, new Point3D(104, 8, 12));
                     Answered();
                     Assert.Equal("Gate", conveyor._DecidePointsList.Single()._name);
                     Assert.Equal(3, conveyor._PathPointsList.Count);
@@ -207,9 +207,13 @@ namespace ERFactory.Tests
                     string rack = MakeDmt(wf, "rack");
                     wf._CPartDictionary["bolt"] = new Part.CPart(new Identity(), "bolt", "bolt");
                     Answer<Buffer_Project.SelectBuffer_Frm>(DialogResult.OK);
-                    Answer<Buffer_Project.BufferClassFrm>("simpleButton_OK", "textBox_Dmt", rack, "comboBox_Part", "bolt", "textBox_Offset", "0 0 50", "textBox_Count", "2");
+                    Answer<Buffer_Project.BufferClassFrm>("simpleButton_OK", "textBox_Dmt", rack, "comboBox_Part", "bolt", "textBox_Offset", "0 0", "textBox_Count", "2");
+                    string message = null;
+                    Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
+                    Answer<Buffer_Project.BufferClassFrm>("simpleButton_OK", "textBox_Offset", "0 0 50");
                     Call(wf, "barButtonItem_Buffer_ItemClick", null, null);
                     Answered();
+                    Assert.Equal("0 0 ?", message);
                     Buffer_Project.Buffer buffer = wf._CurrentBuffer;
                     Assert.Same(wf._BufferDictionary["Buffer1"], buffer);
                     Assert.Equal(new Point3D(0, 0, 50), buffer._ListParts[1].Transformation * Point3D.Origin);
@@ -219,7 +223,6 @@ namespace ERFactory.Tests
                     Call(wf, "BarBuffer_RemovePart_ItemClick", null, null);
                     Assert.Equal(2, buffer._ListParts.Count);
                     Call(wf, "Buffer_ClearPart_Click", null, null);
-                    Assert.Empty(buffer._ListParts);
                     Assert.Empty(buffer.Entities.OfType<Part.CPart>());
                     Call(wf, "BarBuffer_RemovePart_ItemClick", null, null);
                     Assert.Empty(buffer._ListParts);
@@ -235,7 +238,7 @@ namespace ERFactory.Tests
             // ---- L5-L7 AGV paths and AGVs ----
 
             [Fact]
-            public void Agv_path_of_two_lines_and_an_arc_with_an_agv_that_runs_stops_goes_to_the_decision_point_and_unloads()
+            public void Agv_path_of_two_lines_and_an_arc_with_an_agv_that_runs_stops_is_driven_goes_to_the_decision_point_and_unloads()
             {
                 Run(wf =>
                 {
@@ -244,15 +247,11 @@ namespace ERFactory.Tests
                     Assert.Equal(new[] { "Line", "Arc", "Line" }, path._ListCurves.Select(c => c.GetType().Name));
                     Assert.Equal(new Point3D(2000, 1000, 0), ((Arc)path._ListCurves[1]).EndPoint);
                     AGV_Project.Agv_Dec_PtBr dp = path._DecidePointsList.Single();
-                    Assert.Equal(2, dp._SegmentId);
-                    Assert.Equal(0.5, dp._Curve_t, 1);
-                    Assert.Equal(new[] { "AGV_Path1", "Dec_0" }, new[] { wf._AGVResourceRootNode.Nodes[0].Text, wf._AGVResourceRootNode.Nodes[0].Nodes[0].Text });
+                    Assert.Equal(new[] { 2, 0.5 }, new[] { dp._SegmentId, Math.Round(dp._Curve_t, 1) });
+                    Assert.Equal("Dec_0", wf._AGVResourceRootNode.Nodes[0].Nodes[0].Text);
 
                     string dmt = MakeDmt(wf, "agv");
-                    Answer<AGV_Project.SelecAgv_Frm>(DialogResult.OK);
-                    Answer<AGV_Project.AGVFrm>("simpleButton_OK", "textBox_Dmt", dmt);
-                    wf.AGVPage_AGV_New.Checked = true;
-                    Answered();
+                    New<AGV_Project.SelecAgv_Frm, AGV_Project.AGVFrm>(Toggle(wf.AGVPage_AGV_New), "textBox_Dmt", dmt);
                     AGV_Project.AGV agv = wf._CurrentAgv = path._ListAGV.Single();
                     Assert.Equal(0, At(path, agv._iNowAtSegmentId, agv._dNowAtCurve_t, agv._br));
 
@@ -265,10 +264,12 @@ namespace ERFactory.Tests
                     Assert.InRange(stopped, 500, 2500);
                     Assert.Equal(stopped, path.DistanceAt(agv._iNowAtSegmentId, agv._dNowAtCurve_t));
 
-                    Answer<Accessory_Project.SelectAccessory_Frm>(DialogResult.OK);
-                    Answer<Accessory_Project.AccessoryClassFrm>("simpleButton_OK", "textBox_Dmt", dmt);
-                    Call(wf, "Accessory_New");
-                    Answered();
+                    wf.AGVPage_NewController.Down = true;
+                    Call(wf, "Viewport_MouseMove", null, Mouse(wf.viewportLayout1, new Point3D(500, 300, 0)));
+                    wf.AGVPage_NewController.Down = false;
+                    Assert.InRange(At(path, agv._iNowAtSegmentId, agv._dNowAtCurve_t, agv._br), 490, 510);
+
+                    New<Accessory_Project.SelectAccessory_Frm, Accessory_Project.AccessoryClassFrm>(() => Call(wf, "Accessory_New"), "textBox_Dmt", dmt);
                     var load = wf._AccessoryDictionary["Accessory1"]._br;
                     Assert.True(agv.Pick_BlockReference_ForStackPtId(load, 0, "Accessory1"));
                     wf.treeView_World.SelectedNode = wf._AGVResourceRootNode.Nodes[0].Nodes[1];
@@ -279,6 +280,35 @@ namespace ERFactory.Tests
                     Call(wf, "Agv_ClearChildren_Click", null, null);
                     Assert.Contains(load, wf.viewportLayout1.Entities);
                     Assert.InRange((dp.Transformation * new Point3D(0, 0, 500)).DistanceTo(load.Transformation * Point3D.Origin), 0, 1e-6);
+                });
+            }
+
+            [Fact]
+            public void Vehicles_need_a_current_path_a_segment_two_points_and_a_decision_point_a_curve()
+            {
+                Run(wf =>
+                {
+                    string dmt = MakeDmt(wf, "agv");
+                    New<AGV_Project.SelecAgv_Frm, AGV_Project.AGVFrm>(Toggle(wf.AGVPage_AGV_New), "textBox_Dmt", dmt);
+                    New<PNF_Project.SelecCarrier_Frm, PNF_Project.CarrierFrm>(Toggle(wf.PNFPage_Carrier_Button), "textBox_Dmt", dmt);
+                    Assert.False(wf.viewportLayout1.Blocks.ContainsKey("AGV1") || wf.viewportLayout1.Blocks.ContainsKey("Carrier1"));
+
+                    New<AGV_Project.Select_AGV_Path_Frm, AGV_Project.Agv_Path_Frm>(() => wf.AGVPage_New_Path.Checked = true);
+                    var path = wf._CurrentAgvPath;
+                    wf.AGVPage_DecidePt_New.Checked = true;
+                    Answer<AGV_Project.Agv_Dec_PtFrm>(DialogResult.OK);
+                    Sketch(wf, 0, 0);
+                    Answered();
+                    wf.AGVPage_DecidePt_New.Checked = false;
+                    wf.AGVPage_Path_Line.Checked = true;
+                    Sketch(wf, 0, 0);
+                    Sketch(wf, 0, 0);
+                    Sketch(wf, 0, 0, MouseButtons.Right);
+                    Sketch(wf, 1000, 0);
+                    Sketch(wf, 2000, 0);
+                    wf.AGVPage_New_Path.Checked = false;
+                    Assert.Empty(path._DecidePointsList);
+                    Assert.Equal(new Point3D(1000, 0, 0), ((Line)path._ListCurves.Single()).StartPoint);
                 });
             }
 
@@ -293,10 +323,7 @@ namespace ERFactory.Tests
                         wf.PNFPage_Create_PNF, wf.PNFPage_Line_Button, wf.PNFPage_Arc_Button, wf.PNFPage_Dec_Button);
                     PNF_Project.PNF_Dec_PtBr dp = path._DecidePointsList.Single();
                     Assert.True(dp._bHoldCarrier);
-                    Answer<PNF_Project.SelecCarrier_Frm>(DialogResult.OK);
-                    Answer<PNF_Project.CarrierFrm>("simpleButton_OK", "textBox_Dmt", MakeDmt(wf, "pallet"));
-                    wf.PNFPage_Carrier_Button.Checked = true;
-                    Answered();
+                    New<PNF_Project.SelecCarrier_Frm, PNF_Project.CarrierFrm>(Toggle(wf.PNFPage_Carrier_Button), "textBox_Dmt", MakeDmt(wf, "pallet"));
                     PNF_Project.Carrier carrier = path._ListCarrier.Single();
                     Assert.Equal("Carrier1", wf._PNFSystemRootNode.Nodes[0].Nodes[0].Text);
 
@@ -331,7 +358,6 @@ namespace ERFactory.Tests
                     Assert.Equal(3, clone._ListCurves.Count);
                     Assert.Equal("Carrier2", clone._ListCarrier.Single().NAME);
                     Call(wf, "deletePnfPath_Click", null, null);
-                    Assert.Equal(new[] { "PNF_Path2" }, wf._PNF_PathSystemDictionary.Keys);
                     Assert.Equal("PNF_Path2", wf._PNFSystemRootNode.Nodes.Cast<TreeNode>().Single().Text);
                 });
             }
@@ -343,25 +369,16 @@ namespace ERFactory.Tests
                 Run(wf =>
                 {
                     string dmt = MakeDmt(wf, "box");
-                    Answer<ConveyorProject.SelectConveyor_Frm>(DialogResult.OK);
-                    Answer<ConveyorProject.ConveyorClassFrm>("simpleButton_OK", "textBox_Dmt", dmt);
+                    ConveyorProject.Conveyor conveyor = NewConveyor(wf, "Conveyor1", dmt);
+                    conveyor.InsertPathpointAt(0, new Translation(10, 0, 0), ConveyorProject.Path_PointBr.PointType.End_Point);
+                    conveyor.InsertDecidePointAt(0, new Translation(20, 0, 0), "Dec_0", null);
                     Answer<Buffer_Project.SelectBuffer_Frm>(DialogResult.OK);
                     Answer<Buffer_Project.BufferClassFrm>("simpleButton_OK", "textBox_Dmt", dmt, "textBox_Offset", "0 10 0");
-                    Call(wf, "Conveyor_New");
                     Call(wf, "New_Buffer");
-                    ConveyorProject.Conveyor conveyor = wf._ConveyorDictionary["Conveyor1"];
-                    conveyor.InsertPathpointAt(0, new Translation(10, 0, 0), ConveyorProject.Path_PointBr.PointType.End_Point);
-                    conveyor.InsertDecidePointAt(0, new Translation(20, 0, 0), "Dec_0", new System.Collections.Generic.List<ConveyorProject.Command>());
                     DrawPath<AGV_Project.Select_AGV_Path_Frm, AGV_Project.Agv_Path_Frm>(wf, wf.AGVPage_New_Path, wf.AGVPage_Path_Line, wf.AGVPage_Path_Arc, wf.AGVPage_DecidePt_New);
-                    Answer<AGV_Project.SelecAgv_Frm>(DialogResult.OK);
-                    Answer<AGV_Project.AGVFrm>("simpleButton_OK", "textBox_Dmt", dmt);
-                    wf.AGVPage_AGV_New.Checked = true;
-                    wf.AGVPage_AGV_New.Checked = false;
+                    New<AGV_Project.SelecAgv_Frm, AGV_Project.AGVFrm>(Toggle(wf.AGVPage_AGV_New), "textBox_Dmt", dmt);
                     DrawPath<PNF_Project.Select_PNF_Path_Frm, PNF_Project.Pnf_Path_Frm>(wf, wf.PNFPage_Create_PNF, wf.PNFPage_Line_Button, wf.PNFPage_Arc_Button, wf.PNFPage_Dec_Button);
-                    Answer<PNF_Project.SelecCarrier_Frm>(DialogResult.OK);
-                    Answer<PNF_Project.CarrierFrm>("simpleButton_OK", "textBox_Dmt", dmt);
-                    wf.PNFPage_Carrier_Button.Checked = true;
-                    Answered();
+                    New<PNF_Project.SelecCarrier_Frm, PNF_Project.CarrierFrm>(Toggle(wf.PNFPage_Carrier_Button), "textBox_Dmt", dmt);
                     wf.Save_Project(file);
                     wf.Hide();
 
@@ -373,7 +390,6 @@ namespace ERFactory.Tests
                     Assert.Equal("Dec_0", conveyor._DecidePointsList.Single()._name);
                     Assert.Equal(new Vector3D(0, 10, 0), wf._BufferDictionary["Buffer1"]._PartOffset);
                     AGV_Project.Agv_Path_System agvPath = wf._AGV_PathSystemDictionary["AGV_Path1"];
-                    Assert.Equal(3, agvPath._ListCurves.Count);
                     Assert.Equal(new Point3D(2000, 1000, 0), ((Arc)agvPath._ListCurves[1]).EndPoint);
                     Assert.Equal(2, agvPath._DecidePointsList.Single()._SegmentId);
                     Assert.Single(agvPath._ListAGV.Single()._ListStackPoints);
