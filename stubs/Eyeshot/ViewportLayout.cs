@@ -144,7 +144,7 @@ namespace devDept.Eyeshot
         void MouseRay(Point mouse, out Point3D origin, out Vector3D direction)
             => Viewports[0].Ray(mouse.X, ClientSize.Height - mouse.Y, ClientSize.Height, out origin, out direction);
 
-        /// <summary>Point of the plane under the mouse; false when the view is parallel to the plane or the plane is behind.</summary>
+        /// <summary>Point of the plane on the line of the mouse (also behind the eye); false when the view is parallel to the plane.</summary>
         public bool ScreenToPlane(Point mousePosition, Plane plane, out Point3D point)
         {
             Point3D o;
@@ -154,10 +154,7 @@ namespace devDept.Eyeshot
             point = null;
             if (Math.Abs(den) < 1e-12)
                 return false;
-            double t = -plane.DistanceTo(o) / den;
-            if (t < 0)
-                return false;
-            point = o + d * t;
+            point = o + d * (-plane.DistanceTo(o) / den);
             return true;
         }
 

@@ -280,6 +280,12 @@ namespace ERFactory.Tests
                     Call(wf, "Agv_ClearChildren_Click", null, null);
                     Assert.Contains(load, wf.viewportLayout1.Entities);
                     Assert.InRange((dp.Transformation * new Point3D(0, 0, 500)).DistanceTo(load.Transformation * Point3D.Origin), 0, 1e-6);
+
+                    wf._CurrentStack = agv._ListStackPoints[0];
+                    Answer<AreYouSureFrm>(DialogResult.OK);
+                    Call(wf, "Delete_Stack_Menu_Click", null, null);
+                    Answered();
+                    Assert.Empty(agv._ListStackPoints);
                 });
             }
 
