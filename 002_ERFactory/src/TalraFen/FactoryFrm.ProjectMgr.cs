@@ -39,9 +39,11 @@ namespace ER_Factory
                     if (rect.Contains(e.X, e.Y))
                     {
                         //選取點中的node
-                        if (treeView_World.SelectedNode != targetNode && treeView_World.SelectedNode != null)
+                        // The first click, with no node selected yet, selects its node too.
+                        if (treeView_World.SelectedNode != targetNode)
                         {
-                            treeView_World.SelectedNode.BackColor = treeView_World.BackColor;
+                            if (treeView_World.SelectedNode != null)
+                                treeView_World.SelectedNode.BackColor = treeView_World.BackColor;
                             treeView_World.SelectedNode = targetNode;
                             targetNode.BackColor = Color.Tan;
                         }

@@ -286,42 +286,43 @@ namespace ER_Factory
 		    {
 			    string str = str1;
 
+			    // The cases are the English names that TreeView_MouseDown puts in the tag.
 			    if (str != null)
 			    {
 				    int num;
 				    switch (str)
 				    {
-					    case "信号灯":
+					    case "LightCurtain":
 						    num = 0;
 						    break;
-					    case "设备":
+					    case "Machine":
 						    num = 1;
 						    break;
-					    case "传送带":
+					    case "Conveyor":
 						    num = 2;
 						    break;
-					    case "AGV路径":
+					    case "AGV Path":
 						    num = 3;
 						    break;
 					    case "AGV":
 						    num = 4;
 						    break;
-					    case "缓冲区":
+					    case "Buffer":
 						    num = 5;
 						    break;
-					    case "附属件":
+					    case "Accessory":
 						    num = 6;
 						    break;
-					    case "围栏":
+					    case "Fence":
 						    num = 7;
 						    break;
-					    case "PNF路径":
+					    case "PNF":
 						    num = 8;
 						    break;
-					    case "工件":
+					    case "Piece":
 						    num = 9;
 						    break;
-					    case "贴图":
+					    case "Picture":
 						    num = 10;
 						    break;
 

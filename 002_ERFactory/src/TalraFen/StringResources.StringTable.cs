@@ -359,6 +359,8 @@ namespace ER_Factory
 					if (nodeToShow != null)
 					{
 						nodeToShow.EnsureVisible();
+						// The property grid shows the picked object, as a click on its node does.
+						this.propertyGrid1.SelectedObject = ((TreenodeTag)nodeToShow.Tag)._Object;
 					}
 				}
 				else if (mouseEventArgs.Button == MouseButtons.Right)
