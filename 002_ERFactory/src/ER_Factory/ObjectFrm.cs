@@ -76,7 +76,7 @@ namespace ER_Factory
             Button button = new Button();
             button.Name = name + "_Browse";
             button.Text = "...";
-            button.Bounds = new Rectangle(box.Right + 4, box.Top, 26, box.Height);
+            button.Bounds = new Rectangle(box.Right + 4, box.Top - 1, 26, 23);
             button.Click += delegate
             {
                 string text = browse();
@@ -158,7 +158,7 @@ namespace ER_Factory
             listBox_Objects = AddRow("", new ListBox(), 200);
             listBox_Objects.Name = "listBox_Objects";
             listBox_Objects.Items.AddRange(new List<string>(dictionary.Keys).ToArray());
-            AddButton("simpleButton_Cancel", "Cancel", DialogResult.Cancel);
+            CancelButton = AddButton("simpleButton_Cancel", "Cancel", DialogResult.Cancel);
             AddButton("simpleButton_Edit", "Edit", DialogResult.Yes);
             AddButton("simpleButton_New", "New", DialogResult.OK);
         }

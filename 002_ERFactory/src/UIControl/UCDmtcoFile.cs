@@ -44,7 +44,7 @@ namespace UIControl
             {
                 _info = value;
                 pictureBox.Image = value.Pic;
-                label_FileName.Text = value.FileName;
+                label_FileName.Text = System.IO.Path.GetFileNameWithoutExtension(value.FileName);
             }
         }
     }
