@@ -10,7 +10,7 @@ namespace ER_Factory.Zip
 {
     public class ZipOperation
     {
-        /// <summary>Where .dmtco packages are unpacked (a fixed C:\\DorriVan\\Temp exists on Windows only).</summary>
+        /// <summary>Where .dmtco packages are unpacked (a fixed C:\DorriVan\Temp exists on Windows only).</summary>
         public static readonly string TempFolder = Path.Combine(Path.GetTempPath(), "DorriVan", "Temp");
         private DmtfileExploreFrm _dmtfileExploreFrm=null;
         public ZipOperation(DmtfileExploreFrm frm)
