@@ -420,7 +420,12 @@ namespace devDept.Eyeshot
 
         void MoveCamera(Camera target, bool animate)
         {
-            cameraTimer?.Stop();
+            if (cameraTimer != null && cameraTimer.Enabled)
+            {
+                // A new move cuts the running animation short: that one ends here.
+                cameraTimer.Stop();
+                CameraMoveEnd?.Invoke(this, new CameraMoveEventArgs());
+            }
             if (!animate || AnimateCameraDuration <= 0)
             {
                 Viewports[0].Camera = target;
@@ -449,6 +454,14 @@ namespace devDept.Eyeshot
                 }
             };
             cameraTimer.Start();
+        }
+
+        /// <summary>A disposed viewport animates no more.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            animationTimer?.Stop();
+            cameraTimer?.Stop();
+            base.Dispose(disposing);
         }
 
         static Quaternion Slerp(Quaternion a, Quaternion b, double f)

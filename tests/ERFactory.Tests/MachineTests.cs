@@ -143,15 +143,9 @@ namespace ERFactory.Tests
             return wf._CurrentMachine;
         }
 
-        /// <summary>A new main window, once the load windows of earlier projects (on their own threads) are closed.</summary>
+        /// <summary>A new main window, with no answers or notices left from an earlier test.</summary>
         static FactoryFrm Start()
         {
-            for (int i = 0; i < 250 && Application.OpenForms.OfType<ProgressFrm>().Any(); i++)
-            {
-                foreach (ProgressFrm p in Application.OpenForms.OfType<ProgressFrm>().ToList()) p.BeginInvoke((MethodInvoker)p.Close);
-                System.Threading.Thread.Sleep(20);
-                Application.DoEvents();
-            }
             answers.Clear();
             notices.Clear();
             return StartTests.Start("");

@@ -504,8 +504,6 @@ namespace ERFactory.Tests
             });
             Run(wf =>
             {
-                // The loading window closes once the load has succeeded.
-                while (Application.OpenForms.OfType<ProgressFrm>().Any()) UiThread.Pump();
                 Assert.True(wf._bProjectSuccessful);
                 Assert.Equal(new[] { "Part1", "Part2" }, wf._CPartDictionary.Keys);
                 Assert.Equal(new Point3D(7, 0, 0), Origin(wf._CPieceDictionary["Piece1"]._br));

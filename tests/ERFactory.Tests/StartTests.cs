@@ -15,6 +15,8 @@ namespace ERFactory.Tests
         /// <summary>What Program.Main does with the joined arguments, then the form's Load.</summary>
         internal static FactoryFrm Start(string filePath)
         {
+            // The window of the test before stops its timers, which would act on this one.
+            FactoryFrm.gRoboxFram?.Dispose();
             FactoryFrm wf = new FactoryFrm();
             wf._FilePath = filePath;
             wf.Show();
