@@ -274,6 +274,12 @@ namespace ERFactory.Tests
                 Click(wf, "Redo_ItemClick");
                 Assert.Equal(2, wf._GeomPrimitiveDictionary.Count);
                 Assert.False(wf.Redo.Enabled);
+
+                // An undone primitive frees its name for the next one.
+                wf.barEdit_UndoNum.EditValue = 1;
+                Click(wf, "Undo_ItemClick");
+                wf.SDK_Create_GeometryPrimitive(Color.Red, 1, 10, 10, 10, 0, 0, 0, 0, 0, 0, 0, 0);
+                Assert.Equal(new[] { "Geo1", "Geo2" }, wf._GeomPrimitiveDictionary.Keys.OrderBy(k => k));
                 wf.Hide();
             });
         }

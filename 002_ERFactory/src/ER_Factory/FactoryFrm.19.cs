@@ -483,14 +483,15 @@ namespace ER_Factory
             // Dictionary.Add throws when the name is already present, so a name can only be added
             // once unless it was removed first.
             gRoboxFram._GeomPrimitiveDictionary.Add(geom.NAME, geom);
+            if (!viewportLayout1.Blocks.ContainsKey(geom.NAME)) viewportLayout1.Blocks.Add(geom.NAME, geom);
             viewportLayout1.Entities.Add(geom._br);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Remove_GeometryPrimitive(Geom_Primitive geom)
         {
-            // Only primitives registered in the dictionary are removed. The block added in
-            // Create_GeometryPrimitive remains in viewportLayout1.Blocks.
+            // Only primitives registered in the dictionary are removed, with the block added in
+            // Create_GeometryPrimitive, so that its name is free again (Undo adds it back).
             if (true == gRoboxFram._GeomPrimitiveDictionary.ContainsKey(geom.NAME))
             {
                 if (true == viewportLayout1.Entities.Contains(geom._br))
@@ -499,6 +500,7 @@ namespace ER_Factory
                 }
 
                 gRoboxFram._GeomPrimitiveDictionary.Remove(geom.NAME);
+                viewportLayout1.Blocks.Remove(geom.NAME);
             }
         }
 
