@@ -144,7 +144,7 @@ namespace devDept.Eyeshot
         void MouseRay(Point mouse, out Point3D origin, out Vector3D direction)
             => Viewports[0].Ray(mouse.X, ClientSize.Height - mouse.Y, ClientSize.Height, out origin, out direction);
 
-        /// <summary>Point of the plane under the mouse; false when the view is parallel to the plane or the plane is behind.</summary>
+        /// <summary>Point of the plane on the line of the mouse (also behind the eye); false when the view is parallel to the plane.</summary>
         public bool ScreenToPlane(Point mousePosition, Plane plane, out Point3D point)
         {
             Point3D o;
@@ -154,10 +154,7 @@ namespace devDept.Eyeshot
             point = null;
             if (Math.Abs(den) < 1e-12)
                 return false;
-            double t = -plane.DistanceTo(o) / den;
-            if (t < 0)
-                return false;
-            point = o + d * t;
+            point = o + d * (-plane.DistanceTo(o) / den);
             return true;
         }
 
@@ -423,7 +420,12 @@ namespace devDept.Eyeshot
 
         void MoveCamera(Camera target, bool animate)
         {
-            cameraTimer?.Stop();
+            if (cameraTimer != null && cameraTimer.Enabled)
+            {
+                // A new move cuts the running animation short: that one ends here.
+                cameraTimer.Stop();
+                CameraMoveEnd?.Invoke(this, new CameraMoveEventArgs());
+            }
             if (!animate || AnimateCameraDuration <= 0)
             {
                 Viewports[0].Camera = target;
@@ -452,6 +454,14 @@ namespace devDept.Eyeshot
                 }
             };
             cameraTimer.Start();
+        }
+
+        /// <summary>A disposed viewport animates no more.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            animationTimer?.Stop();
+            cameraTimer?.Stop();
+            base.Dispose(disposing);
         }
 
         static Quaternion Slerp(Quaternion a, Quaternion b, double f)
@@ -717,10 +727,7 @@ namespace devDept.Eyeshot
             base.OnMouseWheel(e);
         }
 
-        /// <summary>
-        /// Click selection at the current level: the hit entity alone (with Control: toggled); nothing
-        /// hit clears. A pick-label click reports every hit, also of an entity already selected.
-        /// </summary>
+        /// <summary>Click selection at the current level: the hit entity alone (with Control: toggled); nothing hit clears.</summary>
         void PickSelect(Point location, bool toggle)
         {
             int index = GetEntityUnderMouseCursor(location);
@@ -735,6 +742,7 @@ namespace devDept.Eyeshot
                     changed = true;
                 }
             }
+            // Picking points (label mode) reports every click on an entity, also on the same one.
             if (changed || (index >= 0 && ActionMode == actionType.SelectVisibleByPickLabel))
                 SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
         }

@@ -97,7 +97,11 @@ namespace ERFactory.Tests
                 wf.viewportLayout1.Refresh();
                 wf.viewportLayout1.Refresh();
                 Assert.True(CTask._GlobalSimulateStop);
+                // Apart again, the switch turns the simulation back on for good.
+                robot2._br.Transformation = new Translation(1000, 0, 0);
                 Press(wf, 8, wf.Simulation_ON_OFF_ClickEventHandler);
+                wf.viewportLayout1.Refresh();
+                Assert.False(CTask._GlobalSimulateStop);
                 dlg.Close();
                 Assert.False(dlg.Visible);
             });
@@ -117,10 +121,24 @@ namespace ERFactory.Tests
             return path;
         }
 
+        /// <summary>Picks a file in the open/save file dialog.</summary>
+        static void AnswerFile(string path)
+        {
+            Answer<Form>(f =>
+            {
+                // The dialog lists its folder on a thread of its own; Open while it still lists can hang.
+                Wait(() => false);
+                Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.Visible).Text = path;
+                Controls(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
+        }
+
         /// <summary>A part class of the model and a piece of that one part, as M5 and M6 make them.</summary>
         internal static Part.CPiece Piece(FactoryFrm wf, string model)
         {
-            NewPart(wf, f => Find<TextBox>(f, "textBox_Model").Text = model);
+            Answer<Part.SelectPart_Frm>(DialogResult.OK);
+            Answer<Part.PartClassFrm>("simpleButton_OK", "textBox_Model", model);
+            Click(wf.Btn_NewPartClass);
             Answer<Part.SelectPart_Frm>(f =>
             {
                 CheckedListBox list = Find<CheckedListBox>(f, "checkedListBox_Parts");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ER_Factory
@@ -76,7 +77,7 @@ namespace ER_Factory
             Button button = new Button();
             button.Name = name + "_Browse";
             button.Text = "...";
-            button.Bounds = new Rectangle(box.Right + 4, box.Top, 26, box.Height);
+            button.Bounds = new Rectangle(box.Right + 4, box.Top - 1, 26, 23);
             button.Click += delegate
             {
                 string text = browse();
@@ -109,10 +110,21 @@ namespace ER_Factory
                 if (Check())
                 {
                     DialogResult = DialogResult.OK;
+                    CloseModeless();
                 }
             };
+            cancel.Click += delegate { CloseModeless(); };
             AcceptButton = ok;
             CancelButton = cancel;
+        }
+
+        /// <summary>An editor shown modeless (Show) is closed here, as ShowDialog closes its own.</summary>
+        void CloseModeless()
+        {
+            if (!Modal)
+            {
+                Close();
+            }
         }
 
         /// <summary>Checks the fields (and applies an edit); false keeps the window open.</summary>
@@ -141,6 +153,18 @@ namespace ER_Factory
         {
             return File.Exists(box.Text) || Refuse(box.Text + Properties.Resources.Not_Existed);
         }
+
+        /// <summary>Puts the DMT model dmtfile into the block in place of the one it holds.</summary>
+        protected static void ReplaceModel(devDept.Eyeshot.ViewportLayout vp, TreeNode rootNode, devDept.Eyeshot.Block block, string dmtfile)
+        {
+            foreach (CMachine_part.DmtBr br in block.Entities.OfType<CMachine_part.DmtBr>().ToList())
+            {
+                block.Entities.Remove(br);
+            }
+            new CMachine_part.CDocument_MTD(vp, rootNode).AddDmtcoModel2Block(block, dmtfile);
+            vp.Entities.Regen();
+            vp.Invalidate();
+        }
     }
 
     /// <summary>
@@ -158,7 +182,7 @@ namespace ER_Factory
             listBox_Objects = AddRow("", new ListBox(), 200);
             listBox_Objects.Name = "listBox_Objects";
             listBox_Objects.Items.AddRange(new List<string>(dictionary.Keys).ToArray());
-            AddButton("simpleButton_Cancel", "Cancel", DialogResult.Cancel);
+            CancelButton = AddButton("simpleButton_Cancel", "Cancel", DialogResult.Cancel);
             AddButton("simpleButton_Edit", "Edit", DialogResult.Yes);
             AddButton("simpleButton_New", "New", DialogResult.OK);
         }
