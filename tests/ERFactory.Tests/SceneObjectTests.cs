@@ -24,7 +24,7 @@ namespace ERFactory.Tests
         static Exception _Error;
 
         /// <summary>Queues the answer to the next modal window, of type T.</summary>
-        static void Answer<T>(Action<T> act) where T : Form
+        internal static void Answer<T>(Action<T> act) where T : Form
         {
             _Answers.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
             if (_Timer != null) return;
@@ -43,10 +43,10 @@ namespace ERFactory.Tests
             };
         }
 
-        static void Answer<T>(R result) where T : Form => Answer<T>(f => f.DialogResult = result);
+        internal static void Answer<T>(R result) where T : Form => Answer<T>(f => f.DialogResult = result);
 
         /// <summary>Fills the named controls (name, text pairs), then presses the button.</summary>
-        static void Answer<T>(string button, params string[] fields) where T : Form => Answer<T>(f => Fill(f, button, fields));
+        internal static void Answer<T>(string button, params string[] fields) where T : Form => Answer<T>(f => Fill(f, button, fields));
 
         static void Fill(Control f, string button, params string[] fields)
         {
@@ -82,24 +82,24 @@ namespace ERFactory.Tests
             return message;
         }
 
-        static void Answered()
+        internal static void Answered()
         {
             UiThread.Pump();
             if (_Error != null) throw _Error;
             Assert.Empty(_Answers);
         }
 
-        static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).First();
+        internal static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).First();
 
-        static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        internal static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
-        static void Click(object item)
+        internal static void Click(object item)
         {
             if (item is ToolStripItem) ((ToolStripItem)item).PerformClick();
             else typeof(DevExpress.XtraBars.BarItem).GetMethod("OnClick", Any).Invoke(item, new object[] { null });
         }
 
-        static object Call(FactoryFrm wf, string method, params object[] args) => typeof(FactoryFrm).GetMethod(method, Any).Invoke(wf, args);
+        internal static object Call(FactoryFrm wf, string method, params object[] args) => typeof(FactoryFrm).GetMethod(method, Any).Invoke(wf, args);
 
         static void Key(FactoryFrm wf, string handler, Keys key) => Call(wf, handler, null, new KeyEventArgs(key));
 
@@ -149,7 +149,7 @@ namespace ERFactory.Tests
             return wf._CPieceDictionary.Values.Last();
         }
 
-        static Point Screen(FactoryFrm wf, double x, double y, double z)
+        internal static Point Screen(FactoryFrm wf, double x, double y, double z)
         {
             wf.viewportLayout1.Entities.Regen();
             wf.viewportLayout1.ZoomFit();
@@ -174,7 +174,7 @@ namespace ERFactory.Tests
 
         static void Box(FactoryFrm wf) => wf.Create_GeometryPrimitive("Box", Color.Red, Geom_Primitive.Geom_PrimitiveType.Box, 1, 2, 3, 0, 0, 0, 0, 0, 0, 0, 0);
 
-        static void Run(Action<FactoryFrm> test, string project = "")
+        internal static void Run(Action<FactoryFrm> test, string project = "")
         {
             UiThread.Run(() =>
             {
