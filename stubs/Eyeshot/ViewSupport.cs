@@ -390,6 +390,8 @@ namespace devDept.Eyeshot
         internal const double HandlePixels = 80;
 
         List<Entity> edited = new List<Entity>();
+        /// <summary>Block-to-world transformation of the level the edited entities are in.</summary>
+        Transformation level = new Identity();
 
         public Transformation Transformation { get; set; } = new Identity();
         public Transformation InitialTransformation { get; private set; } = new Identity();
@@ -443,6 +445,7 @@ namespace devDept.Eyeshot
             InitialTransformation = (Transformation)initialTransformation.Clone();
             Transformation = new Identity();
             edited = Owner == null ? new List<Entity>() : Owner.Entities.CurrentEntities.Where(e => e.Selected).ToList();
+            level = Owner == null ? new Identity() : Owner.Entities.CurrentTransformation;
             if (centerOnSelection && edited.Count > 0)
             {
                 BoxBuilder box = new BoxBuilder();
@@ -454,11 +457,13 @@ namespace devDept.Eyeshot
             Visible = true;
         }
 
-        /// <summary>Transforms the edited entities by Transformation and hides the manipulator.</summary>
+        /// <summary>Transforms the edited entities by Transformation (a world move, taken into their level) and hides the manipulator.</summary>
         public void Apply()
         {
+            Transformation toLevel = (Transformation)level.Clone();
+            toLevel.Invert();
             foreach (Entity e in edited)
-                e.TransformBy(Transformation);
+                e.TransformBy(toLevel * Transformation * level);
             edited.Clear();
             Visible = false;
         }

@@ -638,7 +638,7 @@ namespace devDept.Eyeshot
         #region Mouse
 
         static bool IsPickMode(actionType a)
-            => a == actionType.SelectByPick || a == actionType.SelectVisibleByPick || a == actionType.SelectVisibleByPickDynamic;
+            => a == actionType.SelectByPick || a == actionType.SelectVisibleByPick || a == actionType.SelectVisibleByPickDynamic || a == actionType.SelectVisibleByPickLabel;
 
         static bool IsBoxMode(actionType a)
             => a == actionType.SelectVisibleByBox || a == actionType.SelectByBoxEnclosed || a == actionType.ZoomWindow;
@@ -717,7 +717,7 @@ namespace devDept.Eyeshot
             base.OnMouseWheel(e);
         }
 
-        /// <summary>Click selection at the current level: the hit entity alone (with Control: toggled); nothing hit clears.</summary>
+        /// <summary>Click selection at the current level: the hit entity alone (with Control: toggled); nothing hit clears. A hit is reported even when the entity was selected already.</summary>
         void PickSelect(Point location, bool toggle)
         {
             int index = GetEntityUnderMouseCursor(location);
@@ -732,7 +732,7 @@ namespace devDept.Eyeshot
                     changed = true;
                 }
             }
-            if (changed)
+            if (changed || index >= 0)
                 SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
         }
 

@@ -15,11 +15,11 @@ namespace ERFactory.Tests
     public class MachineTests
     {
         static readonly Queue<Func<Form, DialogResult>> answers = new Queue<Func<Form, DialogResult>>();
-        static readonly List<string> notices = new List<string>();
+        internal static readonly List<string> notices = new List<string>();
         static Timer timer;
 
         /// <summary>Answers the next modal window the program opens, as a user would.</summary>
-        static void Answer(Func<Form, DialogResult> answer)
+        internal static void Answer(Func<Form, DialogResult> answer)
         {
             answers.Enqueue(answer);
             if (timer != null) return;
@@ -33,16 +33,16 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Reads a notice (AreYouSureFrm without buttons) and closes it.</summary>
-        static void Notice() => Answer(f => { notices.Add(((AreYouSureFrm)f).Content); return DialogResult.Cancel; });
+        internal static void Notice() => Answer(f => { notices.Add(((AreYouSureFrm)f).Content); return DialogResult.Cancel; });
 
-        static void Call(FactoryFrm wf, string handler)
+        internal static void Call(FactoryFrm wf, string handler)
         {
             MethodInfo m = typeof(FactoryFrm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             m.Invoke(wf, new object[] { null, null });
         }
 
         /// <summary>A left click on the tree node of that text.</summary>
-        static void ClickNode(FactoryFrm wf, string text)
+        internal static void ClickNode(FactoryFrm wf, string text)
         {
             TreeNode node = Find(wf.treeView_World.Nodes, text);
             node.EnsureVisible();
@@ -56,7 +56,7 @@ namespace ERFactory.Tests
                 .Invoke(wf, new object[] { wf.treeView_World, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
-        static TreeNode Find(TreeNodeCollection nodes, string text)
+        internal static TreeNode Find(TreeNodeCollection nodes, string text)
         {
             foreach (TreeNode n in nodes)
             {
@@ -67,7 +67,7 @@ namespace ERFactory.Tests
             return null;
         }
 
-        static string Stl(string name, double x, double y, double z)
+        internal static string Stl(string name, double x, double y, double z)
         {
             string path = Path.Combine(Path.GetTempPath(), name + ".stl");
             File.WriteAllText(path, "solid " + name + "\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex " + x + " " + y + " " + z +
@@ -76,7 +76,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Fills the Motion Links panel and clicks New Link.</summary>
-        static void AddLink(FactoryFrm wf, string name, string point, string direction, string model = "")
+        internal static void AddLink(FactoryFrm wf, string name, string point, string direction, string model = "")
         {
             Machine_Part_Frm panel = wf._machine_partDlg;
             panel.textBox_PartName.Text = name;
@@ -92,7 +92,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Robot1: a base turning about Z, an arm about the Y line at z 400, a wrist about the X line through (300, 0, 400), each on the one before.</summary>
-        static CMachine Robot1(FactoryFrm wf)
+        internal static CMachine Robot1(FactoryFrm wf)
         {
             wf.barEditItem_MachineName.EditValue = "Robot1";
             wf.MotionPage_Machine_Type.EditValue = "6軸機械手臂";
@@ -109,17 +109,17 @@ namespace ERFactory.Tests
             return wf._CMachineDictionary["Robot1"];
         }
 
-        static IEnumerable<Button> Controls(Control c) => c.Controls.OfType<Button>();
+        internal static IEnumerable<Button> Controls(Control c) => c.Controls.OfType<Button>();
 
-        static void AssertNear(Point3D expected, Point3D actual)
+        internal static void AssertNear(Point3D expected, Point3D actual)
         {
             Assert.True(expected.DistanceTo(actual) < 1e-6, expected + " <> " + actual);
         }
 
-        static Point3D Tcp(CMachine m) => m._Transf_Tcp_World * Point3D.Origin;
+        internal static Point3D Tcp(CMachine m) => m._Transf_Tcp_World * Point3D.Origin;
 
         /// <summary>Exports the machine selected in the tree as type and brand, answering the export window.</summary>
-        static void Export(FactoryFrm wf, string machine, string fileName, string type = "ROBOT")
+        internal static void Export(FactoryFrm wf, string machine, string fileName, string type = "ROBOT")
         {
             ClickNode(wf, machine);
             Answer(f =>
@@ -136,7 +136,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Loads the library machine of that .mtd name through the library window.</summary>
-        static CMachine Load(FactoryFrm wf, string mtdName)
+        internal static CMachine Load(FactoryFrm wf, string mtdName)
         {
             Answer(f => { ((Button)f.Controls.Find(mtdName, true)[0]).PerformClick(); return DialogResult.OK; });
             Call(wf, "Btn_Load_Machine_ItemClick");
@@ -144,7 +144,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>A new main window, once the load windows of earlier projects (on their own threads) are closed.</summary>
-        static FactoryFrm Start()
+        internal static FactoryFrm Start()
         {
             for (int i = 0; i < 250 && Application.OpenForms.OfType<ProgressFrm>().Any(); i++)
             {

@@ -10,6 +10,7 @@ using Light_Project;
 using Part;
 using RobotMath;
 using Tag_Project.Tag;
+using ER_Factory;
 
 namespace CMachine_part
 {
@@ -280,34 +281,162 @@ namespace CMachine_part
             SetTcpFrame();
         }
 
+        /// <summary>
+        /// Mounts the tool machine on the stack point: its reference goes into the block holding
+        /// the stack point, on the point, so it follows the link; its axes become auxiliary axes.
+        /// </summary>
         public bool AttachTool(CMachine tool, int stackPointId)
         {
-            throw new NotImplementedException();
+            if (tool == this || stackPointId < 0 || stackPointId >= _ListStackPoints.Count)
+            {
+                return false;
+            }
+            // A project being opened mounts its tools again while it walks _ListToolName.
+            CMachine father = AssemblyBrowser.FindMachine(tool._FatherMachineName);
+            if (father != null && father != this)
+            {
+                father.DetachTool(tool, tool._FatherMachineStackPointId);
+            }
+            Unmount(tool._br);
+            Mount(tool._br, stackPointId);
+            tool._FatherMachineName = NAME;
+            tool._FatherMachineStackPointId = stackPointId;
+            tool._FatherStackbr = _ListStackPoints[stackPointId];
+            tool._FatherAxis = StackAxis(tool._FatherStackbr);
+            if (!_ListToolName.Contains(tool.NAME))
+            {
+                _ListToolName.Add(tool.NAME);
+            }
+            Assign_AuxAxis();
+            tool.SetTcpFrame();
+            SetTcpFrame();
+            return true;
         }
 
+        /// <summary>Puts the tool back in the world where it is now.</summary>
         public bool DetachTool(CMachine tool, int stackPointId)
         {
-            throw new NotImplementedException();
+            if (tool._FatherMachineName != NAME)
+            {
+                return false;
+            }
+            Unmount(tool._br);
+            tool._FatherMachineName = "";
+            tool._FatherMachineStackPointId = -1;
+            tool._FatherStackbr = null;
+            tool._FatherAxis = null;
+            _ListToolName.Remove(tool.NAME);
+            Assign_AuxAxis();
+            tool.SetTcpFrame();
+            SetTcpFrame();
+            return true;
         }
 
         public bool AttachLight(DrawLight light, int stackPointId)
         {
-            throw new NotImplementedException();
+            if (stackPointId < 0 || stackPointId >= _ListStackPoints.Count)
+            {
+                return false;
+            }
+            AssemblyBrowser.FindMachine(light._AttractedMachineName)?.DetachLight(light, light._FatherMachineStackPointId);
+            Mount(light._LightBr, stackPointId);
+            light._AttractedMachineName = NAME;
+            light._FatherMachineStackPointId = stackPointId;
+            return true;
         }
 
         public bool DetachLight(DrawLight light, int stackPointId)
         {
-            throw new NotImplementedException();
+            if (light._AttractedMachineName != NAME)
+            {
+                return false;
+            }
+            Unmount(light._LightBr);
+            light._AttractedMachineName = "";
+            light._FatherMachineStackPointId = -1;
+            return true;
         }
 
         public bool PickPiece(CPiece piece, int stackPointId)
         {
-            throw new NotImplementedException();
+            if (stackPointId < 0 || stackPointId >= _ListStackPoints.Count)
+            {
+                return false;
+            }
+            AssemblyBrowser.FindMachine(piece._AttachedMachineName)?.DropPiece(piece);
+            Mount(piece._br, stackPointId);
+            piece._AttachedMachineName = NAME;
+            piece._AssignedBr_Id = stackPointId;
+            return true;
         }
 
         public bool DropPiece(CPiece piece)
         {
-            throw new NotImplementedException();
+            if (piece._AttachedMachineName != NAME)
+            {
+                return false;
+            }
+            Unmount(piece._br);
+            piece._AttachedMachineName = "";
+            piece._AssignedBr_Id = -1;
+            return true;
+        }
+
+        /// <summary>Moves the reference from the world into the block of the stack point, placed on the point.</summary>
+        void Mount(BlockReference br, int stackPointId)
+        {
+            AssignedBr stack = _ListStackPoints[stackPointId];
+            Machine_part._vp.Entities.Remove(br);
+            br.Transformation = new Transformation(stack.Transformation.Matrix);
+            StackBlock(stack).Entities.Add(br);
+            Machine_part._vp.Entities.Regen();
+        }
+
+        /// <summary>Takes the reference out of the stack point block holding it, back to the world at its world pose.</summary>
+        void Unmount(BlockReference br)
+        {
+            foreach (AssignedBr stack in _ListStackPoints)
+            {
+                Block block = StackBlock(stack);
+                if (block.Entities.Contains(br))
+                {
+                    br.Transformation = StackBlockWorld(stack) * br.Transformation;
+                    block.Entities.Remove(br);
+                    Machine_part._vp.Entities.Add(br);
+                    break;
+                }
+            }
+            Machine_part._vp.Entities.Regen();
+        }
+
+        /// <summary>The axis whose link block holds the stack point; null when it is in the machine block.</summary>
+        public CAxis.CAxis StackAxis(BlockReference stack)
+        {
+            return _AllAxisList.FirstOrDefault(a => a._MachinePart._block.Entities.Contains(stack));
+        }
+
+        Block StackBlock(BlockReference stack)
+        {
+            CAxis.CAxis axis = StackAxis(stack);
+            return axis == null ? (Block)this : axis._MachinePart._block;
+        }
+
+        /// <summary>World placement of the block that holds the stack point.</summary>
+        public Transformation StackBlockWorld(BlockReference stack)
+        {
+            CAxis.CAxis axis = StackAxis(stack);
+            return axis == null ? BaseWorld() : axis.WORLD_TRANSFORMATION;
+        }
+
+        /// <summary>World placement of the machine; a mounted machine sits in a block of the machine holding it.</summary>
+        public Transformation BaseWorld()
+        {
+            CMachine father = AssemblyBrowser.FindMachine(_FatherMachineName);
+            if (father == null || _FatherStackbr == null)
+            {
+                return new Transformation(_br.Transformation.Matrix);
+            }
+            return father.StackBlockWorld(_FatherStackbr) * _br.Transformation;
         }
 
         /// <summary>Moves the joints from where they are to their home values in 25 steps of 40 ms.</summary>
@@ -338,19 +467,59 @@ namespace CMachine_part
             _HomingTimer.Start();
         }
 
+        /// <summary>Places the base frame at the pose (in the machine) and shows it.</summary>
         public void InsertBaseFrame(Transformation trans)
         {
-            throw new NotImplementedException();
+            _BaseFrame.Transformation = new Transformation(trans.Matrix);
+            _BaseFrame.Visible = true;
+            Machine_part._vp.Entities.Regen();
         }
 
+        /// <summary>Opens the manipulator on the stack point, inside the block that holds it, as the tool frame move does.</summary>
         public void TranslateStackPoint(AssignedBr stackPoint)
         {
-            throw new NotImplementedException();
+            FactoryFrm frm = FactoryFrm.gRoboxFram;
+            frm.viewportLayout1.Entities.SetCurrent(null);
+            CAxis.CAxis axis = StackAxis(stackPoint);
+            foreach (BlockReference br in axis == null ? new List<BlockReference> { _br } : axis._Br_Hierarchy)
+            {
+                frm.viewportLayout1.Entities.SetCurrent(br);
+            }
+            stackPoint.Selected = true;
+            frm._ListObjectManipulator_Br.Clear();
+            frm._ListOldTMovedObjectransformation.Clear();
+            frm._ListObjectManipulator_Br.Add(stackPoint);
+            frm._ListOldTMovedObjectransformation.Add(new Transformation(stackPoint.Transformation.Matrix));
+            frm.viewportLayout1.ObjectManipulator.Enable(StackBlockWorld(stackPoint) * stackPoint.Transformation, false);
+            frm._Manipulatefrm._SelectedBlockRefernce = stackPoint;
+            frm._Manipulatefrm.Text = ER_Factory.Properties.Resources.Translate_Label + stackPoint.ToString();
+            frm._Manipulatefrm.StartShowData(frm.viewportLayout1.ObjectManipulator.Transformation);
+            frm._Editing = true;
         }
 
+        /// <summary>Takes the stack point (null: none) out of its block and the list; the others are numbered again.</summary>
+        public void RemoveStackPoint(AssignedBr stack)
+        {
+            if (stack != null)
+            {
+                StackBlock(stack).Entities.Remove(stack);
+                _ListStackPoints.Remove(stack);
+            }
+            for (int i = 0; i < _ListStackPoints.Count; i++)
+            {
+                _ListStackPoints[i]._id = i;
+            }
+            Machine_part._vp.Entities.Regen();
+        }
+
+        /// <summary>A stack point on the flange (the axis frame of the last moving axis).</summary>
         public void Add_Flange_StackPoint()
         {
-            throw new NotImplementedException();
+            if (_AxisList.Count > 0)
+            {
+                CAxis.CAxis last = _AxisList[_AxisList.Count - 1];
+                new AddStackCommand(FactoryFrm.gRoboxFram, NAME, _AllAxisList.IndexOf(last), last.AxisFrame());
+            }
         }
 
         /// <summary>
@@ -360,7 +529,7 @@ namespace CMachine_part
         /// </summary>
         public void SetTcpFrame()
         {
-            _Transf_BaseWorld = new Transformation(_br.Transformation.Matrix);
+            _Transf_BaseWorld = BaseWorld();
             _Transf_Tcp = new Identity();
             if (_AxisList.Count > 0)
             {
@@ -371,23 +540,52 @@ namespace CMachine_part
                 }
                 _Transf_Tcp = _Transf_Tcp * last.AxisFrame();
             }
+            // A chosen tool frame (of a mounted tool, or of any machine) replaces the flange.
+            CMachine tool = AssemblyBrowser.FindMachine(_CurrentTcpRefer._ToolReferMachineName);
+            int id = _CurrentTcpRefer._ToolFrame_Id;
+            if (tool != null && id >= 0 && id < tool._ToolFrame_List.Count)
+            {
+                Transformation toBase = new Transformation(_Transf_BaseWorld.Matrix);
+                toBase.Invert();
+                _Transf_Tcp = toBase * (tool == this ? _Transf_BaseWorld : tool.BaseWorld()) * tool._ToolFrame_List[id].Transformation;
+            }
             _Transf_Tcp_World = _Transf_BaseWorld * _Transf_Tcp;
             CRobotMath.KinematicsXYZ(_Transf_Tcp.Matrix, _CurrentTcpData);
         }
 
+        /// <summary>Back to the flange TCP.</summary>
         public void SetDefaultTcp()
         {
-            throw new NotImplementedException();
+            _CurrentTcpRefer._ToolReferMachineName = "";
+            _CurrentTcpRefer._ToolFrame_Id = -1;
+            SetTcpFrame();
         }
 
+        /// <summary>Drops every piece held on a stack point.</summary>
         public void ClearParts()
         {
-            throw new NotImplementedException();
+            foreach (CPiece piece in FactoryFrm.gRoboxFram._CPieceDictionary.Values)
+            {
+                DropPiece(piece);
+            }
         }
 
-        public void TcpReachWorldTransformation(Transformation worldTrans)
+        /// <summary>
+        /// Turns the joints, within their limits, so that the TCP reaches the world pose (inverse
+        /// kinematics over the machine's own chain); an unreachable pose leaves the machine where
+        /// it is. Returns whether it was reached.
+        /// </summary>
+        public bool TcpReachWorldTransformation(Transformation worldTrans)
         {
-            throw new NotImplementedException();
+            double[] now = _AxisList.Select(a => a.VALUE).ToArray();
+            double[] q = CRobotMath.InverseKinematics(v => { Set_JointValues(v); return _Transf_Tcp_World; }, worldTrans,
+                _AxisList.Select(a => a._MinValue).ToArray(), _AxisList.Select(a => a._MaxValue).ToArray(),
+                now, _AxisList.Select(a => a._HomeValue).ToArray());
+            Set_JointValues(q ?? now);
+            Machine_part._vp.Entities.Regen();
+            Machine_part._vp.Invalidate();
+            FactoryFrm.gRoboxFram.UpdateJogMachineHMI();
+            return q != null;
         }
 
         public void Machine_RunTask_Thread(TaskUnit unit, int startIndex, bool bLoop = false)
@@ -395,19 +593,41 @@ namespace CMachine_part
             throw new NotImplementedException();
         }
 
+        /// <summary>Values of the auxiliary axes (those of the mounted tools), in order.</summary>
         public List<CJointMove> Machine_AuxJointValues()
         {
-            throw new NotImplementedException();
+            List<CJointMove> list = new List<CJointMove>();
+            if (_Controller != null)
+            {
+                for (int i = 0; i < _Controller._AuxAxisList.Count; i++)
+                {
+                    list.Add(new CJointMove { _actorId = i, _action = "MJ", _actvalue = _Controller._AuxAxisList[i].VALUE });
+                }
+            }
+            return list;
         }
 
+        /// <summary>
+        /// Pose of the action's target tag for the TCP: tRefer gets the world placement of the
+        /// tag's group owner and the tag's placement on it is returned. With no tag, the TCP
+        /// stays (the identity on the world TCP).
+        /// </summary>
         public Transformation Calculate_ActionForTag(CAction action, Tag tag, ref Transformation tRefer)
         {
-            throw new NotImplementedException();
+            if (tag == null || !FactoryFrm.gRoboxFram._TagGroupDictionary.ContainsKey(tag._groupname))
+            {
+                return new Transformation(_Transf_Tcp_World.Matrix);
+            }
+            TagGroup group = FactoryFrm.gRoboxFram._TagGroupDictionary[tag._groupname];
+            group.Cal_FatherTransformation();
+            tRefer = new Transformation(group._Fathertrans.Matrix);
+            return new Transformation(tag.Transformation.Matrix);
         }
 
+        /// <summary>The action takes the present values of the axes of the mounted tools.</summary>
         public void Assign_ToAction_FatherAndChileMachine_JointValues(CAction action)
         {
-            throw new NotImplementedException();
+            action.AssignJointValues(Machine_AuxJointValues());
         }
 
         /// <summary>

@@ -44,7 +44,9 @@ namespace CMachine_part
         /// <summary>Shows the joints and the TCP of the machine to jog.</summary>
         public void UpdateJogMachineFrm(CMachine machine)
         {
-            throw new NotImplementedException();
+            Text = "Jog " + machine.NAME;
+            _JointFrm.UpdateJoints(machine);
+            _CartesianFrm.UpdateTcp(machine);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

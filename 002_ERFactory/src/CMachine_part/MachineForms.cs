@@ -7,21 +7,50 @@ using DevExpress.XtraEditors;
 
 namespace CMachine_part
 {
-    /// <summary>Settings of a tool frame (TCP): its pose in the machine.</summary>
+    /// <summary>Settings of a tool frame (TCP): its pose in the machine, x, y, z and the angles a, b, c; Apply sets it.</summary>
     public class TcpSettingFrm : Form
     {
+        public CTcpBr _Tcp;
+        public TextBox[] _PoseEdits = new TextBox[6];
+        public Button simpleButton_Apply;
+
         public TcpSettingFrm()
         {
             Name = "TcpSettingFrm";
             Text = "TCP Setting";
             ClientSize = new Size(300, 220);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            for (int i = 0; i < 6; i++)
+            {
+                Controls.Add(new Label { Text = "XYZABC"[i].ToString(), Location = new Point(8, 11 + i * 28), AutoSize = true });
+                _PoseEdits[i] = new TextBox { Location = new Point(40, 8 + i * 28), Width = 150 };
+                Controls.Add(_PoseEdits[i]);
+            }
+            simpleButton_Apply = new Button { Name = "simpleButton_Apply", Text = "Apply", Location = new Point(204, 8 + 5 * 28) };
+            simpleButton_Apply.Click += delegate
+            {
+                double[] p = _PoseEdits.Select(t => Convert.ToDouble(t.Text)).ToArray();
+                _Tcp.Transformation = RobotMath.CRobotMath.GetTransformation(p[0], p[1], p[2], p[3], p[4], p[5]);
+                foreach (CMachine machine in ER_Factory.FactoryFrm.gRoboxFram._CMachineDictionary.Values)
+                {
+                    machine.SetTcpFrame();
+                }
+                Machine_part._vp.Entities.Regen();
+            };
+            Controls.Add(simpleButton_Apply);
         }
 
         /// <summary>Shows the tool frame to edit.</summary>
         public void UpdateTcp(CTcpBr tcp)
         {
-            throw new NotImplementedException();
+            _Tcp = tcp;
+            Text = "TCP Setting " + tcp._machineName + " " + tcp._name;
+            double[] pose = new double[6];
+            RobotMath.CRobotMath.KinematicsXYZ(tcp.Transformation.Matrix, pose);
+            for (int i = 0; i < 6; i++)
+            {
+                _PoseEdits[i].Text = pose[i].ToString("F3");
+            }
         }
     }
 
@@ -75,10 +104,11 @@ namespace CMachine_part
         }
     }
 
-    /// <summary>Monitor of a machine: its joint and TCP values.</summary>
+    /// <summary>Monitor of a machine: its joint and TCP values, read again every half second while shown.</summary>
     public class MonitorFrm : Form
     {
         public CMachine _machine;
+        public ListView listView_Values;
 
         public MonitorFrm()
         {
@@ -86,12 +116,37 @@ namespace CMachine_part
             Text = "Monitor";
             ClientSize = new Size(300, 240);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            listView_Values = new ListView { Name = "listView_Values", Dock = DockStyle.Fill, View = View.Details };
+            listView_Values.Columns.Add("", 140);
+            listView_Values.Columns.Add("Value", 120);
+            Controls.Add(listView_Values);
+            Timer timer = new Timer { Interval = 500, Enabled = true };
+            timer.Tick += delegate
+            {
+                if (Visible)
+                {
+                    UpdateFrm();
+                }
+            };
         }
 
         /// <summary>Shows the values of _machine.</summary>
         public void UpdateFrm()
         {
-            throw new NotImplementedException();
+            listView_Values.Items.Clear();
+            Text = "Monitor " + (_machine == null ? "" : _machine.NAME);
+            if (_machine == null)
+            {
+                return;
+            }
+            foreach (CAxis.CAxis axis in _machine._AxisList)
+            {
+                listView_Values.Items.Add(new ListViewItem(new[] { axis._MachinePart.NAME, axis.VALUE.ToString("F3") }));
+            }
+            for (int i = 0; i < 6; i++)
+            {
+                listView_Values.Items.Add(new ListViewItem(new[] { "TCP " + "XYZABC"[i], _machine._CurrentTcpData[i].ToString("F3") }));
+            }
         }
     }
 

@@ -58,6 +58,13 @@ namespace CMachine_part
             Controls.Add(label_Machine);
         }
 
+        protected override void OnParentChanged(EventArgs e)
+        {
+            // Docked in the "MachineTask" group after Show: under Mono it stays hidden otherwise.
+            base.OnParentChanged(e);
+            Visible = Parent != null;
+        }
+
         /// <summary>Shows _machine (or nothing when it is null).</summary>
         public void UpdateFrm()
         {

@@ -136,12 +136,24 @@ namespace Command_Project.Command
 
         public override void Action(bool bNew = true, bool bstepExecute = false)
         {
-            throw new NotImplementedException();
+            FactoryFrm frm = (FactoryFrm)_receiver;
+            CMachine_part.CMachine machine = frm._CMachineDictionary[_machineName];
+            machine._ToolFrame_List.Remove(_Tcp);
+            machine.Entities.Remove(_Tcp);
+            frm.Browser_MachineRootNode();
+            frm.viewportLayout1.Entities.Regen();
+            Stack(bNew);
         }
 
         public override void UndoAction(bool bstepExecute = false)
         {
-            throw new NotImplementedException();
+            FactoryFrm frm = (FactoryFrm)_receiver;
+            CMachine_part.CMachine machine = frm._CMachineDictionary[_machineName];
+            machine._ToolFrame_List.Insert(_Index, _Tcp);
+            machine.Entities.Add(_Tcp);
+            frm.Browser_MachineRootNode();
+            frm.viewportLayout1.Entities.Regen();
+            Unstack();
         }
     }
 
@@ -163,12 +175,28 @@ namespace Command_Project.Command
 
         public override void Action(bool bNew = true, bool bstepExecute = false)
         {
-            throw new NotImplementedException();
+            FactoryFrm frm = (FactoryFrm)_receiver;
+            CMachine_part.CMachine machine = frm._CMachineDictionary[_machineName];
+            _Index = _Stack._id;
+            _Block = machine.StackAxis(_Stack) == null ? (devDept.Eyeshot.Block)machine : machine.StackAxis(_Stack)._MachinePart._block;
+            machine.RemoveStackPoint(_Stack);
+            frm.Browser_MachineRootNode();
+            Stack(bNew);
         }
 
+        /// <summary>Puts the stack point back at its place in the list and in its block.</summary>
         public override void UndoAction(bool bstepExecute = false)
         {
-            throw new NotImplementedException();
+            FactoryFrm frm = (FactoryFrm)_receiver;
+            CMachine_part.CMachine machine = frm._CMachineDictionary[_machineName];
+            machine._ListStackPoints.Insert(_Index, _Stack);
+            _Block.Entities.Add(_Stack);
+            machine.RemoveStackPoint(null);
+            frm.Browser_MachineRootNode();
+            Unstack();
         }
+
+        int _Index;
+        devDept.Eyeshot.Block _Block;
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using devDept.Geometry;
 
 namespace ER_Factory
@@ -13,6 +12,7 @@ namespace ER_Factory
         public string _machineName;
         public int _axisIndex;
         public Transformation _Transformation;
+        public Coordinate.AssignedBr _Stack;
 
         public AddStackCommand(object receiver, string machineName, int axisIndex, Transformation transformation) : base(receiver)
         {
@@ -23,14 +23,30 @@ namespace ER_Factory
             Action(true, false);
         }
 
+        /// <summary>The stack point goes into the link block of the axis (the machine block when it has none) and at the end of the list.</summary>
         public override void Action(bool bNew = true, bool bstepExecute = false)
         {
-            throw new NotImplementedException();
+            FactoryFrm frm = (FactoryFrm)_receiver;
+            CMachine_part.CMachine machine = frm._CMachineDictionary[_machineName];
+            if (_Stack == null)
+            {
+                _Stack = new Coordinate.AssignedBr(new Transformation(_Transformation.Matrix), Coordinate.Stack_Coor.BlockName);
+                _Stack._MachineName = _machineName;
+            }
+            _Stack._id = machine._ListStackPoints.Count;
+            machine._ListStackPoints.Add(_Stack);
+            (_axisIndex < machine._AllAxisList.Count ? machine._AllAxisList[_axisIndex]._MachinePart._block : machine).Entities.Add(_Stack);
+            frm.Browser_MachineRootNode();
+            frm.viewportLayout1.Entities.Regen();
+            Stack(bNew);
         }
 
         public override void UndoAction(bool bstepExecute = false)
         {
-            throw new NotImplementedException();
+            FactoryFrm frm = (FactoryFrm)_receiver;
+            frm._CMachineDictionary[_machineName].RemoveStackPoint(_Stack);
+            frm.Browser_MachineRootNode();
+            Unstack();
         }
     }
 }

@@ -461,15 +461,15 @@ namespace ER_Factory
                     }
                 }
                 /// <summary>
-                /// Unlike Jog_Machine, this path does not test _CurrentMachine for null, does not
-                /// undo the check when there are no axes, and does not change ActionMode.
+                /// Unlike Jog_Machine, this path does not undo the check when there is no machine
+                /// or no axes, and does not change ActionMode.
                 /// </summary>
                 public void Show_Machine_JogFrm()//即Jog流程
                 {
                     MotionPage_CheckItem_Jog.Checked = !MotionPage_CheckItem_Jog.Checked;
                     if (MotionPage_CheckItem_Jog.Checked == true)
                     {
-                        if (_CurrentMachine._AxisList.Count > 0)
+                        if (_CurrentMachine != null && _CurrentMachine._AxisList.Count > 0)
                         {
                             _Machine_JogFrm.Show();
                             _Machine_JogFrm.UpdateJogMachineFrm(_CurrentMachine);

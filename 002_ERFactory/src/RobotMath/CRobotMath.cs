@@ -267,10 +267,168 @@ namespace RobotMath
             return v;
         }
 
-        /// <summary>Resets the posture of a drag handle (target-point drag mode).</summary>
+        /// <summary>Resets the posture of a drag handle (target-point drag mode): world axes, same origin.</summary>
         public static void Init_Posture_Transformation(Transformation t)
         {
-            throw new NotImplementedException();
+            for (int i = 0; i < 3; i++)
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    t.Matrix[i, j] = i == j ? 1 : 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Inverse kinematics of any chain: joint values within [min, max] for which fk (joint
+        /// values to frame) gives the target, within 0.001 mm and 0.00001 rad. Damped least
+        /// squares on a numeric Jacobian, from each start in turn; null when none reaches it.
+        /// </summary>
+        public static double[] InverseKinematics(Func<double[], Transformation> fk, Transformation target, double[] min, double[] max, params double[][] starts)
+        {
+            int n = min.Length;
+            foreach (double[] start in starts)
+            {
+                double[] q = Clamp(start, min, max);
+                double[] r = Residual(fk(q), target);
+                double lambda = 1e-3;
+                for (int it = 0; it < 100 && !Reached(r); it++)
+                {
+                    double[,] jac = new double[6, n];
+                    for (int j = 0; j < n; j++)
+                    {
+                        double[] qh = (double[])q.Clone();
+                        double h = qh[j] + 1e-6 > max[j] ? -1e-6 : 1e-6;
+                        qh[j] += h;
+                        double[] rh = Residual(fk(qh), target);
+                        for (int i = 0; i < 6; i++)
+                        {
+                            jac[i, j] = (rh[i] - r[i]) / h;
+                        }
+                    }
+                    double[] qn = null, rn = null;
+                    for (; lambda < 1e12; lambda *= 10)
+                    {
+                        qn = Clamp(Step(jac, r, q, lambda), min, max);
+                        rn = Residual(fk(qn), target);
+                        if (Norm(rn) < Norm(r))
+                        {
+                            break;
+                        }
+                    }
+                    if (lambda >= 1e12)
+                    {
+                        break;
+                    }
+                    q = qn;
+                    r = rn;
+                    lambda = Math.Max(lambda / 10, 1e-9);
+                }
+                if (Reached(r))
+                {
+                    return q;
+                }
+            }
+            return null;
+        }
+
+        static double[] Clamp(double[] q, double[] min, double[] max)
+        {
+            double[] c = new double[min.Length];
+            for (int j = 0; j < c.Length; j++)
+            {
+                c[j] = Math.Max(min[j], Math.Min(max[j], j < q.Length ? q[j] : 0));
+            }
+            return c;
+        }
+
+        /// <summary>Target less frame: the position difference (mm) and 1000 times the rotation vector (rad).</summary>
+        static double[] Residual(Transformation frame, Transformation target)
+        {
+            double[,] e = new double[3, 3];
+            for (int i = 0; i < 3; i++)
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    for (int k = 0; k < 3; k++)
+                    {
+                        e[i, j] += target.Matrix[i, k] * frame.Matrix[j, k];
+                    }
+                }
+            }
+            double[] q = new double[4];
+            m3ToQ(e, q);
+            double s = q[3] < 0 ? -1 : 1;
+            double v = Math.Sqrt(q[0] * q[0] + q[1] * q[1] + q[2] * q[2]);
+            double f = v < Eps ? 2 : 2 * Math.Atan2(v, s * q[3]) / v;
+            double[] r = new double[6];
+            for (int i = 0; i < 3; i++)
+            {
+                r[i] = target.Matrix[i, 3] - frame.Matrix[i, 3];
+                r[i + 3] = 1000 * s * f * q[i];
+            }
+            return r;
+        }
+
+        static bool Reached(double[] r)
+        {
+            return Math.Sqrt(r[0] * r[0] + r[1] * r[1] + r[2] * r[2]) < 1e-3 && Math.Sqrt(r[3] * r[3] + r[4] * r[4] + r[5] * r[5]) < 1e-2;
+        }
+
+        static double Norm(double[] r)
+        {
+            double s = 0;
+            foreach (double x in r)
+            {
+                s += x * x;
+            }
+            return Math.Sqrt(s);
+        }
+
+        /// <summary>q + dq with (J'J + lambda I) dq = -J'r, solved by Gauss elimination.</summary>
+        static double[] Step(double[,] jac, double[] r, double[] q, double lambda)
+        {
+            int n = q.Length;
+            double[,] a = new double[n, n + 1];
+            for (int i = 0; i < n; i++)
+            {
+                for (int k = 0; k < 6; k++)
+                {
+                    a[i, n] -= jac[k, i] * r[k];
+                    for (int j = 0; j < n; j++)
+                    {
+                        a[i, j] += jac[k, i] * jac[k, j];
+                    }
+                }
+                a[i, i] += lambda;
+            }
+            for (int c = 0; c < n; c++)
+            {
+                int p = c;
+                for (int i = c + 1; i < n; i++)
+                {
+                    if (Math.Abs(a[i, c]) > Math.Abs(a[p, c])) p = i;
+                }
+                for (int j = 0; j <= n; j++)
+                {
+                    double t = a[c, j]; a[c, j] = a[p, j]; a[p, j] = t;
+                }
+                for (int i = 0; i < n; i++)
+                {
+                    if (i == c) continue;
+                    double f = a[i, c] / a[c, c];
+                    for (int j = c; j <= n; j++)
+                    {
+                        a[i, j] -= f * a[c, j];
+                    }
+                }
+            }
+            double[] next = new double[n];
+            for (int i = 0; i < n; i++)
+            {
+                next[i] = q[i] + a[i, n] / a[i, i];
+            }
+            return next;
         }
     }
 }

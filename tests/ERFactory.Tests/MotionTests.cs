@@ -1,0 +1,133 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CMachine_part;
+using devDept.Geometry;
+using ER_Factory;
+using Xunit;
+using static ERFactory.Tests.MachineTests;
+
+namespace ERFactory.Tests
+{
+    /// <summary>Jobs R7-R14, R16, R18-R20: frames, TCP, motion profiles, teach, jog, inverse kinematics, go to tag, monitors, attach, controllers, emulators.</summary>
+    public class MotionTests
+    {
+        /// <summary>Arm6 from the library: base about Z, shoulder and elbow about Y, forearm roll about X, wrist about Y, flange about X.</summary>
+        static CMachine Arm6(FactoryFrm wf)
+        {
+            wf.barEditItem_MachineName.EditValue = "Six";
+            wf.MotionPage_Machine_Type.EditValue = "6軸機械手臂";
+            Call(wf, "New_Machine_ItemClick");
+            wf.navBarControl.ActiveGroup = wf.navBarGroup_MotionLinks;
+            string[,] links = { { "J1", "0,0,0", "0,0,1" }, { "J2", "0,0,400", "0,1,0" }, { "J3", "0,0,800", "0,1,0" },
+                                { "J4", "0,0,800", "1,0,0" }, { "J5", "400,0,800", "0,1,0" }, { "J6", "500,0,800", "1,0,0" } };
+            ClickNode(wf, "Six");
+            for (int i = 0; i < 6; i++)
+            {
+                if (i > 0)
+                {
+                    Controls(wf._machine_partDlg).Single(b => b.Text == "Pick").PerformClick();
+                    ClickNode(wf, links[i - 1, 0]);
+                }
+                AddLink(wf, links[i, 0], links[i, 1], links[i, 2], i == 0 ? Stl("j1", 200, 200, 0) : "");
+            }
+            Export(wf, "Six", "Arm6", "RobotArm");
+            wf.Remove_Machine(wf._CMachineDictionary["Six"]);
+            return Load(wf, "Arm6.mtd");
+        }
+
+        static Point3D Pos(double[] tcp) => new Point3D(tcp[0], tcp[1], tcp[2]);
+
+        /// <summary>Grip: a tool (type VELVEMEX_Boby) with one link, a finger, at (1000, 0, 0).</summary>
+        static CMachine Grip(FactoryFrm wf)
+        {
+            wf.barEditItem_MachineName.EditValue = "Grip";
+            Call(wf, "New_Machine_ItemClick");
+            ClickNode(wf, "Grip");
+            AddLink(wf, "Finger", "0,0,0", "0,0,1", Stl("finger", 100, 100, 0));
+            Export(wf, "Grip", "Grip", "VELVEMEX_Boby");
+            CMachine grip = wf._CMachineDictionary["Grip"];
+            grip._br.Transformation = new Translation(1000, 0, 0);
+            grip.SetTcpFrame();
+            return grip;
+        }
+
+        /// <summary>Moves the mouse over the point of the XY plane and clicks it; returns the point under that pixel.</summary>
+        static Point3D ClickAt(FactoryFrm wf, double x, double y)
+        {
+            ERView vp = wf.viewportLayout1;
+            Point3D s = vp.WorldToScreen(x, y, 0), hit;
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)s.X, vp.ClientSize.Height - (int)s.Y, 0);
+            vp.ScreenToPlane(e.Location, Plane.XY, out hit);
+            foreach (string m in new[] { "OnMouseMove", "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(vp, new object[] { e });
+            return hit;
+        }
+
+        [Fact]
+        public void R7_stack_point_base_frame_and_tool_point_added_by_clicks_on_the_machine()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                CMachine arm = Arm6(wf), grip = Grip(wf);
+                wf.viewportLayout1.AnimateCamera = false;
+                wf.viewportLayout1.SetView(devDept.Eyeshot.viewType.Top, false, false);
+                wf.viewportLayout1.Camera.Target = new Point3D(500, 100, 0);
+                wf.viewportLayout1.Camera.Distance = 1500;
+                devDept.Eyeshot.ToolBarButton onSurface = wf.viewportLayout1.ToolBar.Buttons[11];
+                onSurface.Pushed = true;
+                wf.SelectVertex_OnSurface_ClickEventHandler(onSurface, EventArgs.Empty);
+                Point3D[] hits = new Point3D[3];
+                string[] items = { "AddStackPt", "AddBasePt", "AddToolPt" };
+                for (int i = 0; i < 3; i++)
+                {
+                    ((DevExpress.XtraBars.BarCheckItem)typeof(FactoryFrm).GetField("MotionPage_Machine_" + items[i]).GetValue(wf)).Checked = true;
+                    Call(wf, "MotionPage_Machine_" + items[i] + "_ItemClick");
+                    if (i == 2) Notice();
+                    hits[i] = ClickAt(wf, 20 + 50 * i, new[] { 150, 100, 170 }[i]);
+                }
+                AssertNear(hits[0], arm.StackBlockWorld(arm._ListStackPoints[0]) * arm._ListStackPoints[0].Transformation * Point3D.Origin);
+                AssertNear(hits[1], arm._BaseFrame.Transformation * Point3D.Origin);
+                Assert.True(arm._BaseFrame.Visible);
+                Assert.Equal("WARNING : 'New tool-tip point' features only work for robots !!!", notices.Single());
+                Assert.Empty(arm._ToolFrame_List);
+                AssertNear(ClickAt(wf, 1020, 60) - new Vector3D(1000, 0, 0), grip._ToolFrame_List.Single().Transformation * Point3D.Origin);
+                Assert.NotNull(Find(wf._MachinesRootNode.Nodes, "Tool0"));
+
+                ClickNode(wf, "Arm6");
+                Call(wf, "Flange_StackPoint_Menu_Click");
+                arm._Controller.Kinematic(new double[] { 90, 0, 0, 0, 0, 0 });
+                AssertNear(new Point3D(0, 500, 800), arm.StackBlockWorld(arm._ListStackPoints[1]) * arm._ListStackPoints[1].Transformation * Point3D.Origin);
+                Assert.Equal(new[] { "Stack0", "Stack1" }, Find(wf._MachinesRootNode.Nodes, "Arm6").Nodes.Cast<TreeNode>().Select(n => n.Text).Where(t => t.StartsWith("Stack")));
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void R12_jog_turns_joint_3_by_the_step_and_moves_the_TCP_along_X_by_50()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                CMachine arm = Arm6(wf);
+                arm._Controller.Kinematic(new double[] { 0, 10, -30, 0, 40, 0 });
+                wf.MotionPage_CheckItem_Jog.Checked = true;
+                Call(wf, "MotionPage_CheckItem_Jog_CheckedChanged");
+                JogMachine_Frm jog = FactoryFrm._Machine_JogFrm;
+                Assert.True(jog.Visible);
+                jog._JointFrm._JogButtons[2][1].PerformClick();
+                Assert.Equal(-20, arm._AxisList[2].VALUE, 9);
+                double[] before = (double[])arm._CurrentTcpData.Clone();
+                ((TabControl)jog.Controls.Find("tabControl_Jog", false)[0]).SelectedIndex = 1;
+                jog._CartesianFrm.textBox_Step.Text = "50";
+                jog._CartesianFrm._JogButtons[0, 1].PerformClick();
+                AssertNear(Pos(before) + new Vector3D(50, 0, 0), Pos(arm._CurrentTcpData));
+                for (int i = 3; i < 6; i++) Assert.Equal(before[i], arm._CurrentTcpData[i], 4);
+                Assert.Equal(arm._CurrentTcpData[0].ToString("F2"), jog._CartesianFrm._ValueLabels[0].Text);
+                jog.Hide();
+                wf.Hide();
+            });
+        }
+    }
+}
