@@ -42,18 +42,18 @@ namespace ERFactory.Tests
         }
 
         /// <summary>A left click on the tree node of that text.</summary>
-        internal static void ClickNode(FactoryFrm wf, string text)
+        internal static void ClickNode(FactoryFrm wf, string text, MouseButtons button = MouseButtons.Left)
         {
             TreeNode node = Find(wf.treeView_World.Nodes, text);
             node.EnsureVisible();
             wf.treeView_World.SelectedNode = node;
-            Call(wf, "treeView_World_MouseDown", node.Bounds.X + 2, node.Bounds.Y + 2);
+            Call(wf, "treeView_World_MouseDown", node.Bounds.X + 2, node.Bounds.Y + 2, button);
         }
 
-        static void Call(FactoryFrm wf, string handler, int x, int y)
+        static void Call(FactoryFrm wf, string handler, int x, int y, MouseButtons button)
         {
             typeof(FactoryFrm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(wf, new object[] { wf.treeView_World, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                .Invoke(wf, new object[] { wf.treeView_World, new MouseEventArgs(button, 1, x, y, 0) });
         }
 
         internal static TreeNode Find(TreeNodeCollection nodes, string text)

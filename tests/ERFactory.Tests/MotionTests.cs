@@ -104,6 +104,172 @@ namespace ERFactory.Tests
             });
         }
 
+        /// <summary>Types the move in the manipulator window's relative fields and sets it, as a user does after Move.</summary>
+        static void SetLocal(FactoryFrm wf, string x, string y, string z)
+        {
+            string[] values = { x, y, z, "0", "0", "0" }, fields = { "Trans_x", "Trans_y", "Trans_z", "Rotate_x", "Rotate_y", "Rotate_z" };
+            for (int i = 0; i < 6; i++) wf._Manipulatefrm.Controls.Find(fields[i], true)[0].Text = values[i];
+            typeof(ManipulatorFrm).GetMethod("simpleButton_SetLocal_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(wf._Manipulatefrm, new object[] { null, null });
+        }
+
+        static ToolStripItem Item(ToolStripMenuItem menu, string text) => menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+
+        [Fact]
+        public void R8_a_tool_frame_chosen_from_the_list_renamed_moved_made_a_stack_point_and_deleted_and_the_flange_TCP_set()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                CMachine arm = Arm6(wf), grip = Grip(wf);
+                new CMachine_part.Command.AddTcpCommand(wf, "Grip", new Translation(0, 0, 120));
+                ClickNode(wf, "Arm6");
+                Call(wf, "Flange_StackPoint_Menu_Click");
+                arm.AttachTool(grip, 0);
+                wf.UpdateToolProfileListMenu();
+                Item(wf.MachineTCP_Menu, "Grip.0").PerformClick();
+                AssertNear(new Point3D(620, 0, 800), Tcp(arm));
+
+                ClickNode(wf, "Tool0", MouseButtons.Right);
+                Answer(f => { ((Input_NameFrm)f).textEdit_Name.Text = "Gun"; return DialogResult.OK; });
+                Call(wf, "Tcp_Name_Click");
+                Assert.Equal("Gun", grip._ToolFrame_List[0]._name);
+                Assert.NotNull(Find(wf._MachinesRootNode.Nodes, "Gun"));
+                Call(wf, "TranslateTcp_Click");
+                SetLocal(wf, "0", "0", "30");
+                arm.SetTcpFrame();
+                AssertNear(new Point3D(650, 0, 800), Tcp(arm));
+                Call(wf, "TCP_Set_StackPoint_Click");
+                AssertNear(new Point3D(0, 0, 150), grip._ListStackPoints.Single().Transformation * Point3D.Origin);
+
+                Call(wf, "setFlangeTCPToolStripMenuItem_Click");
+                AssertNear(new Point3D(500, 0, 800), Tcp(arm));
+                Call(wf, "deleteTcp_Click");
+                Assert.Empty(grip._ToolFrame_List);
+                Assert.Null(Find(wf._MachinesRootNode.Nodes, "Gun"));
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void R9_base_frame_and_stack_point_moved_and_the_stack_point_deleted_after_asking()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                CMachine arm = Arm6(wf);
+                arm.InsertBaseFrame(new Translation(100, 0, 0));
+                ClickNode(wf, "Arm6");
+                Call(wf, "TranslationBaseFrameMenu_Click");
+                SetLocal(wf, "0", "50", "0");
+                AssertNear(new Point3D(100, 50, 0), arm._BaseFrame.Transformation * Point3D.Origin);
+
+                Call(wf, "Flange_StackPoint_Menu_Click");
+                arm._Controller.Kinematic(new double[] { 90, 0, 0, 0, 0, 0 });
+                ClickNode(wf, "Stack0", MouseButtons.Right);
+                Call(wf, "Translate_Stack_Click");
+                SetLocal(wf, "0", "0", "20");
+                AssertNear(new Point3D(0, 520, 800), arm.StackBlockWorld(arm._ListStackPoints[0]) * arm._ListStackPoints[0].Transformation * Point3D.Origin);
+
+                Answer(f => DialogResult.Cancel);
+                Call(wf, "Delete_Stack_Menu_Click");
+                Assert.Single(arm._ListStackPoints);
+                ClickNode(wf, "Stack0", MouseButtons.Right);
+                Answer(f => DialogResult.OK);
+                Call(wf, "Delete_Stack_Menu_Click");
+                Assert.Empty(arm._ListStackPoints);
+                Assert.Null(Find(wf._MachinesRootNode.Nodes, "Stack0"));
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void R10_motion_profile_made_and_chosen_a_duplicate_name_and_no_machine_refused()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                Notice();
+                Call(wf, "NewMotionProfile_Menu_Click");
+                CMachine arm = Arm6(wf);
+                for (int i = 0; i < 2; i++)
+                {
+                    Answer(f =>
+                    {
+                        MotionProfileFrm p = (MotionProfileFrm)f;
+                        p.textEdit_Name.Text = "Fast";
+                        p.Absolute_Value.Text = "500";
+                        p.radioGroup_Type.SelectedIndex = 0;
+                        return DialogResult.OK;
+                    });
+                    if (i == 1) Notice();
+                    Call(wf, "NewMotionProfile_Menu_Click");
+                }
+                Assert.Equal(new[] { "Please Select!Machines", "Fasthas existed!" }, notices);
+                CMotionProfile fast = arm._DictionaryMotionProfile.Values.Single();
+                Assert.Equal(CMotionProfile.SpeedType.Linear, fast._SpeedBasic);
+                Assert.Equal(500, fast._LinearSpeed);
+
+                wf.UpdateMotionProfileListMenu(arm);
+                Answer(f => { ((MotionProfileFrm)f).Percent_Value.Text = "80"; ((Button)f.Controls.Find("simpleButton_OK", true)[0]).PerformClick(); return DialogResult.OK; });
+                Item(wf.MotionProfileList_Menu, "Fast").PerformClick();
+                Assert.Equal(0.8, fast._Percent, 9);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void R11_R13_teach_shows_the_handle_and_the_task_panel_and_the_joints_follow_the_dragged_handle()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                Call(wf, "manipulateToolStripMenuItem_Click");
+                Assert.False(wf.viewportLayout1.ObjectManipulator.Visible);
+                CMachine arm = Arm6(wf);
+                arm._Controller.Kinematic(new double[] { 0, 10, -30, 0, 40, 0 });
+                ClickNode(wf, "Arm6");
+                Call(wf, "manipulateToolStripMenuItem_Click");
+                Assert.True(wf.viewportLayout1.ObjectManipulator.Visible);
+                Assert.Same(wf.navBarGroup_MachineTask, wf.navBarControl_Bottom.ActiveGroup);
+                Assert.Same(arm, wf._machineFrm._machine);
+                Assert.True(wf._machineFrm.Visible);
+
+                Transformation drag = new Translation(-40, 60, -80);
+                wf.viewportLayout1.ObjectManipulator.Transformation = drag;
+                Transformation handle = drag * wf._brManipulator.Transformation;
+                typeof(FactoryFrm).GetMethod("OnObjectManipulatorMouseDrag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(wf, new object[] { null, null });
+                for (int i = 0; i < 4; i++)
+                    for (int j = 0; j < 4; j++) Assert.Equal(handle[i, j], arm._Transf_Tcp_World[i, j], 3);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void IK_reaches_poses_within_the_limits_and_leaves_the_robot_where_it_is_when_it_cannot()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                CMachine arm = Arm6(wf);
+                arm._Controller.Kinematic(new double[] { 5, 25, -50, 20, 60, -30 });
+                Transformation pose = new Transformation(arm._Transf_Tcp_World.Matrix);
+                arm._Controller.Kinematic(new double[] { 90, 0, 0, 0, 0, 0 });
+                Transformation beyond = new Transformation(arm._Transf_Tcp_World.Matrix);
+                arm._AxisList[0]._MinValue = -10;
+                arm._AxisList[0]._MaxValue = 10;
+                arm._Controller.Kinematic(new double[6]);
+                Assert.True(arm.TcpReachWorldTransformation(pose));
+                AssertNear(pose * Point3D.Origin, Tcp(arm));
+                Assert.All(arm._AxisList, a => Assert.InRange(a.VALUE, a._MinValue, a._MaxValue));
+
+                double[] now = arm._AxisList.Select(a => a.VALUE).ToArray();
+                Assert.False(arm.TcpReachWorldTransformation(beyond));
+                Assert.False(arm.TcpReachWorldTransformation(new Translation(3000, 0, 0)));
+                Assert.Equal(now, arm._AxisList.Select(a => a.VALUE));
+                wf.Hide();
+            });
+        }
+
         [Fact]
         public void R12_jog_turns_joint_3_by_the_step_and_moves_the_TCP_along_X_by_50()
         {

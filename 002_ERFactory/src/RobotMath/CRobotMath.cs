@@ -282,7 +282,8 @@ namespace RobotMath
         /// <summary>
         /// Inverse kinematics of any chain: joint values within [min, max] for which fk (joint
         /// values to frame) gives the target, within 0.001 mm and 0.00001 rad. Damped least
-        /// squares on a numeric Jacobian, from each start in turn; null when none reaches it.
+        /// squares on a numeric Jacobian, refined while it gets closer, from each start in turn;
+        /// null when none reaches it.
         /// </summary>
         public static double[] InverseKinematics(Func<double[], Transformation> fk, Transformation target, double[] min, double[] max, params double[][] starts)
         {
@@ -292,7 +293,7 @@ namespace RobotMath
                 double[] q = Clamp(start, min, max);
                 double[] r = Residual(fk(q), target);
                 double lambda = 1e-3;
-                for (int it = 0; it < 100 && !Reached(r); it++)
+                for (int it = 0; it < 100 && Norm(r) > 1e-9; it++)
                 {
                     double[,] jac = new double[6, n];
                     for (int j = 0; j < n; j++)
