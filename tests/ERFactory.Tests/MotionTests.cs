@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CMachine_part;
@@ -266,6 +267,146 @@ namespace ERFactory.Tests
                 Assert.False(arm.TcpReachWorldTransformation(beyond));
                 Assert.False(arm.TcpReachWorldTransformation(new Translation(3000, 0, 0)));
                 Assert.Equal(now, arm._AxisList.Select(a => a.VALUE));
+                wf.Hide();
+            });
+        }
+
+        static void Handler(FactoryFrm wf, string name, params object[] args) =>
+            typeof(FactoryFrm).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(wf, args);
+
+        /// <summary>Drags the tree node of that text onto the other one.</summary>
+        static void Drag(FactoryFrm wf, string from, string to)
+        {
+            TreeNode node = Find(wf.treeView_World.Nodes, to);
+            node.EnsureVisible();
+            System.Drawing.Point p = wf.treeView_World.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+            Notice();
+            Handler(wf, "treeView_World_DragDrop", wf.treeView_World, new DragEventArgs(new DataObject(Find(wf.treeView_World.Nodes, from)), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
+        }
+
+        [Fact]
+        public void R14_a_click_on_a_tag_sends_the_robot_there()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                CMachine arm = Arm6(wf);
+                arm._Controller.Kinematic(new double[] { 20, 30, -40, 10, 50, 0 });
+                Transformation pose = new Transformation(arm._Transf_Tcp_World.Matrix);
+                arm._Controller.Kinematic(new double[6]);
+                string name = "";
+                Tag_Project.Tag.TagGroup group = wf.Add_TagGroup("", "G");
+                wf.Add_Tag(pose, group, ref name);
+                wf.MotionPage_HumanTargetPosition.Checked = true;
+                Call(wf, "MotionPage_AddTagToTask_CheckedChanged");
+                wf.viewportLayout1.Camera.Target = pose * Point3D.Origin;
+                Point3D s = wf.viewportLayout1.WorldToScreen(pose * Point3D.Origin);
+                wf.viewportLayout1.mouseLocation = new System.Drawing.Point((int)s.X, wf.viewportLayout1.Height - (int)s.Y);
+                Handler(wf, "viewportLayout1_Click", wf.viewportLayout1, new MouseEventArgs(MouseButtons.Left, 1, wf.viewportLayout1.mouseLocation.X, wf.viewportLayout1.mouseLocation.Y, 0));
+                AssertNear(pose * Point3D.Origin, Tcp(arm));
+                Assert.Same(group._DictionaryTag[name], arm._OnTag);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void R16_monitor_and_IO_monitor_and_the_project_keeps_frames_TCPs_profiles_and_monitored_IO()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "er_factory_motion.vr");
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                CMachine arm = Arm6(wf);
+                ClickNode(wf, "Arm6");
+                Call(wf, "monitorToolStripMenuItem_Click");
+                Assert.True(wf._monitorFrm.Visible);
+                Assert.Equal("500.000", wf._monitorFrm.listView_Values.Items[6].SubItems[1].Text);
+                wf.MotionPage_CheckItem_IOMonitor.Checked = true;
+                Call(wf, "MotionPage_CheckItem_IOMonitor_CheckedChanged");
+                Machine_IOMonitorFrm io = wf._machineIOMonitorFrm;
+                io.comboBox_Device.SelectedItem = "Arm6";
+                Assert.Equal(400, io.comboBox_IO.Items.Count);
+                io.comboBox_IO.SelectedIndex = 101;
+                io.simpleButton_Add.PerformClick();
+                Assert.Equal("DO1", io._ListMonitorIO.Single()._name);
+
+                Call(wf, "Flange_StackPoint_Menu_Click");
+                arm.InsertBaseFrame(new Translation(0, 100, 0));
+                new CMachine_part.Command.AddTcpCommand(wf, "Arm6", new Translation(0, 0, 50));
+                arm._DictionaryMotionProfile.Add("Slow", new CMotionProfile { _ProfileName = "Slow", _Percent = 0.2 });
+                wf.Save_Project(path);
+                wf.Hide();
+
+                FactoryFrm opened = StartTests.Start(path);
+                CMachine back = opened._CMachineDictionary["Arm6"];
+                AssertNear(new Point3D(500, 0, 800), back.StackBlockWorld(back._ListStackPoints[0]) * back._ListStackPoints[0].Transformation * Point3D.Origin);
+                AssertNear(new Point3D(0, 100, 0), back._BaseFrame.Transformation * Point3D.Origin);
+                AssertNear(new Point3D(0, 0, 50), back._ToolFrame_List.Single().Transformation * Point3D.Origin);
+                Assert.Equal(0.2, back._DictionaryMotionProfile["Slow"]._Percent);
+                Assert.Same(back._DIoOutputList[1], opened._machineIOMonitorFrm._ListMonitorIO.Single());
+                opened.Hide();
+            });
+        }
+
+        [Fact]
+        public void R18_tool_light_and_piece_dragged_onto_a_stack_point_follow_it_and_dragged_away_are_put_down()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                CMachine arm = Arm6(wf), grip = Grip(wf);
+                ClickNode(wf, "Arm6");
+                Call(wf, "Flange_StackPoint_Menu_Click");
+                Light_Project.DrawLight lamp = new Light_Project.DrawLight(wf.viewportLayout1, 0, true, devDept.Graphics.lightType.Point, 1, 0, 0, 0, 0, false, System.Drawing.Color.Red, "", "Lamp");
+                lamp._LightBr = new Light_Project.DrawLightBr(new Identity(), "Lamp") { _drawLight = lamp };
+                wf.viewportLayout1.Blocks.Add("Lamp", lamp);
+                wf.Reload_Light(lamp);
+                Part.CPiece piece = new Part.CPiece("P1", wf.viewportLayout1);
+                wf.InsertPiece(piece, null);
+                foreach (string name in new[] { "Grip", "Lamp", "P1" }) Drag(wf, name, "Stack0");
+                arm._Controller.Kinematic(new double[] { 90, 0, 0, 0, 0, 0 });
+                Transformation flange = arm.StackBlockWorld(arm._ListStackPoints[0]) * arm._ListStackPoints[0].Transformation;
+                AssertNear(new Point3D(0, 500, 800), grip.BaseWorld() * Point3D.Origin);
+                AssertNear(flange * Point3D.Origin, arm.StackBlockWorld(arm._ListStackPoints[0]) * piece._br.Transformation * Point3D.Origin);
+                Assert.DoesNotContain(lamp._LightBr, wf.viewportLayout1.Entities);
+
+                Drag(wf, "Grip", "Machines");
+                Drag(wf, "Lamp", "Lights");
+                Drag(wf, "P1", "Pieces");
+                Assert.Equal(new[] { "Grip已挂载到Arm6的坐标系0", "Lamp已挂载到Arm6的坐标系0", "P1已挂载到Arm6的坐标系0", "工具已卸载", "信号灯已卸载", "P1已经放到Arm6 的上面！" }, notices);
+                foreach (devDept.Eyeshot.Entities.BlockReference br in new devDept.Eyeshot.Entities.BlockReference[] { grip._br, lamp._LightBr, piece._br })
+                    AssertNear(new Point3D(0, 500, 800), br.Transformation * Point3D.Origin);
+                Assert.Empty(arm._ListToolName);
+                wf.Hide();
+            });
+        }
+
+        [Fact]
+        public void R19_R20_connect_and_disconnect_through_the_controller_link_ABB_found_here_and_the_emulator_without_its_files()
+        {
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = Start();
+                CMachine arm = Arm6(wf);
+                arm._Controller.Kinematic(new double[] { 10, 20, 30, 0, 0, 0 });
+                ClickNode(wf, "Arm6", MouseButtons.Right);
+                Call(wf, "RoboxOnline_Menu_Click");
+                Assert.Equal("Disconnect (192.168.96.240)", wf.RoboxOnline_Menu.Text);
+                Assert.Equal(arm._Cur_Angle, arm._Controller.m_dbCurAxis);
+                Call(wf, "RoboxOnline_Menu_Click");
+                Assert.Equal("Connect To Local Controller (192.168.96.240)", wf.RoboxOnline_Menu.Text);
+                Assert.False(arm._Controller._bOnline_Connected);
+
+                Answer(f => { ((ListBox)f.Controls.Find("listBox_Controllers", true)[0]).SelectedIndex = 0; return DialogResult.OK; });
+                Call(wf, "ABBOnline_Menu_Click");
+                wf.viewportLayout1.PaintBackBuffer();
+                Assert.True(arm._bAssignValueOk);
+                Assert.Equal(new double[6], arm._Controller.m_dbCurAxis);
+
+                Notice();
+                wf.Robox_RteEmulator_Menu.Checked = true;
+                Call(wf, "Robox_RteEmulator_Menu_Click");
+                Assert.Equal("Arm6_RTE组态文件is Not existed!", notices.Single());
                 wf.Hide();
             });
         }

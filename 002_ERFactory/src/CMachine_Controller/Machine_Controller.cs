@@ -74,7 +74,9 @@ namespace CMachine_Controller
         /// </summary>
         public void Controller_Connect(ControllerBrand brand)
         {
-            _Link = new RobotLink.ControllerLink(ER_Factory.Properties.Settings.Default.Controller_Address);
+            string address = ER_Factory.Properties.Settings.Default.Controller_Address;
+            // Mono reads a setting that the saved settings file lacks as an empty text.
+            _Link = new RobotLink.ControllerLink(address == "" ? (string)ER_Factory.Properties.Settings.Default.Properties["Controller_Address"].DefaultValue : address);
             if (_Link.Connect())
             {
                 _ControllerBrand = brand;

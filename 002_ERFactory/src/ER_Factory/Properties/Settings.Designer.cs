@@ -74,15 +74,12 @@ namespace ER_Factory.Properties {
         }
         
         /// <summary>Address of the robot controller that Connect links to (this machine).</summary>
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
         public string Controller_Address {
             get {
                 return ((string)(this["Controller_Address"]));
-            }
-            set {
-                this["Controller_Address"] = value;
             }
         }
     }
