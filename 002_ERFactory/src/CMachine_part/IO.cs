@@ -37,6 +37,12 @@ namespace CMachine_part
             // e.g. DI0, DO5, AI3
             _name = (type == IO_D_A.IO_DIGITAL ? "D" : "A") + (inOut == IO_In_Out.Input ? "I" : "O") + id;
         }
+
+        /// <summary>The signal's name, as lists show it.</summary>
+        public override string ToString()
+        {
+            return _name;
+        }
     }
 
     /// <summary>Digital signal.</summary>

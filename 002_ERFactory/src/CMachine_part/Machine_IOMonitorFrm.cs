@@ -45,7 +45,6 @@ namespace CMachine_part
             {
                 comboBox_IO.Items.Clear();
                 comboBox_IO.Items.AddRange(DeviceIO((string)comboBox_Device.SelectedItem).ToArray());
-                comboBox_IO.DisplayMember = "_name";
             };
             simpleButton_Add.Click += delegate
             {
