@@ -727,7 +727,7 @@ namespace devDept.Eyeshot
             base.OnMouseWheel(e);
         }
 
-        /// <summary>Click selection at the current level: the hit entity alone (with Control: toggled); nothing hit clears.</summary>
+        /// <summary>Click selection at the current level: the hit entity alone (with Control: toggled); nothing hit clears. A hit is reported even when the entity was selected already.</summary>
         void PickSelect(Point location, bool toggle)
         {
             int index = GetEntityUnderMouseCursor(location);
@@ -742,8 +742,8 @@ namespace devDept.Eyeshot
                     changed = true;
                 }
             }
-            // Picking points (label mode) reports every click on an entity, also on the same one.
-            if (changed || (index >= 0 && ActionMode == actionType.SelectVisibleByPickLabel))
+            // Every click on an entity is reported, also on the one already selected.
+            if (changed || index >= 0)
                 SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
         }
 

@@ -15,11 +15,11 @@ namespace ERFactory.Tests
     public class MachineTests
     {
         static readonly Queue<Func<Form, DialogResult>> answers = new Queue<Func<Form, DialogResult>>();
-        static readonly List<string> notices = new List<string>();
+        internal static readonly List<string> notices = new List<string>();
         static Timer timer;
 
         /// <summary>Answers the next modal window the program opens, as a user would.</summary>
-        static void Answer(Func<Form, DialogResult> answer)
+        internal static void Answer(Func<Form, DialogResult> answer)
         {
             answers.Enqueue(answer);
             if (timer != null) return;
@@ -33,7 +33,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Reads a notice (AreYouSureFrm without buttons) and closes it.</summary>
-        static void Notice() => Answer(f => { notices.Add(((AreYouSureFrm)f).Content); return DialogResult.Cancel; });
+        internal static void Notice() => Answer(f => { notices.Add(((AreYouSureFrm)f).Content); return DialogResult.Cancel; });
 
         internal static void Call(FactoryFrm wf, string handler)
         {
@@ -42,18 +42,18 @@ namespace ERFactory.Tests
         }
 
         /// <summary>A left click on the tree node of that text.</summary>
-        internal static void ClickNode(FactoryFrm wf, string text)
+        internal static void ClickNode(FactoryFrm wf, string text, MouseButtons button = MouseButtons.Left)
         {
             TreeNode node = Find(wf.treeView_World.Nodes, text);
             node.EnsureVisible();
             wf.treeView_World.SelectedNode = node;
-            Call(wf, "treeView_World_MouseDown", node.Bounds.X + 2, node.Bounds.Y + 2);
+            Call(wf, "treeView_World_MouseDown", node.Bounds.X + 2, node.Bounds.Y + 2, button);
         }
 
-        static void Call(FactoryFrm wf, string handler, int x, int y)
+        static void Call(FactoryFrm wf, string handler, int x, int y, MouseButtons button)
         {
             typeof(FactoryFrm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(wf, new object[] { wf.treeView_World, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                .Invoke(wf, new object[] { wf.treeView_World, new MouseEventArgs(button, 1, x, y, 0) });
         }
 
         internal static TreeNode Find(TreeNodeCollection nodes, string text)
@@ -109,14 +109,14 @@ namespace ERFactory.Tests
             return wf._CMachineDictionary["Robot1"];
         }
 
-        static IEnumerable<Button> Controls(Control c) => c.Controls.OfType<Button>();
+        internal static IEnumerable<Button> Controls(Control c) => c.Controls.OfType<Button>();
 
-        static void AssertNear(Point3D expected, Point3D actual)
+        internal static void AssertNear(Point3D expected, Point3D actual)
         {
             Assert.True(expected.DistanceTo(actual) < 1e-6, expected + " <> " + actual);
         }
 
-        static Point3D Tcp(CMachine m) => m._Transf_Tcp_World * Point3D.Origin;
+        internal static Point3D Tcp(CMachine m) => m._Transf_Tcp_World * Point3D.Origin;
 
         /// <summary>Exports the machine selected in the tree as type and brand, answering the export window.</summary>
         internal static void Export(FactoryFrm wf, string machine, string fileName, string type = "ROBOT")
@@ -136,7 +136,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Loads the library machine of that .mtd name through the library window.</summary>
-        static CMachine Load(FactoryFrm wf, string mtdName)
+        internal static CMachine Load(FactoryFrm wf, string mtdName)
         {
             Answer(f => { ((Button)f.Controls.Find(mtdName, true)[0]).PerformClick(); return DialogResult.OK; });
             Call(wf, "Btn_Load_Machine_ItemClick");
@@ -144,7 +144,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>A new main window, with no answers or notices left from an earlier test.</summary>
-        static FactoryFrm Start()
+        internal static FactoryFrm Start()
         {
             answers.Clear();
             notices.Clear();
