@@ -305,6 +305,14 @@ namespace ERFactory.Tests
                 Handler(wf, "viewportLayout1_Click", wf.viewportLayout1, new MouseEventArgs(MouseButtons.Left, 1, wf.viewportLayout1.mouseLocation.X, wf.viewportLayout1.mouseLocation.Y, 0));
                 AssertNear(pose * Point3D.Origin, Tcp(arm));
                 Assert.Same(group._DictionaryTag[name], arm._OnTag);
+
+                // A buffer machine turns to the floor point under the click and runs there.
+                arm._machineType = CMachine.MachineType.BufferMachine;
+                Point3D floor;
+                wf.viewportLayout1.ScreenToPlane(wf.viewportLayout1.mouseLocation, Plane.XY, out floor);
+                Handler(wf, "viewportLayout1_Click", wf.viewportLayout1, new MouseEventArgs(MouseButtons.Left, 1, wf.viewportLayout1.mouseLocation.X, wf.viewportLayout1.mouseLocation.Y, 0));
+                for (int i = 0; i < 2000 && arm._bRunning; i++) { System.Threading.Thread.Sleep(5); Application.DoEvents(); }
+                AssertNear(new Point3D(floor.X, floor.Y, 0), arm._br.Transformation * Point3D.Origin);
                 wf.Hide();
             });
         }

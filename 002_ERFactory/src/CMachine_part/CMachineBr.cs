@@ -14,6 +14,16 @@ namespace CMachine_part
 
         public CMachineBr(Transformation t, string blockName) : base(t, blockName) { }
 
+        /// <summary>A buffer machine sent to a floor point runs along the X axis it was turned to, 10 mm a frame, until it is there.</summary>
+        protected override void Animate(int frameNumber)
+        {
+            if (_machine == null || !_machine._bRunning || _machine._machineType != CMachine.MachineType.BufferMachine) return;
+            double step = Math.Min(10, _machine._dRunAimLength - _machine._dRunCurLength);
+            _machine._dRunCurLength += step;
+            Transformation.Matrix = (Transformation * new Translation(step, 0, 0)).Matrix;
+            _machine._bRunning = _machine._dRunCurLength < _machine._dRunAimLength;
+        }
+
         protected CMachineBr(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context)
         {
