@@ -121,18 +121,6 @@ namespace ERFactory.Tests
             return path;
         }
 
-        /// <summary>Picks a file in the open/save file dialog.</summary>
-        static void AnswerFile(string path)
-        {
-            Answer<Form>(f =>
-            {
-                // The dialog lists its folder on a thread of its own; Open while it still lists can hang.
-                Wait(() => false);
-                Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.Visible).Text = path;
-                Controls(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            });
-        }
-
         /// <summary>A part class of the model and a piece of that one part, as M5 and M6 make them.</summary>
         internal static Part.CPiece Piece(FactoryFrm wf, string model)
         {
@@ -356,9 +344,9 @@ namespace ERFactory.Tests
                 Call(wf, "CADCAMPage__CAM_Paint_ItemClick", null, null);
                 CAM_Mill.Painting.PaintFrm paint = wf._PaintCAM_Frm;
                 File.WriteAllText(project + ".paint", "");
-                AnswerFile(project + ".paint");
-                Find<Button>(paint, "button_Browse").PerformClick();
-                Answered();
+                // As Browse takes the chosen file (Mono's dialog without a filter can hang making thumbnails).
+                paint._sPaintingFileName = project + ".paint";
+                paint.Load_PaintFile();
                 Find<ComboBox>(paint, "comboBox_Machine").SelectedItem = "Robot1";
                 Find<CheckBox>(paint, "checkBox_Spray").Checked = true;
                 robot.Set_JointValues(new double[] { 90, 0, 0 });
