@@ -13,7 +13,7 @@ namespace ERFactory.Tests
     public class MotionTests
     {
         /// <summary>Arm6 from the library: base about Z, shoulder and elbow about Y, forearm roll about X, wrist about Y, flange about X.</summary>
-        static CMachine Arm6(FactoryFrm wf)
+        internal static CMachine Arm6(FactoryFrm wf)
         {
             wf.barEditItem_MachineName.EditValue = "Six";
             wf.MotionPage_Machine_Type.EditValue = "6軸機械手臂";

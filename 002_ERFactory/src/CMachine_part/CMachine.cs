@@ -588,9 +588,87 @@ namespace CMachine_part
             return q != null;
         }
 
+        /// <summary>
+        /// Runs the action, as HomingAnimation does, in 25 steps of 40 ms while _beingThreadMotion
+        /// and _beingInMotion are set (clearing _beingThreadMotion stops it): to axis values the
+        /// joints of its CJointMove list turn evenly; to a matrix in the machine the TCP goes along
+        /// the line, turning evenly, through the inverse kinematics, and stops where it can't reach.
+        /// The monitor values follow each step. Tasks and tag targets wait for the task runner.
+        /// </summary>
         public void Machine_RunTask_Thread(TaskUnit unit, int startIndex, bool bLoop = false)
         {
-            throw new NotImplementedException();
+            CAction action = unit as CAction;
+            if (action == null || action._targettype == CAction.TargetType.TAG)
+            {
+                throw new NotImplementedException();
+            }
+            double[] start = _AxisList.Select(a => a.VALUE).ToArray();
+            double[] end = (double[])start.Clone();
+            foreach (CJointMove move in action._ListJointMove)
+            {
+                if (move._actorId < end.Length)
+                {
+                    end[move._actorId] = move._actvalue;
+                }
+            }
+            Transformation from = new Transformation(_Transf_Tcp_World.Matrix);
+            Transformation to = _Transf_BaseWorld * new Transformation(action._CartesianMatrix ?? _Transf_Tcp.Matrix);
+            Transformation inverse = new Transformation(from.Matrix);
+            inverse.Invert();
+            double[] q = new double[4];
+            CRobotMath.m3ToQ((to * inverse).Matrix, q);
+            Vector3D axis;
+            double angle;
+            new Quaternion(q[0], q[1], q[2], q[3]).ToAxisAngle(out axis, out angle);
+            int step = 0;
+            _beingThreadMotion = true;
+            _beingInMotion = true;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 40;
+            timer.Tick += delegate
+            {
+                step++;
+                double f = step / 25.0;
+                double[] before = _AxisList.Select(a => a.VALUE).ToArray();
+                Point3D tcp = _Transf_Tcp_World * Point3D.Origin;
+                bool reached = true;
+                if (action._targettype == CAction.TargetType.AxisValue)
+                {
+                    Set_JointValues(start.Select((v, i) => v + (end[i] - v) * f).ToArray());
+                    Machine_part._vp.Entities.Regen();
+                    Machine_part._vp.Invalidate();
+                    FactoryFrm.gRoboxFram.UpdateJogMachineHMI();
+                }
+                else
+                {
+                    Transformation frame = new Transformation();
+                    frame.Rotation(angle * f * Math.PI / 180, axis);
+                    frame = frame * from;
+                    for (int i = 0; i < 3; i++)
+                    {
+                        frame.Matrix[i, 3] = from.Matrix[i, 3] + (to.Matrix[i, 3] - from.Matrix[i, 3]) * f;
+                    }
+                    reached = TcpReachWorldTransformation(frame);
+                }
+                for (int i = 0; i < _AxisList.Count; i++)
+                {
+                    double velocity = (_AxisList[i].VALUE - before[i]) / 0.04;
+                    _AxisList[i]._Monitor_Acceleration = (velocity - _AxisList[i]._Monitor_Velocity) / 0.04;
+                    _AxisList[i]._Monitor_Velocity = velocity;
+                }
+                double speed = tcp.DistanceTo(_Transf_Tcp_World * Point3D.Origin) / 0.04;
+                _TcpMonitorVariable.Acceleration = (speed - _TcpMonitorVariable.Velocity) / 0.04;
+                _TcpMonitorVariable.Velocity = speed;
+                if (step == 25 || !reached || !_beingThreadMotion)
+                {
+                    timer.Stop();
+                    _AxisList.ForEach(a => a._Monitor_Velocity = 0);
+                    _TcpMonitorVariable.Velocity = 0;
+                    _beingThreadMotion = false;
+                    _beingInMotion = false;
+                }
+            };
+            timer.Start();
         }
 
         /// <summary>Values of the auxiliary axes (those of the mounted tools), in order.</summary>
