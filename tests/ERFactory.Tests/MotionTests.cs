@@ -13,7 +13,7 @@ namespace ERFactory.Tests
     public class MotionTests
     {
         /// <summary>Arm6 from the library: base about Z, shoulder and elbow about Y, forearm roll about X, wrist about Y, flange about X.</summary>
-        static CMachine Arm6(FactoryFrm wf)
+        internal static CMachine Arm6(FactoryFrm wf)
         {
             wf.barEditItem_MachineName.EditValue = "Six";
             wf.MotionPage_Machine_Type.EditValue = "6軸機械手臂";
@@ -53,7 +53,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Moves the mouse over the point of the XY plane and clicks it; returns the point under that pixel.</summary>
-        static Point3D ClickAt(FactoryFrm wf, double x, double y)
+        internal static Point3D ClickAt(FactoryFrm wf, double x, double y)
         {
             ERView vp = wf.viewportLayout1;
             Point3D s = vp.WorldToScreen(x, y, 0), hit;

@@ -556,7 +556,7 @@ namespace CMachine_part
         /// <summary>Back to the flange TCP.</summary>
         public void SetDefaultTcp()
         {
-            _CurrentTcpRefer._ToolReferMachineName = "";
+            _CurrentTcpRefer._ToolReferMachineName = ER_Factory.Properties.Resources.World;
             _CurrentTcpRefer._ToolFrame_Id = -1;
             SetTcpFrame();
         }
@@ -588,9 +588,196 @@ namespace CMachine_part
             return q != null;
         }
 
+        /// <summary>
+        /// Runs the unit on a thread of its own: a task from its unit startIndex on (over again
+        /// with bLoop), an action alone. Each move takes the time the motion profile gives
+        /// (MoveSeconds) and is shown in steps of 20 ms on the window's thread: a joint move turns
+        /// the joints evenly, a linear or circular one carries the TCP along the line or the arc
+        /// through the inverse kinematics, welding on its way. Stop ends it, pause holds it.
+        /// </summary>
         public void Machine_RunTask_Thread(TaskUnit unit, int startIndex, bool bLoop = false)
         {
-            throw new NotImplementedException();
+            CTask task = unit as CTask;
+            List<TaskUnit> units = task == null ? new List<TaskUnit> { unit } : new List<TaskUnit>(task._ListTaskUnit);
+            FactoryFrm frm = FactoryFrm.gRoboxFram;
+            _beingThreadMotion = true;
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    do
+                    {
+                        for (int i = startIndex; i < units.Count && _beingThreadMotion && !CTask._GlobalSimulateStop; i++)
+                        {
+                            Action<double> step = null;
+                            double seconds = 0;
+                            frm.Invoke((Action)(() => step = PlanMove(units, i, out seconds)));
+                            int n = Math.Max(1, (int)Math.Ceiling(seconds / 0.02));
+                            for (int k = 1; k <= n && step != null && _beingThreadMotion; k++)
+                            {
+                                do
+                                {
+                                    System.Threading.Thread.Sleep(20);
+                                }
+                                while (CTask._GlobalSimulatePause && _beingThreadMotion);
+                                frm.Invoke(step, (double)k / n);
+                            }
+                        }
+                    }
+                    while (bLoop && _beingThreadMotion && !CTask._GlobalSimulateStop);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The window closed under the run.
+                }
+                finally
+                {
+                    frm._bWeldingOn = false;
+                    _beingThreadMotion = false;
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        /// <summary>
+        /// The move of the action at units[i] from where the machine stands, as a step to the
+        /// fraction s of the way; null when there is nothing to do. A tag gives the motion by its
+        /// type: joint (TCP MovJ), line, or an arc through the via point (Change) just before it,
+        /// which is passed by the arc and not reached on its own.
+        /// </summary>
+        Action<double> PlanMove(List<TaskUnit> units, int i, out double seconds)
+        {
+            seconds = 0;
+            CAction action = units[i] as CAction;
+            if (action == null)
+            {
+                return null;
+            }
+            double[] q0 = _AxisList.Select(a => a.VALUE).ToArray(), q1 = null;
+            Transformation t0 = new Transformation(_Transf_Tcp_World.Matrix), t1 = null;
+            Point3D via = null;
+            bool joint = action._motiontype == CAction.MotionType.MJ;
+            Tag tag = null;
+            if (action._targettype == CAction.TargetType.AxisValue)
+            {
+                q1 = (double[])q0.Clone();
+                foreach (CJointMove move in action._ListJointMove.Where(m => m._actorId < q1.Length))
+                {
+                    q1[move._actorId] = move._actvalue;
+                }
+            }
+            else if (action._targettype == CAction.TargetType.MotionMatrix)
+            {
+                t1 = new Transformation(action._CartesianMatrix);
+            }
+            else
+            {
+                tag = action.GetTag();
+                if (tag == null || (tag._tagMotionType == (byte)CAM_Mill.MILLMOTIONTYPE.MOTIONTYPE_CHANGE && TagType(units, i + 1) == (byte)CAM_Mill.MILLMOTIONTYPE.MOTIONTYPE_CIRCULAR))
+                {
+                    return null;
+                }
+                t1 = TagWorld(action, tag);
+                joint = tag._tagMotionType == (byte)CAM_Mill.MILLMOTIONTYPE.MOTIONTYPE_TCPMOVJ;
+                if (tag._tagMotionType == (byte)CAM_Mill.MILLMOTIONTYPE.MOTIONTYPE_CIRCULAR && TagType(units, i - 1) == (byte)CAM_Mill.MILLMOTIONTYPE.MOTIONTYPE_CHANGE)
+                {
+                    CAction viaAction = (CAction)units[i - 1];
+                    via = TagWorld(viaAction, viaAction.GetTag()) * Point3D.Origin;
+                }
+            }
+            if (joint && t1 != null)
+            {
+                q1 = TcpReachWorldTransformation(t1) ? _AxisList.Select(a => a.VALUE).ToArray() : q0;
+                Set_JointValues(q0);
+            }
+            FactoryFrm frm = FactoryFrm.gRoboxFram;
+            Action<double> done = s =>
+            {
+                if (s >= 1 && tag != null)
+                {
+                    _OnTag = tag;
+                    if (frm._machineFrm._machine == this)
+                    {
+                        frm._machineFrm.Show_OnTag();
+                    }
+                }
+            };
+            if (q1 != null)
+            {
+                Set_JointValues(q1);
+                double mm = (t0 * Point3D.Origin).DistanceTo(_Transf_Tcp_World * Point3D.Origin);
+                Set_JointValues(q0);
+                seconds = MoveSeconds(mm, q0.Select((v, j) => Math.Abs(q1[j] - v)).DefaultIfEmpty(0).Max());
+                return s =>
+                {
+                    frm._bWeldingOn = false;
+                    Set_JointValues(q0.Select((v, j) => v + (q1[j] - v) * s).ToArray());
+                    Machine_part._vp.Entities.Regen();
+                    Machine_part._vp.Invalidate();
+                    done(s);
+                };
+            }
+            Point3D p0 = t0 * Point3D.Origin, p1 = t1 * Point3D.Origin;
+            Arc arc = via != null && CRobotMath.Can3P_beArc(p0, via, p1) ? new Arc(p0, via, p1, false) : null;
+            Transformation rotation = new Transformation(t0.Matrix);
+            rotation.Invert();
+            rotation = rotation * t1;
+            double[] q = new double[4];
+            CRobotMath.m3ToQ(rotation.Matrix, q);
+            Vector3D axis;
+            double degrees;
+            new Quaternion(q[0], q[1], q[2], q[3]).ToAxisAngle(out axis, out degrees);
+            seconds = MoveSeconds(arc != null ? arc.Length() : p0.DistanceTo(p1), 0);
+            _WeldSeam_OwnedObj = tag == null ? null : FactoryFrm.gRoboxFram._CPieceDictionary.Values.FirstOrDefault(p => p.NAME == FactoryFrm.gRoboxFram._TagGroupDictionary[tag._groupname]._OwnerBlockname);
+            return s =>
+            {
+                Transformation turn = new Transformation();
+                turn.Rotation(degrees * s * Math.PI / 180, axis);
+                Transformation pose = t0 * turn;
+                Point3D p = arc != null ? arc.PointAt(arc.Domain.Min + arc.Domain.Length * s) : p0 + (p1 - p0) * s;
+                pose.Matrix[0, 3] = p.X;
+                pose.Matrix[1, 3] = p.Y;
+                pose.Matrix[2, 3] = p.Z;
+                frm._WeldingMachine = this;
+                frm._bWeldingOn = true;
+                TcpReachWorldTransformation(s >= 1 ? t1 : pose);
+                done(s);
+            };
+        }
+
+        /// <summary>Motion type of the tag of the action at units[i]; 255 where there is none.</summary>
+        static byte TagType(List<TaskUnit> units, int i)
+        {
+            CAction action = i >= 0 && i < units.Count ? units[i] as CAction : null;
+            Tag tag = action == null ? null : action.GetTag();
+            return tag == null ? (byte)255 : tag._tagMotionType;
+        }
+
+        Transformation TagWorld(CAction action, Tag tag)
+        {
+            Transformation tRefer = new Identity();
+            Transformation local = Calculate_ActionForTag(action, tag, ref tRefer);
+            return tRefer * local;
+        }
+
+        /// <summary>
+        /// Seconds a move of mm millimetres of the TCP and degrees of the joint turning most takes
+        /// with the machine's first motion profile: at its linear speed, in its cycle time, or at
+        /// its percent of full speed (1000 mm/s, 180 degrees/s), the default.
+        /// </summary>
+        double MoveSeconds(double mm, double degrees)
+        {
+            CMotionProfile profile = _DictionaryMotionProfile.Values.FirstOrDefault() ?? new CMotionProfile();
+            switch (profile._SpeedBasic)
+            {
+                case CMotionProfile.SpeedType.Cycle:
+                    return profile._Second;
+                case CMotionProfile.SpeedType.Linear:
+                    return profile._LinearSpeed > 0 ? mm / profile._LinearSpeed : 0;
+                default:
+                    return profile._Percent > 0 ? Math.Max(mm / 1000, degrees / 180) / profile._Percent : 0;
+            }
         }
 
         /// <summary>Values of the auxiliary axes (those of the mounted tools), in order.</summary>
@@ -631,12 +818,28 @@ namespace CMachine_part
         }
 
         /// <summary>
-        /// Whether a path of a task uses the user frame of that index; taskName and path tell
-        /// where.
+        /// Whether a path of a task uses the user frame of that index: an action goes to a tag of
+        /// a piece bound to the frame; taskName and path tell where.
         /// </summary>
         public bool CheckUserCoorInTask(int userCoorId, ref string taskName, ref string path)
         {
-            throw new NotImplementedException();
+            FactoryFrm frm = FactoryFrm.gRoboxFram;
+            foreach (CTask task in _TaskList)
+            {
+                foreach (CAction action in task._ListTaskUnit.OfType<CAction>())
+                {
+                    Tag tag = action.GetTag();
+                    CPiece piece;
+                    if (tag != null && frm._CPieceDictionary.TryGetValue(frm._TagGroupDictionary[tag._groupname]._OwnerBlockname, out piece)
+                        && piece._ListBounded_UserCoorId.Contains(userCoorId))
+                    {
+                        taskName = task._name;
+                        path = action._Tag_StrPath;
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         /// <summary>Shows, or hides when shown, the sweep of the TCP over the ranges of the first three axes.</summary>

@@ -11,16 +11,15 @@ namespace CMachine_part
     }
 
     /// <summary>
-    /// A named list of task units run by one machine. The two static flags are shared by every
-    /// running task: stop ends the simulation, pause holds it.
+    /// A named list of task units run by one machine, itself a unit that runs them all. The two
+    /// static flags are shared by every running task: stop ends the simulation, pause holds it.
     /// </summary>
     [Serializable]
-    public class CTask
+    public class CTask : TaskUnit
     {
         public static bool _GlobalSimulateStop = false;
         public static bool _GlobalSimulatePause = false;
 
-        public string _name;
         public string _machineName;
         public List<TaskUnit> _ListTaskUnit = new List<TaskUnit>();
         public Dictionary<string, TaskUnit> _TaskUnitDictionary = new Dictionary<string, TaskUnit>();
@@ -92,11 +91,14 @@ namespace CMachine_part
         public double _actvalue;
     }
 
-    /// <summary>Tool frame a machine moves with: the machine owning the frame and the frame index.</summary>
+    /// <summary>
+    /// Tool frame a machine moves with: the machine owning the frame and the frame index; the
+    /// world (Resources.World, as Insert_Robotics_Tcp_Tag reads it) for the flange.
+    /// </summary>
     [Serializable]
     public class CTcpRefer
     {
-        public string _ToolReferMachineName = "";
+        public string _ToolReferMachineName = ER_Factory.Properties.Resources.World;
         public int _ToolFrame_Id = -1;
     }
 

@@ -160,23 +160,94 @@ namespace CMachine_part
         }
     }
 
-    /// <summary>Offline programming: turns a task into a robot program.</summary>
+    /// <summary>
+    /// Offline programming: the robot program of a task, a line for each action (its motion, the
+    /// target pose of the TCP in the robot base as x, y, z, a, b, c, or the joint values, and the
+    /// tag it goes to), shown and saved to the file named in textBox_File.
+    /// </summary>
     public class OlpFrm : Form
     {
         public CTask _Task;
+        public TextBox textBox_Program;
+        public TextBox textBox_File;
 
         public OlpFrm(CTask task)
         {
             _Task = task;
             Name = "OlpFrm";
             Text = "OLP " + task._name;
-            ClientSize = new Size(400, 300);
+            ClientSize = new Size(520, 360);
+            textBox_Program = new TextBox { Name = "textBox_Program", Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill };
+            Panel bottom = new Panel { Dock = DockStyle.Bottom, Height = 34 };
+            textBox_File = new TextBox { Name = "textBox_File", Location = new Point(6, 7), Width = 300, Text = task._name + ".txt" };
+            Button browse = new Button { Text = "...", Location = new Point(310, 5), Width = 30 };
+            browse.Click += (s, e) =>
+            {
+                using (SaveFileDialog dlg = new SaveFileDialog { FileName = textBox_File.Text, Filter = "Robot program (*.txt)|*.txt|All files (*.*)|*.*" })
+                {
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
+                    {
+                        textBox_File.Text = dlg.FileName;
+                    }
+                }
+            };
+            Button save = new Button { Name = "simpleButton_Save", Text = "Save", Location = new Point(350, 5) };
+            save.Click += (s, e) =>
+            {
+                System.IO.File.WriteAllText(textBox_File.Text, textBox_Program.Text);
+                DialogResult = DialogResult.OK;
+            };
+            Button cancel = new Button { Text = "Cancel", Location = new Point(435, 5), DialogResult = DialogResult.Cancel };
+            bottom.Controls.AddRange(new Control[] { textBox_File, browse, save, cancel });
+            Controls.Add(textBox_Program);
+            Controls.Add(bottom);
+            CancelButton = cancel;
             Load += new EventHandler(OlpFrm_Load);
         }
 
         private void OlpFrm_Load(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            CMachine machine = AssemblyBrowser.FindMachine(_Task._machineName);
+            List<string> lines = new List<string> { "PROGRAM " + _Task._name + " ; " + _Task._machineName };
+            devDept.Geometry.Transformation toBase = new devDept.Geometry.Transformation(machine._Transf_BaseWorld.Matrix);
+            toBase.Invert();
+            foreach (TaskUnit unit in _Task._ListTaskUnit)
+            {
+                CAction action = unit as CAction;
+                if (action == null)
+                {
+                    lines.Add("; " + unit._name);
+                    continue;
+                }
+                Tag_Project.Tag.Tag tag = action._targettype == CAction.TargetType.TAG ? action.GetTag() : null;
+                string motion = action._motiontype == CAction.MotionType.MJ ? "MOVJ" : "MOVL";
+                double[] values;
+                if (action._targettype == CAction.TargetType.AxisValue)
+                {
+                    values = action._ListJointMove.Select(m => m._actvalue).ToArray();
+                }
+                else
+                {
+                    devDept.Geometry.Transformation target;
+                    if (tag != null)
+                    {
+                        devDept.Geometry.Transformation tRefer = new devDept.Geometry.Identity();
+                        target = machine.Calculate_ActionForTag(action, tag, ref tRefer);
+                        target = tRefer * target;
+                        motion = new[] { "MOVL", "MOVC", "VIAP", "MOVJ" }[Math.Min(tag._tagMotionType, (byte)3)];
+                    }
+                    else
+                    {
+                        target = new devDept.Geometry.Transformation(action._CartesianMatrix);
+                    }
+                    values = new double[6];
+                    RobotMath.CRobotMath.KinematicsXYZ((toBase * target).Matrix, values);
+                }
+                lines.Add(motion + " " + string.Join(" ", values.Select(v => Math.Round(v, 3).ToString(System.Globalization.CultureInfo.InvariantCulture)))
+                    + (tag != null ? " ; " + action._Tag_StrPath : ""));
+            }
+            lines.Add("END");
+            textBox_Program.Text = string.Join(Environment.NewLine, lines);
         }
     }
 

@@ -452,7 +452,7 @@ namespace ER_Factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddTagToTask(object trigger)
         {
-            ;
+            new InsertTagListActionsCommand(gRoboxFram);
         }
         // 当用户点击新建功能按钮的时候，添加新的task
         [MethodImpl(MethodImplOptions.NoInlining)]

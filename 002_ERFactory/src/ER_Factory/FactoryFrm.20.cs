@@ -492,6 +492,11 @@ namespace ER_Factory
             New_Task(this.MotionPage_AddTask);
         }
 
+        private void MotionPage_AddTagsToTask_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            AddTagToTask(this.MotionPage_AddTagsToTask);
+        }
+
         private void Delete_Task_Click(object sender, EventArgs e)
         {
             Remove_Task();

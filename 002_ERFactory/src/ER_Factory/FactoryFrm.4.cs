@@ -236,6 +236,8 @@ namespace ER_Factory
                     {
                         TagGroup DefaultTagGroup = (TagGroup)obj;
                         _InsertTag_AimTagGroup = DefaultTagGroup;
+                        // The group is chosen: the TCP tags go into it from now on.
+                        _CurrentCommand = null;
                     }
                 }
 
@@ -256,8 +258,12 @@ namespace ER_Factory
                     AddTaskCommand re = (AddTaskCommand)_CurrentCommand;
 
 
-                    // A machine is picked by its name as a string, and only while the command does
-                    // not have one yet, so later string clicks are ignored.
+                    // A machine is picked by its name (its tree node holds the machine), and only
+                    // while the command does not have one yet, so later clicks are ignored.
+                    if (obj is CMachine)
+                    {
+                        obj = ((CMachine)obj).NAME;
+                    }
                     if (obj.GetType().Equals(typeof(String)))
                     {
                         if (re._machineName == "")

@@ -266,6 +266,7 @@ namespace ER_Factory
             this.MotionPage_CheckItem_IOMonitor = new DevExpress.XtraBars.BarCheckItem();
             this.MotionPage_HumanTargetPosition = new DevExpress.XtraBars.BarCheckItem();
             this.MotionPage_AddTask = new DevExpress.XtraBars.BarCheckItem();
+            this.MotionPage_AddTagsToTask = new DevExpress.XtraBars.BarButtonItem();
             this.MotionPage_ButtonItem_WorkSpace = new DevExpress.XtraBars.BarButtonItem();
             this.MotionPage_ButtonItem_WorkBox = new DevExpress.XtraBars.BarButtonItem();
             this.MotionPage_ButtonItem_Collision = new DevExpress.XtraBars.BarButtonItem();
@@ -670,6 +671,7 @@ namespace ER_Factory
             this.MotionPage_CheckItem_IOMonitor,
             this.MotionPage_HumanTargetPosition,
             this.MotionPage_AddTask,
+            this.MotionPage_AddTagsToTask,
             this.MotionPage_ButtonItem_WorkSpace,
             this.MotionPage_ButtonItem_WorkBox,
             this.MotionPage_ButtonItem_Collision,
@@ -1048,6 +1050,12 @@ namespace ER_Factory
             this.MotionPage_AddTask.Caption = "New Task";
             this.MotionPage_AddTask.Name = "MotionPage_AddTask";
             this.MotionPage_AddTask.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.MotionPage_AddTask_CheckedChanged);
+            // 
+            // MotionPage_AddTagsToTask
+            // 
+            this.MotionPage_AddTagsToTask.Caption = "Add Tags To Task";
+            this.MotionPage_AddTagsToTask.Name = "MotionPage_AddTagsToTask";
+            this.MotionPage_AddTagsToTask.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.MotionPage_AddTagsToTask_ItemClick);
             // 
             // MotionPage_ButtonItem_WorkSpace
             // 
@@ -1877,6 +1885,7 @@ namespace ER_Factory
             // ribbonPageGroup_Task
             // 
             this.ribbonPageGroup_Task.ItemLinks.Add(this.MotionPage_AddTask);
+            this.ribbonPageGroup_Task.ItemLinks.Add(this.MotionPage_AddTagsToTask);
             this.ribbonPageGroup_Task.Name = "ribbonPageGroup_Task";
             this.ribbonPageGroup_Task.Text = "Task";
             // 
@@ -3645,6 +3654,7 @@ namespace ER_Factory
         public DevExpress.XtraBars.BarCheckItem MotionPage_CheckItem_IOMonitor;
         public DevExpress.XtraBars.BarCheckItem MotionPage_HumanTargetPosition;
         public DevExpress.XtraBars.BarCheckItem MotionPage_AddTask;
+        public DevExpress.XtraBars.BarButtonItem MotionPage_AddTagsToTask;
         public DevExpress.XtraBars.BarButtonItem MotionPage_ButtonItem_WorkSpace;
         public DevExpress.XtraBars.BarButtonItem MotionPage_ButtonItem_WorkBox;
         public DevExpress.XtraBars.BarButtonItem MotionPage_ButtonItem_Collision;

@@ -67,28 +67,12 @@ namespace Tag_Project.Tag
         }
 
         /// <summary>
-        /// Makes the name unique among the form's tag groups by raising its trailing number, e.g.
-        /// 标定组2 becomes 标定组3 (a name without a number gets 1).
+        /// Gives the group a name that no block of the scene holds (FactoryFrm.CheckNAME); a name
+        /// taken by another group stays, for Add_TagGroup to refuse.
         /// </summary>
         public void CheckNAME()
         {
-            Dictionary<string, TagGroup> groups = FactoryFrm.gRoboxFram._TagGroupDictionary;
-            if (!groups.ContainsKey(_TaggroupName))
-            {
-                return;
-            }
-            string stem = _TaggroupName.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
-            string digits = _TaggroupName.Substring(stem.Length);
-            int number;
-            int.TryParse(digits, out number);
-            string name;
-            do
-            {
-                number++;
-                name = stem + number.ToString();
-            }
-            while (groups.ContainsKey(name));
-            _TaggroupName = name;
+            _TaggroupName = FactoryFrm.gRoboxFram.CheckNAME(_TaggroupName);
         }
     }
 }

@@ -290,9 +290,11 @@ namespace ER_Factory
                 {
                     _MouseState._MouseState = MouseState.Nothing;
 
-                    // The target tag group and the prompt text are cleared together with the mouse
-                    // state, so the next insertion starts with nothing left over.
+                    // The target tag group, the waiting tag step and the prompt text are cleared
+                    // together with the mouse state, so the next insertion starts with nothing
+                    // left over.
                     _InsertTag_AimTagGroup = null;
+                    _CurrentCommand = null;
 
                     Prompt_Information.Text = "";
                 }

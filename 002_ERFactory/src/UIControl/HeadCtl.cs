@@ -42,6 +42,7 @@ namespace UIControl
             taskctl.Location = new Point(10 + taskctl._Index * (taskctl.Width + 40), 35);
             _ListTaskCtl.Add(taskctl);
             Controls.Add(taskctl);
+            taskctl.Click += (s, e) => TaskCtl_Click(taskctl);
             if (taskctl.Right + 10 > Width)
             {
                 Width = taskctl.Right + 10;
@@ -54,7 +55,30 @@ namespace UIControl
         public void Addline()
         {
             _ListFlowLine.Add(new FlowLine(_firstTaskCtl, _secondTaskCtl));
+            _firstTaskCtl = null;
             Invalidate();
+        }
+
+        /// <summary>
+        /// A click on a task box makes the flow the current one and picks the box: the first box
+        /// picked, then the second, which the new arrow joins.
+        /// </summary>
+        void TaskCtl_Click(TaskCtl taskctl)
+        {
+            OnClick(System.EventArgs.Empty);
+            if (_firstTaskCtl == null)
+            {
+                _firstTaskCtl = taskctl;
+                taskctl.BackColor = Color.LightSteelBlue;
+                return;
+            }
+            _firstTaskCtl.BackColor = SystemColors.Control;
+            _secondTaskCtl = taskctl;
+            if (taskctl != _firstTaskCtl)
+            {
+                Addline();
+            }
+            _firstTaskCtl = null;
         }
 
         protected override void OnPaint(PaintEventArgs e)
