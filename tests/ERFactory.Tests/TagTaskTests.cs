@@ -241,6 +241,12 @@ namespace ERFactory.Tests
                 CTask task = TaskWithTags(wf, arm, g);
                 Assert.Equal(g._ListTag.Select(t => "标定组1.tags." + t._tagname), task._ListTaskUnit.Cast<CAction>().Select(a => a._Tag_StrPath));
 
+                // A user frame bound to the plate whose tags the task uses stays.
+                wf.Add_UserCoordinate(new Translation(0, 0, 0));
+                wf._CPieceDictionary["Plate"]._ListBounded_UserCoorId.Add(0);
+                Notice();
+                Assert.False(wf.Remove_UserCoorAt(0));
+                Assert.EndsWith("Task1 under path 标定组1.tags.标定点1", notices.Last());
                 Notice();
                 wf.AddTaskToMachine("Arm6", "Task1");
                 Assert.Equal("A task with this name already exists.", notices.Last());

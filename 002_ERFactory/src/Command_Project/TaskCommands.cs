@@ -8,7 +8,8 @@ namespace Command_Project.Command
 {
     /// <summary>
     /// New task: waits as the form's pending command until a machine is clicked, which fills
-    /// _machineName and _taskName and runs Action. trigger is the ribbon item that started it.
+    /// _machineName and _taskName and runs Action. trigger is the ribbon item that started it;
+    /// while it is unchecked nothing waits.
     /// </summary>
     public class AddTaskCommand : Command
     {
@@ -18,7 +19,17 @@ namespace Command_Project.Command
         public AddTaskCommand(object receiver, object trigger) : base(receiver)
         {
             _content = "New task";
-            ((FactoryFrm)receiver)._CurrentCommand = this;
+            FactoryFrm frm = (FactoryFrm)receiver;
+            DevExpress.XtraBars.BarCheckItem item = trigger as DevExpress.XtraBars.BarCheckItem;
+            if (item == null || item.Checked)
+            {
+                frm._CurrentCommand = this;
+            }
+            else if (frm._CurrentCommand is AddTaskCommand)
+            {
+                // Unchecking the item ends the waiting for a machine.
+                frm._CurrentCommand = null;
+            }
         }
 
         /// <summary>A refused name (already used) leaves nothing to record.</summary>

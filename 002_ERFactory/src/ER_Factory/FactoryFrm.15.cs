@@ -665,6 +665,11 @@ namespace ER_Factory
             // looked up.
             Remove_TagGroupTrack(tagGroup);
             _TagGroupDictionary.Remove(groupName);
+            // New tags no longer go into the removed group.
+            if (_InsertTag_AimTagGroup == tagGroup)
+            {
+                _InsertTag_AimTagGroup = null;
+            }
             _TagEdit_Frm.InitialResource();
             _TagEdit_Frm.RefreshTagGroup();
             Refresh_TagGroupTrack();

@@ -30,20 +30,22 @@ namespace ER_Factory
             flp.FlowDirection = FlowDirection.TopDown;
             flp.WrapContents = false;
 
-            FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
+            FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             textBox_FlowName = new TextBox { Name = "textBox_FlowName", Width = 90, Text = "Flow1" };
             Button button_NewFlow = new Button { Name = "button_NewFlow", Text = "New Flow", AutoSize = true };
             button_NewFlow.Click += (s, e) => AddHeadCtrl(textBox_FlowName.Text);
-            comboBox_Task = new ComboBox { Name = "comboBox_Task", Width = 160, DropDownStyle = ComboBoxStyle.DropDownList };
+            comboBox_Task = new ComboBox { Name = "comboBox_Task", Width = 160, DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true };
             comboBox_Task.Format += (s, e) => e.Value = ((CMachine_part.CTask)e.ListItem)._machineName + ":" + ((CMachine_part.CTask)e.ListItem)._name;
             numericUpDown_Num = new NumericUpDown { Name = "numericUpDown_Num", Width = 50, Minimum = 1, Maximum = 1000 };
             Button button_AddTask = new Button { Name = "button_AddTask", Text = "Add Task", AutoSize = true };
             button_AddTask.Click += (s, e) =>
             {
                 CMachine_part.CTask task = comboBox_Task.SelectedItem as CMachine_part.CTask;
+                // The typed number counts even before the box has taken it.
+                decimal num;
                 if (_CurrentHead != null && task != null)
                 {
-                    _CurrentHead.AddTaskCtl(task, (int)numericUpDown_Num.Value);
+                    _CurrentHead.AddTaskCtl(task, (int)(decimal.TryParse(numericUpDown_Num.Text, out num) && num >= 1 ? num : numericUpDown_Num.Value));
                 }
             };
             Button button_Run = new Button { Name = "button_Run", Text = "Run", AutoSize = true };
