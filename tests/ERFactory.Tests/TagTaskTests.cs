@@ -78,15 +78,18 @@ namespace ERFactory.Tests
             return arm;
         }
 
-        /// <summary>New Task, a click on the robot, then Add Tags To Task, a click on the task and one on the group.</summary>
+        /// <summary>In teach mode on the robot: New Task, a click on the robot, then Add Tags To Task, a click on the task and one on the group.</summary>
         static CTask TaskWithTags(FactoryFrm wf, CMachine arm, TagGroup group)
         {
+            ClickNode(wf, arm.NAME);
+            Click(wf.MotionPage_CheckItem_Teach);
             Click(wf.MotionPage_AddTask);
             ClickNode(wf, arm.NAME);
             Click(wf.MotionPage_AddTask);
             Click(wf.MotionPage_AddTagsToTask);
             ClickNode(wf, "Task1");
             ClickNode(wf, group._TaggroupName);
+            Click(wf.MotionPage_CheckItem_Teach);
             return arm._TaskDictionary["Task1"];
         }
 
@@ -240,6 +243,7 @@ namespace ERFactory.Tests
                 CMachine arm = TaughtRobot(wf, out g);
                 CTask task = TaskWithTags(wf, arm, g);
                 Assert.Equal(g._ListTag.Select(t => "标定组1.tags." + t._tagname), task._ListTaskUnit.Cast<CAction>().Select(a => a._Tag_StrPath));
+                Assert.Equal(4, Find(wf._MachinesRootNode.Nodes, "Task1").Nodes.Count);
 
                 // A user frame bound to the plate whose tags the task uses stays.
                 wf.Add_UserCoordinate(new Translation(0, 0, 0));

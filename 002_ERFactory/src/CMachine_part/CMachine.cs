@@ -715,6 +715,7 @@ namespace CMachine_part
                     Set_JointValues(q0.Select((v, j) => v + (q1[j] - v) * s).ToArray());
                     Machine_part._vp.Entities.Regen();
                     Machine_part._vp.Invalidate();
+                    frm.UpdateJogMachineHMI();
                     done(s);
                 };
             }

@@ -505,7 +505,7 @@ namespace ER_Factory
                 int count = machine._TaskList.Count;
                 if (count > 0)
                 {
-                    _machineFrm.CmbTaskList.SelectedIndex = count;
+                    _machineFrm.CmbTaskList.SelectedIndex = count - 1;
                     _machineFrm.UpdateActionList(taskname);
                 }
             }
@@ -536,7 +536,7 @@ namespace ER_Factory
                 int count = _machineFrm.CmbTaskList.Properties.Items.Count;
                 if (count > 0)
                 {
-                    _machineFrm.CmbTaskList.SelectedIndex = count;
+                    _machineFrm.CmbTaskList.SelectedIndex = count - 1;
                     string currenttaskname = _machineFrm.CmbTaskList.Text;
                     _machineFrm.UpdateActionList(currenttaskname);
                 }

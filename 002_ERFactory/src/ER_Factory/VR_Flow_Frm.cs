@@ -144,8 +144,9 @@ namespace ER_Factory
             {
                 foreach (TaskCtl ctl in order)
                 {
-                    CMachine_part.CMachine machine = FactoryFrm.gRoboxFram._CMachineDictionary[ctl._task._machineName];
-                    for (int i = 0; i < ctl._num && !CMachine_part.CTask._GlobalSimulateStop; i++)
+                    CMachine_part.CMachine machine;
+                    FactoryFrm.gRoboxFram._CMachineDictionary.TryGetValue(ctl._task._machineName, out machine);
+                    for (int i = 0; machine != null && i < ctl._num && !CMachine_part.CTask._GlobalSimulateStop; i++)
                     {
                         Invoke((Action)(() => machine.Machine_RunTask_Thread(ctl._task, 0)));
                         while (machine._beingThreadMotion)
