@@ -54,7 +54,7 @@ namespace ERFactory.Tests
         }
 
         /// <summary>Moves the mouse over the point of the XY plane and clicks it; returns the point under that pixel.</summary>
-        static Point3D ClickAt(FactoryFrm wf, double x, double y)
+        internal static Point3D ClickAt(FactoryFrm wf, double x, double y)
         {
             ERView vp = wf.viewportLayout1;
             Point3D s = vp.WorldToScreen(x, y, 0), hit;

@@ -452,7 +452,7 @@ namespace ER_Factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddTagToTask(object trigger)
         {
-            ;
+            new InsertTagListActionsCommand(gRoboxFram);
         }
         // 当用户点击新建功能按钮的时候，添加新的task
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -505,7 +505,7 @@ namespace ER_Factory
                 int count = machine._TaskList.Count;
                 if (count > 0)
                 {
-                    _machineFrm.CmbTaskList.SelectedIndex = count;
+                    _machineFrm.CmbTaskList.SelectedIndex = count - 1;
                     _machineFrm.UpdateActionList(taskname);
                 }
             }
@@ -536,7 +536,7 @@ namespace ER_Factory
                 int count = _machineFrm.CmbTaskList.Properties.Items.Count;
                 if (count > 0)
                 {
-                    _machineFrm.CmbTaskList.SelectedIndex = count;
+                    _machineFrm.CmbTaskList.SelectedIndex = count - 1;
                     string currenttaskname = _machineFrm.CmbTaskList.Text;
                     _machineFrm.UpdateActionList(currenttaskname);
                 }
