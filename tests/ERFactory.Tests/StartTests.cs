@@ -12,10 +12,15 @@ namespace ERFactory.Tests
     /// <summary>Job P1: the program starts, with no argument, a project path or a missing path.</summary>
     public class StartTests
     {
+        static readonly System.Collections.Generic.List<FactoryFrm> _Earlier = new System.Collections.Generic.List<FactoryFrm>();
+
         /// <summary>What Program.Main does with the joined arguments, then the form's Load.</summary>
         internal static FactoryFrm Start(string filePath)
         {
-            // The window of the test before stops its timers, which would act on this one.
+            // The window of the test before stops its timers, which would act on this one. It is
+            // kept, with its fonts and images: Mono's drawing library is not safe when the finalizer
+            // frees them on its thread while this one draws (the run aborted natively).
+            if (FactoryFrm.gRoboxFram != null) _Earlier.Add(FactoryFrm.gRoboxFram);
             FactoryFrm.gRoboxFram?.Dispose();
             FactoryFrm wf = new FactoryFrm();
             wf._FilePath = filePath;

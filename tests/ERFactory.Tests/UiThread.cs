@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -36,6 +37,23 @@ namespace ERFactory.Tests
             thread.Start();
             ready.WaitOne();
             _marshal = marshal;
+            // At the end of the run the windows are disposed on their own thread and its loop ends,
+            // so that the domain's unload finds no window to finalize (reaching X from another thread).
+            AppDomain.CurrentDomain.DomainUnload += delegate
+            {
+                try
+                {
+                    Run(() =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                        Application.ExitThread();
+                    }, 20);
+                }
+                catch (Exception)
+                {
+                    // A window that won't close leaves the rest to the unload.
+                }
+            };
         }
 
         public static void Run(Action action, int seconds = 120)
