@@ -51,8 +51,11 @@ namespace ERFactory.Tests
             /// <summary>A click on (x, y, 0) seen from the top, as the sketch is drawn.</summary>
             static void Sketch(FactoryFrm wf, double x, double y, MouseButtons button = MouseButtons.Left)
             {
+                // The same view each time: a zoom of the program's own may still be moving the camera.
+                wf.viewportLayout1.AnimateCamera = false;
                 wf.viewportLayout1.SetView(devDept.Eyeshot.viewType.Top, false, false);
                 wf.viewportLayout1.Camera.Target = new Point3D(1000, 1000, 0);
+                wf.viewportLayout1.Camera.Distance = 5000;
                 Click(wf.viewportLayout1, new Point3D(x, y, 0), button);
             }
 
