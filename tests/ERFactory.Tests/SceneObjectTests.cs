@@ -170,7 +170,7 @@ namespace ERFactory.Tests
             UserClick(wf.treeView_World, node.Bounds.Location + new Size(2, 2));
         }
 
-        static Point3D Origin(BlockReference br) => br.Transformation * Point3D.Origin;
+        internal static Point3D Origin(BlockReference br) => br.Transformation * Point3D.Origin;
 
         static void Box(FactoryFrm wf) => wf.Create_GeometryPrimitive("Box", Color.Red, Geom_Primitive.Geom_PrimitiveType.Box, 1, 2, 3, 0, 0, 0, 0, 0, 0, 0, 0);
 

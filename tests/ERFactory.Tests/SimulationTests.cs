@@ -202,8 +202,6 @@ namespace ERFactory.Tests
             wf.viewportLayout1.Camera.Distance = 500;
         }
 
-        static Point3D Origin(devDept.Eyeshot.Entities.BlockReference br) => br.Transformation * Point3D.Origin;
-
         static Vector3D AxisZ(devDept.Eyeshot.Entities.BlockReference br) => new Vector3D(br.Transformation[0, 2], br.Transformation[1, 2], br.Transformation[2, 2]);
 
         [Fact]

@@ -18,7 +18,7 @@ namespace ERFactory.Tests
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>A click on a ribbon item.</summary>
-        static void Click(object item) => typeof(DevExpress.XtraBars.BarItem).GetMethod("OnClick", Any).Invoke(item, new object[] { null });
+        static void Click(object item) => SceneObjectTests.Click(item);
 
         static void Key(FactoryFrm wf, Keys key) => typeof(FactoryFrm).GetMethod("treeView_World_KeyDown", Any).Invoke(wf, new object[] { wf.treeView_World, new KeyEventArgs(key) });
 

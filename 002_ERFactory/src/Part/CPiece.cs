@@ -112,21 +112,7 @@ namespace Part
             }
             _vp.Entities.Remove(tmp);
 
-            Point3D o = _BoundBox_Offset;
-            Point3D v = _BoundVolume;
-            Point3D[] c =
-            {
-                new Point3D(o.X, o.Y, o.Z), new Point3D(o.X + v.X, o.Y, o.Z),
-                new Point3D(o.X + v.X, o.Y + v.Y, o.Z), new Point3D(o.X, o.Y + v.Y, o.Z),
-                new Point3D(o.X, o.Y, o.Z + v.Z), new Point3D(o.X + v.X, o.Y, o.Z + v.Z),
-                new Point3D(o.X + v.X, o.Y + v.Y, o.Z + v.Z), new Point3D(o.X, o.Y + v.Y, o.Z + v.Z)
-            };
-            int[] path = { 0, 1, 2, 3, 0, 4, 5, 1, 5, 6, 2, 6, 7, 3, 7, 4 };
-            _BoxEntity = new LinearPath(path.Length);
-            for (int i = 0; i < path.Length; i++)
-            {
-                _BoxEntity.Vertices[i] = c[path[i]];
-            }
+            _BoxEntity = CMachine_part.CMachine.BoxPath(_BoundBox_Offset, _BoundVolume);
             _BoxEntity.ColorMethod = colorMethodType.byEntity;
             _BoxEntity.Color = Color.Orange;
             _BoxEntity.Visible = _bBoxVisible;
