@@ -165,6 +165,17 @@ namespace ERFactory.Tests
                 Assert.Equal(19, node.ImageIndex);
                 Assert.Equal(CMachine.MachineType.ROBOT, wf._CMachineDictionary["Robot1"]._machineType);
 
+                // Typed into the Name box of the Robot menu, then the mouse on New Machine: the box's menu closes and takes the name.
+                ToolStripMenuItem robotMenu = wf.ribbon.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Robot");
+                robotMenu.ShowDropDown();
+                ToolStripMenuItem nameBox = robotMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Name: Robot1");
+                nameBox.ShowDropDown();
+                nameBox.DropDownItems[0].Text = "Robot2";
+                robotMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "New Machine").Select();
+                UiThread.Pump();
+                robotMenu.HideDropDown();
+                Assert.Equal("Robot2", wf.barEditItem_MachineName.EditValue);
+
                 wf.barEditItem_MachineName.EditValue = " ";
                 Notice();
                 Call(wf, "New_Machine_ItemClick");
@@ -198,6 +209,15 @@ namespace ERFactory.Tests
                 // Values stay within the limits.
                 robot.Set_JointValues(new double[] { 200, 0, 0 });
                 Assert.Equal(180, robot._Cur_Angle[0]);
+                // The wrist's node dragged onto the base: it hangs on the base and the panel still turns it.
+                System.Drawing.Point onto = wf.treeView_World.PointToScreen(Find(wf._MachinesRootNode.Nodes, "Base").Bounds.Location + new System.Drawing.Size(2, 2));
+                typeof(FactoryFrm).GetMethod("TreeView_World_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wf, new object[] { null,
+                    new DragEventArgs(new DataObject(Find(wf._MachinesRootNode.Nodes, "Wrist")), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                Assert.Equal("Wrist", Find(wf._MachinesRootNode.Nodes, "Base").LastNode.Text);
+                ClickNode(wf, "Wrist");
+                wf._machine_partDlg.textBox_Value.Text = "45";
+                Controls(wf._machine_partDlg).Single(b => b.Text == "Update").PerformClick();
+                Assert.Equal(45, robot._AxisList.Single(a => a._MachinePart.NAME == "Wrist").VALUE);
                 wf.Hide();
             });
         }
@@ -353,6 +373,10 @@ namespace ERFactory.Tests
                 Assert.Equal(3, wf._humanFrm._JointEdits.Count);
                 wf._humanFrm._JointEdits[1].Value = 90;
                 AssertNear(new Point3D(0, 0, 100), Tcp(robot));
+                // Its close button only hides it: it opens again.
+                wf._humanFrm.Close();
+                Call(wf, "Human_Menu_Click");
+                Assert.True(wf._humanFrm.Visible);
                 wf._humanFrm.Hide();
                 wf.Hide();
             });

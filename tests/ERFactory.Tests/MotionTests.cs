@@ -329,6 +329,10 @@ namespace ERFactory.Tests
                 Call(wf, "monitorToolStripMenuItem_Click");
                 Assert.True(wf._monitorFrm.Visible);
                 Assert.Equal("500.000", wf._monitorFrm.listView_Values.Items[6].SubItems[1].Text);
+                // Its close button only hides it: it opens again.
+                wf._monitorFrm.Close();
+                Call(wf, "monitorToolStripMenuItem_Click");
+                Assert.True(wf._monitorFrm.Visible);
                 wf.MotionPage_CheckItem_IOMonitor.Checked = true;
                 Call(wf, "MotionPage_CheckItem_IOMonitor_CheckedChanged");
                 Machine_IOMonitorFrm io = wf._machineIOMonitorFrm;

@@ -107,6 +107,9 @@ namespace ERFactory.Tests
                 Assert.NotEqual("", wf.VR_Time.TEXT);
                 Assert.Equal(new[] { "Geo1" }, wf._GeomPrimitiveDictionary.Keys);
                 Assert.Equal(new Point3D(100, 200, 300), Assert.Single(wf._List_UserCoor).Transformation * Point3D.Origin);
+                // The blue primitive of the world before can't be undone in the opened one.
+                Assert.Empty(wf._CommandArray._ListCommand);
+                Assert.False(wf.Undo.Enabled);
                 wf.Hide();
             });
         }

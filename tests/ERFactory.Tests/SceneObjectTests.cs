@@ -358,7 +358,8 @@ namespace ERFactory.Tests
             Answered();
             Assert.Equal(7, wf._LightDictionary["Light1"]._PowerDIO_Index);
 
-            wf._CurrentLight = wf._LightDictionary["Light1"];
+            MachineTests.ClickNode(wf, "Light1", MouseButtons.Right);
+            Assert.True(wf.LightMenu.Visible);
             Answer<AreYouSureFrm>(R.OK);
             Click(wf.deleteLightMenu);
             Assert.Equal(new[] { "Light2" }, wf._LightDictionary.Keys);
@@ -408,7 +409,8 @@ namespace ERFactory.Tests
             Click(wf.AppearancePage_UserCoorShowHide);
             Assert.False(coor.Visible);
 
-            ClickNode(wf, wf._UserCoorRootNode.Nodes[0]);
+            MachineTests.ClickNode(wf, "UserCoord0", MouseButtons.Right);
+            Assert.True(wf.UserCoorMenu.Visible);
             Click(wf.deleteUserCoor);
             Assert.Empty(wf._List_UserCoor);
             Click(wf.Undo);

@@ -75,7 +75,13 @@ namespace ERFactory.Tests
                 first.Hide();
 
                 FactoryFrm wf = Start(path);
-                Assert.Equal(path, wf.Current_ProjectBarItem.EditValue);
+                // The project box takes the file's name, under which Save writes it to Project/.
+                Assert.Equal("er_factory_start.vr", wf.Current_ProjectBarItem.EditValue);
+                string saved = Application.StartupPath + "/Project/er_factory_start.vr";
+                File.Delete(saved);
+                SceneObjectTests.Click(wf.Save);
+                Assert.True(File.Exists(saved));
+                File.Delete(saved);
                 Assert.Equal("welding cell", wf.VR_Note.TEXT);
                 BlockReference userCoor = Assert.Single(wf._List_UserCoor);
                 Assert.Equal(new Point3D(100, 200, 300), userCoor.Transformation * Point3D.Origin);
@@ -92,7 +98,7 @@ namespace ERFactory.Tests
             {
                 FactoryFrm wf = Start(path);
                 Assert.True(wf.Visible);
-                Assert.Equal(path, wf.Current_ProjectBarItem.EditValue);
+                Assert.Equal("missing.vr", wf.Current_ProjectBarItem.EditValue);
                 Assert.False(wf._bProjectSuccessful);
                 Assert.Empty(wf._List_UserCoor);
                 Assert.Empty(wf._CMachineDictionary);

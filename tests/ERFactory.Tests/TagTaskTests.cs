@@ -306,13 +306,19 @@ namespace ERFactory.Tests
                 TaskWithTags(wf, arm, g);
                 if (File.Exists(path)) File.Delete(path);
                 Call(wf, "CADCAMPage_ExportRobotProgram_ItemClick");
+                DialogResult blank = DialogResult.Abort;
                 Answer(f =>
                 {
+                    // An empty file name writes nothing and leaves the window open.
+                    f.Controls.Find("textBox_File", true)[0].Text = "";
+                    ((Button)f.Controls.Find("simpleButton_Save", true)[0]).PerformClick();
+                    blank = f.DialogResult;
                     f.Controls.Find("textBox_File", true)[0].Text = path;
                     ((Button)f.Controls.Find("simpleButton_Save", true)[0]).PerformClick();
                     return DialogResult.OK;
                 });
                 ClickNode(wf, "Task1");
+                Assert.Equal(DialogResult.None, blank);
                 string[] lines = File.ReadAllLines(path);
                 Assert.Equal(new[] { "PROGRAM", "MOVL", "MOVJ", "VIAP", "MOVC", "END" }, lines.Select(l => l.Split(' ')[0]));
                 Assert.EndsWith("; 标定组1.tags.标定点4", lines[4]);

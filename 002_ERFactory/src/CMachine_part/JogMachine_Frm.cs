@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace CMachine_part
 {
     /// <summary>Jog panel of the current machine: joint jog (_JointFrm) and Cartesian jog (_CartesianFrm) pages.</summary>
-    public class JogMachine_Frm : Form
+    public class JogMachine_Frm : PanelFrm
     {
         public JointFrm _JointFrm;
         public CartesianFrm _CartesianFrm;
@@ -47,17 +47,6 @@ namespace CMachine_part
             Text = "Jog " + machine.NAME;
             _JointFrm.UpdateJoints(machine);
             _CartesianFrm.UpdateTcp(machine);
-        }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            // Closing only hides the panel; the same instance is shown again by Jog_Machine.
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
-            }
-            base.OnFormClosing(e);
         }
     }
 }

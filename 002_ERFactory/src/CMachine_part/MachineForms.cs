@@ -7,6 +7,20 @@ using DevExpress.XtraEditors;
 
 namespace CMachine_part
 {
+    /// <summary>A panel that a user's close only hides: the program shows the same instance again.</summary>
+    public class PanelFrm : Form
+    {
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+            base.OnFormClosing(e);
+        }
+    }
+
     /// <summary>Settings of a tool frame (TCP): its pose in the machine, x, y, z and the angles a, b, c; Apply sets it.</summary>
     public class TcpSettingFrm : Form
     {
@@ -55,7 +69,7 @@ namespace CMachine_part
     }
 
     /// <summary>Panel of a human (worker) machine: a value box per joint, within its limits, that drives it.</summary>
-    public class HumanFrm : Form
+    public class HumanFrm : PanelFrm
     {
         public CMachine _machine;
         public List<NumericUpDown> _JointEdits = new List<NumericUpDown>();
@@ -105,7 +119,7 @@ namespace CMachine_part
     }
 
     /// <summary>Monitor of a machine: its joint and TCP values, read again every half second while shown.</summary>
-    public class MonitorFrm : Form
+    public class MonitorFrm : PanelFrm
     {
         public CMachine _machine;
         public ListView listView_Values;
@@ -194,6 +208,10 @@ namespace CMachine_part
             Button save = new Button { Name = "simpleButton_Save", Text = "Save", Location = new Point(350, 5) };
             save.Click += (s, e) =>
             {
+                if (string.IsNullOrWhiteSpace(textBox_File.Text))
+                {
+                    return;
+                }
                 System.IO.File.WriteAllText(textBox_File.Text, textBox_Program.Text);
                 DialogResult = DialogResult.OK;
             };

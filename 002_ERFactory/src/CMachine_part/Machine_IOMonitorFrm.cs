@@ -11,7 +11,7 @@ namespace CMachine_part
     /// owner, name, link and value; a signal of a device (machine, conveyor, PNF system) chosen
     /// above is added with Add.
     /// </summary>
-    public class Machine_IOMonitorFrm : Form
+    public class Machine_IOMonitorFrm : PanelFrm
     {
         public List<IO> _ListMonitorIO = new List<IO>();
         ListView listView_MonitorIO;
@@ -105,17 +105,6 @@ namespace CMachine_part
         {
             _ListMonitorIO.Clear();
             listView_MonitorIO.Items.Clear();
-        }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            // Closing only hides the monitor; IO_Monitor shows the same instance again.
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
-            }
-            base.OnFormClosing(e);
         }
     }
 }

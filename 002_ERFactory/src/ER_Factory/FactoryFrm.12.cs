@@ -451,6 +451,10 @@ namespace ER_Factory
             _CollisionDlg.CLear_AllOBject();
             dmt_file._gList_3DModelFiles.Clear();
             _machineIOMonitorFrm.Clear_DeviceAndIO();
+            _CommandArray._ListCommand.Clear();
+            _CommandArray._CurrentIndex = 0;
+            _CurrentCommand = null;
+            Update_UndoRedo_Button();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void RecordMachineAxesCADTransformation()

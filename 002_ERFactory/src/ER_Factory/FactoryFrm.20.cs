@@ -672,9 +672,9 @@ namespace ER_Factory
         /// </summary>
         private bool Check_EXE_Opened(string strexe)
         {
-            // This enumerates every process on the machine and stops at the first one whose name
-            // matches.
-            Process[] localByName = Process.GetProcesses();
+            // The processes are listed by name: their names come with the list, so a process that
+            // ends meanwhile throws nothing (under Mono, ProcessName of a listed one that ended did).
+            Process[] localByName = Process.GetProcessesByName(strexe);
             for (int i = 0; i < localByName.Length; i++)
             {
                 if (localByName[i].ProcessName == strexe)

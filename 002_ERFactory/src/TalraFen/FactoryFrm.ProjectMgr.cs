@@ -603,6 +603,14 @@ namespace ER_Factory
                     PnfMenu.Show(treeView_World, e.Location);
                 }
                 #endregion
+                #region// DrawLight
+                Light_Project.DrawLight _CLight = AssemblyBrowser.FindDrawLight(blName);
+                if (_CLight != null)
+                {
+                    _CurrentLight = _CLight;
+                    LightMenu.Show(treeView_World, e.Location);
+                }
+                #endregion
                 #region// Tag, Task, Tcp, Stack, UserCoor
                 // Tag groups and single tags share one menu. The enabled items tell group actions
                 // apart from repositioning a single tag.
@@ -642,7 +650,7 @@ namespace ER_Factory
                     StackMenu.Show(treeView_World, e.Location);
                     _CurrentStack = (Coordinate.AssignedBr)_Object;
                 }
-                else if (_Object.GetType().Equals(typeof(BlockReference)))
+                else if (_Object.GetType().Equals(typeof(int)))
                 {
                     if (_Br != null)
                     {

@@ -191,6 +191,7 @@ namespace ER_Factory
 				    drop._MachinePart._FatherBlock.Entities.Remove(drop);
 
 				    des._MachinePart._block.Entities.Add(drop);
+				    drop._MachinePart._FatherBlock = des._MachinePart._block;
 				    //将drop成为des子节点，需要更改drop中的_Nodepath
 				    drop._Nodepath = drop._MachinePart.NAME + "/" + des._Nodepath;
 				    // The tree node is moved after the scene entity, so the tree mirrors the block

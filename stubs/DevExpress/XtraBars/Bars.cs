@@ -402,8 +402,9 @@ namespace DevExpress.XtraBars
                         CommitText(view, box.Text);
                 };
                 box.Leave += delegate { CommitText(view, box.Text); };
-                // Under Mono the menu takes Enter and the box gets no Leave: closing its menu commits too.
-                view.DropDownClosed += delegate { CommitText(view, box.Text); };
+                // Under Mono the menu takes Enter and the box gets no Leave: closing its menu commits too,
+                // once Mono has gone through the menu's items (renaming the item lays the menu out anew).
+                view.DropDownClosed += delegate { view.Owner.BeginInvoke(new MethodInvoker(delegate { CommitText(view, box.Text); })); };
                 view.Editor = box;
             }
             view.DropDownItems.Add(view.Editor);
