@@ -394,7 +394,7 @@ namespace ERFactory.Tests
         }
 
         [Fact]
-        public void R19_R20_connect_and_disconnect_through_the_controller_link_ABB_found_here_and_the_emulator_without_its_files()
+        public void R19_R20_connect_and_disconnect_through_the_controller_link_ABB_found_here_and_the_emulators_need_their_files_start_and_end()
         {
             UiThread.Run(() =>
             {
@@ -419,6 +419,24 @@ namespace ERFactory.Tests
                 wf.Robox_RteEmulator_Menu.Checked = true;
                 Call(wf, "Robox_RteEmulator_Menu_Click");
                 Assert.Equal("Arm6_RTE组态文件is Not existed!", notices.Single());
+
+                // With the machine's files in place they are copied, the emulator (its stand-in) starts, and unchecked it ends.
+                string robox = Path.Combine(Application.StartupPath, "PluginFolder", "Robox_Project");
+                Directory.CreateDirectory(Path.Combine(robox, "RoboxOnline"));
+                File.WriteAllText(Path.Combine(robox, "RoboxOnline", arm._LabelName + "_Key.mdb"), "key");
+                File.WriteAllText(Path.Combine(robox, "RoboxOnline", arm._LabelName + ".mdf"), "data");
+                foreach (string name in new[] { "Robox_RTE", "RobotHMI" })
+                {
+                    ToolStripMenuItem item = name == "RobotHMI" ? wf.Robox_HmiEmulator_Menu : wf.Robox_RteEmulator_Menu;
+                    foreach (bool on in new[] { true, false })
+                    {
+                        item.Checked = on;
+                        Call(wf, item.Name + "_Click");
+                        for (int i = 0; i < 100 && System.Diagnostics.Process.GetProcessesByName(name).Any() != on; i++) System.Threading.Thread.Sleep(50);
+                        Assert.Equal(on, System.Diagnostics.Process.GetProcessesByName(name).Any());
+                    }
+                }
+                Assert.Equal("data", File.ReadAllText(Path.Combine(robox, "RoboxEmulator", "Robox_RTE", "Robox_Key.mdf")));
                 wf.Hide();
             });
         }

@@ -614,9 +614,9 @@ namespace ER_Factory
 
                 ProcessStartInfo RoboxEmulatorInfo = new ProcessStartInfo();
 
-                // The file name is relative and resolved against WorkingDirectory. It works only
-                // while the executable stays in the Robox_RTE folder under the startup path.
-                RoboxEmulatorInfo.FileName = "Robox_RTE.exe";
+                // The file name is the whole path: Mono does not look for a relative one in
+                // WorkingDirectory.
+                RoboxEmulatorInfo.FileName = Application.StartupPath + "\\PluginFolder\\Robox_Project\\RoboxEmulator\\Robox_RTE\\Robox_RTE.exe";
                 RoboxEmulatorInfo.WorkingDirectory = Application.StartupPath
                                                                 + "\\PluginFolder\\Robox_Project\\RoboxEmulator\\Robox_RTE";
 
@@ -648,7 +648,7 @@ namespace ER_Factory
             {
                 ProcessStartInfo RobotHMI_Info = new ProcessStartInfo();
 
-                RobotHMI_Info.FileName = "RobotHMI.exe";
+                RobotHMI_Info.FileName = Application.StartupPath + "\\PluginFolder\\Robox_Project\\RoboxEmulator\\RobotHMI\\RobotHMI.exe";
                 RobotHMI_Info.WorkingDirectory = Application.StartupPath
                                                                 + "\\PluginFolder\\Robox_Project\\RoboxEmulator\\RobotHMI";
 
