@@ -26,7 +26,10 @@ namespace ERFactory.Tests
             timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !x.InvokeRequired);
+                Form f;
+                // The loading window of a project opens and closes on a thread of its own.
+                try { f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !x.InvokeRequired); }
+                catch (InvalidOperationException) { return; }
                 if (f != null && answers.Count > 0) f.DialogResult = answers.Dequeue()(f);
             };
             timer.Start();

@@ -415,13 +415,14 @@ namespace ERFactory.Tests
                 Assert.True(arm._bAssignValueOk);
                 Assert.Equal(new double[6], arm._Controller.m_dbCurAxis);
 
+                string robox = Path.Combine(Application.StartupPath, "PluginFolder", "Robox_Project");
+                if (Directory.Exists(Path.Combine(robox, "RoboxOnline"))) Directory.Delete(Path.Combine(robox, "RoboxOnline"), true);
                 Notice();
                 wf.Robox_RteEmulator_Menu.Checked = true;
                 Call(wf, "Robox_RteEmulator_Menu_Click");
                 Assert.Equal("Arm6_RTE组态文件is Not existed!", notices.Single());
 
                 // With the machine's files in place they are copied, the emulator (its stand-in) starts, and unchecked it ends.
-                string robox = Path.Combine(Application.StartupPath, "PluginFolder", "Robox_Project");
                 Directory.CreateDirectory(Path.Combine(robox, "RoboxOnline"));
                 File.WriteAllText(Path.Combine(robox, "RoboxOnline", arm._LabelName + "_Key.mdb"), "key");
                 File.WriteAllText(Path.Combine(robox, "RoboxOnline", arm._LabelName + ".mdf"), "data");

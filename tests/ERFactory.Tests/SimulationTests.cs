@@ -189,8 +189,7 @@ namespace ERFactory.Tests
         {
             System.Drawing.Point pt = Screen(wf, x, y, z);
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0);
-            Call(wf, "Viewport_MouseMove", null, new MouseEventArgs(MouseButtons.None, 0, pt.X, pt.Y, 0));
-            foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+            foreach (string m in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
                 typeof(Control).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(wf.viewportLayout1, new object[] { e });
         }
 
@@ -258,42 +257,42 @@ namespace ERFactory.Tests
         }
 
         [Fact]
-        public void C1_C2_the_mill_window_needs_a_piece_and_its_boundary_pick_takes_the_piece_model()
+        public void C1_C2_the_mill_window_needs_a_piece_clicked_and_its_picks_take_the_piece_model()
         {
             Run(wf =>
             {
-                // As at program start: no piece, a selected piece is taken for milling.
+                // As at program start: no piece is chosen yet.
                 CAM_Mill.MillFrm._Piece = null;
-                CAM_Mill.MillFrm._Current_OperationType = CAM_Mill.MillFrm.OperationType.setting;
                 string message = null;
                 Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
                 Call(wf, "barButtonItem_CAM_Mill_ItemClick", null, null);
                 Answered();
                 Assert.Equal("Please Select!Pieces", message);
 
-                try
-                {
-                    Part.CPiece piece = Piece(wf, BoxStl("mill", 100, 50, 30));
-                    Look(wf);
-                    wf.ChangeActionMode(actionType.SelectByPick);
-                    ClickAt(wf, 50, 25, 30);
-                    Assert.Same(piece, CAM_Mill.MillFrm._Piece);
-                    Call(wf, "barButtonItem_CAM_Mill_ItemClick", null, null);
-                    Assert.Equal("Piece: Piece1", Find<Label>(wf._MillCAM_Frm, "label_Piece").Text);
+                Part.CPiece piece = Piece(wf, BoxStl("mill", 100, 50, 30));
+                Look(wf);
+                // A double-click elsewhere leaves no selection mode; the user picks By Pick and clicks the piece.
+                Call(wf, "viewportLayout1_DoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                wf.Menu_Select_ByPick.PerformClick();
+                ClickAt(wf, 50, 25, 30);
+                Assert.Same(piece, CAM_Mill.MillFrm._Piece);
+                Call(wf, "barButtonItem_CAM_Mill_ItemClick", null, null);
+                Assert.Equal("Piece: Piece1", Find<Label>(wf._MillCAM_Frm, "label_Piece").Text);
 
-                    Find<Button>(wf._MillCAM_Frm, "button_PickBoundary").PerformClick();
-                    Answer<AreYouSureFrm>(f => { message = f.Content; f.DialogResult = DialogResult.OK; });
-                    ClickAt(wf, 50, 25, 30);
-                    Answered();
-                    Assert.Equal("Please select some pieces!", message);
-                    Assert.Same(wf.viewportLayout1.Blocks[piece._Part_List[0].BlockName], CAM_Mill.MillFrm._OwnedBlock);
-                    Assert.NotNull(CAM_Mill.MillFrm._Selected_Mesh);
-                    Assert.Equal(actionType.None, wf.viewportLayout1.ActionMode);
-                }
-                finally
+                Find<Button>(wf._MillCAM_Frm, "button_PickBoundary").PerformClick();
+                Answer<AreYouSureFrm>(f => { message = f.Content; f.DialogResult = DialogResult.OK; });
+                ClickAt(wf, 50, 25, 30);
+                Answered();
+                Assert.Equal("Please select some pieces!", message);
+                Assert.Same(wf.viewportLayout1.Blocks[piece._Part_List[0].BlockName], CAM_Mill.MillFrm._OwnedBlock);
+                Assert.Equal(actionType.None, wf.viewportLayout1.ActionMode);
+                // The face and edge picks reach the piece's model too (a mesh: its boundaries need a solid's faces and edges).
+                foreach (string pick in new[] { "button_PickFaces", "button_PickEdges" })
                 {
-                    // A double-click in the view ends the milling picks.
-                    CAM_Mill.MillFrm._Current_OperationType = CAM_Mill.MillFrm.OperationType.PickMill;
+                    CAM_Mill.MillFrm._Selected_Mesh = null;
+                    Find<Button>(wf._MillCAM_Frm, pick).PerformClick();
+                    ClickAt(wf, 50, 25, 30);
+                    Assert.NotNull(CAM_Mill.MillFrm._Selected_Mesh);
                 }
                 wf._MillCAM_Frm.Close();
                 Assert.False(wf._MillCAM_Frm.Visible);

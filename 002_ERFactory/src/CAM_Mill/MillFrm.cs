@@ -32,7 +32,7 @@ namespace CAM_Mill
     {
         /// <summary>
         /// What a pick in the viewport is taken for. In setting mode a selected piece becomes the
-        /// piece to machine; PickMill is the normal mode after a double-click.
+        /// piece to machine; PickMill is the normal mode after a double-click, while the window is shown.
         /// </summary>
         public enum OperationType
         {
@@ -99,7 +99,21 @@ namespace CAM_Mill
             }
         }
 
-        public static OperationType _Current_OperationType = OperationType.setting;
+        static OperationType _OperationType = OperationType.setting;
+
+        /// <summary>
+        /// The mill's own picks run only while its window is shown: when it is hidden, a pick
+        /// returns to setting mode and chooses the piece to machine.
+        /// </summary>
+        public static OperationType _Current_OperationType
+        {
+            get
+            {
+                MillFrm frm = ER_Factory.FactoryFrm.gRoboxFram == null ? null : ER_Factory.FactoryFrm.gRoboxFram._MillCAM_Frm;
+                return frm != null && frm.Visible ? _OperationType : OperationType.setting;
+            }
+            set { _OperationType = value; }
+        }
         public static Part.CPiece _Piece = null;
 
         public static Solid3D _Selected_Solid3D = null;
@@ -173,6 +187,17 @@ namespace CAM_Mill
 
             // Closing only hides the window, so it keeps its state and can be shown again.
             FormClosing += MillFrm_FormClosing;
+
+            // In setting mode a plain selection pick takes a piece whole, so that the click chooses
+            // it: the hover (Viewport_MouseMove) enters a piece, whose parts are block references.
+            _vp.MouseMove += delegate
+            {
+                if (_Current_OperationType == OperationType.setting && _vp.ActionMode != actionType.SelectVisibleByPickLabel
+                    && (_vp.Entities.CurrentBlockReference is Part.CPieceBr || _vp.Entities.CurrentBlockReference is Part.CPart))
+                {
+                    _vp.Entities.SetCurrent(null);
+                }
+            };
         }
 
         /// <summary>
