@@ -213,9 +213,7 @@ namespace ERFactory.Tests
                 robot.Set_JointValues(new double[] { 200, 0, 0 });
                 Assert.Equal(180, robot._Cur_Angle[0]);
                 // The wrist's node dragged onto the base: it hangs on the base and the panel still turns it.
-                System.Drawing.Point onto = wf.treeView_World.PointToScreen(Find(wf._MachinesRootNode.Nodes, "Base").Bounds.Location + new System.Drawing.Size(2, 2));
-                typeof(FactoryFrm).GetMethod("TreeView_World_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wf, new object[] { null,
-                    new DragEventArgs(new DataObject(Find(wf._MachinesRootNode.Nodes, "Wrist")), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                MotionTests.Drag(wf, "Wrist", "Base", false);
                 Assert.Equal("Wrist", Find(wf._MachinesRootNode.Nodes, "Base").LastNode.Text);
                 ClickNode(wf, "Wrist");
                 wf._machine_partDlg.textBox_Value.Text = "45";

@@ -274,13 +274,13 @@ namespace ERFactory.Tests
         static void Handler(FactoryFrm wf, string name, params object[] args) =>
             typeof(FactoryFrm).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(wf, args);
 
-        /// <summary>Drags the tree node of that text onto the other one.</summary>
-        static void Drag(FactoryFrm wf, string from, string to)
+        /// <summary>Drags the tree node of that text onto the other one; the notice it gives, if any, is read.</summary>
+        internal static void Drag(FactoryFrm wf, string from, string to, bool notice = true)
         {
             TreeNode node = Find(wf.treeView_World.Nodes, to);
             node.EnsureVisible();
             System.Drawing.Point p = wf.treeView_World.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));
-            Notice();
+            if (notice) Notice();
             Handler(wf, "treeView_World_DragDrop", wf.treeView_World, new DragEventArgs(new DataObject(Find(wf.treeView_World.Nodes, from)), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
         }
 
