@@ -31,8 +31,12 @@ namespace ERFactory.Tests
             _Timer = new Timer { Interval = 50, Enabled = true };
             _Timer.Tick += delegate
             {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                if (top == null || _Answers.Count == 0 || !_Answers.Peek().Key.IsInstanceOfType(top)) return;
+                if (_Answers.Count == 0) return;
+                Form top;
+                // The loading window of a project opens and closes on a thread of its own.
+                try { top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !f.InvokeRequired); }
+                catch (InvalidOperationException) { return; }
+                if (top == null || !_Answers.Peek().Key.IsInstanceOfType(top)) return;
                 // Not inside Tick: a window that the answer opens needs the timer again.
                 Action<Form> next = _Answers.Dequeue().Value;
                 top.BeginInvoke((MethodInvoker)(() =>

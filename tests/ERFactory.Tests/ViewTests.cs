@@ -32,7 +32,10 @@ namespace ERFactory.Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
+                T form;
+                // The loading window of a project opens and closes on a thread of its own.
+                try { form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal); }
+                catch (InvalidOperationException) { return; }
                 if (form == null) return;
                 timer.Dispose();
                 answer(form);

@@ -407,6 +407,8 @@ namespace DevExpress.XtraBars
                 view.DropDownClosed += delegate { view.Owner.BeginInvoke(new MethodInvoker(delegate { CommitText(view, box.Text); })); };
                 view.Editor = box;
             }
+            // Mono's host disposes its box even from the finalizer, which lays out the menu off the UI thread.
+            GC.SuppressFinalize(view.Editor);
             view.DropDownItems.Add(view.Editor);
             view.DropDownOpening += delegate { UpdateView(view); };
             return view;
