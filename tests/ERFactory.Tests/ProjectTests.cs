@@ -25,23 +25,6 @@ namespace ERFactory.Tests
             typeof(FactoryFrm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wf, new object[] { null, null });
         }
 
-        /// <summary>Answers the next modal window of type T that shows, as a user would.</summary>
-        static void Answer<T>(Action<T> answer) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                T form;
-                // The loading window of a project opens and closes on a thread of its own.
-                try { form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal); }
-                catch (InvalidOperationException) { return; }
-                if (form == null) return;
-                timer.Dispose();
-                answer(form);
-            };
-            timer.Start();
-        }
-
         /// <summary>Clicks the button with the given text in the window.</summary>
         static void Press(Control form, string text)
         {
@@ -51,7 +34,7 @@ namespace ERFactory.Tests
         /// <summary>Types the path into the file dialog's name box and presses Save (or Cancel for null).</summary>
         static void AnswerFileDialog(string path)
         {
-            Answer<Form>(d =>
+            ViewTests.Answer<Form>(d =>
             {
                 if (path != null) d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 Press(d, path == null ? "Cancel" : "Save");
@@ -72,7 +55,7 @@ namespace ERFactory.Tests
         /// <summary>Opens the project browser with the handler and clicks the tile of cell.6.</summary>
         static void PickCell(FactoryFrm wf, string handler)
         {
-            Answer<VR_Explore>(d =>
+            ViewTests.Answer<VR_Explore>(d =>
             {
                 UI_VRFile tile = d.Controls[0].Controls.OfType<UI_VRFile>().First(t => t._fileName == "cell.6");
                 Assert.Contains("welding cell", tile._note);
@@ -88,7 +71,7 @@ namespace ERFactory.Tests
             UiThread.Run(() =>
             {
                 FactoryFrm wf = StartTests.Start("");
-                Answer<AreYouSureFrm>(d => { Assert.Contains("Are you sure to close?", d.Content); Press(d, "Cancel"); });
+                ViewTests.Answer<AreYouSureFrm>(d => { Assert.Contains("Are you sure to close?", d.Content); Press(d, "Cancel"); });
                 wf.Close();
                 Assert.False(wf.IsDisposed);
                 Assert.True(wf.Visible);
@@ -195,12 +178,12 @@ namespace ERFactory.Tests
             UiThread.Run(() =>
             {
                 FactoryFrm wf = Cell();
-                Answer<AreYouSureFrm>(d => Press(d, "Cancel"));
+                ViewTests.Answer<AreYouSureFrm>(d => Press(d, "Cancel"));
                 Click(wf, "ClearWorld_ItemClick");
                 Assert.Single(wf._GeomPrimitiveDictionary);
                 Assert.Single(wf._UserCoorRootNode.Nodes);
 
-                Answer<AreYouSureFrm>(d => Press(d, "OK"));
+                ViewTests.Answer<AreYouSureFrm>(d => Press(d, "OK"));
                 Click(wf, "ClearWorld_ItemClick");
                 Assert.Empty(wf._GeomPrimitiveDictionary);
                 Assert.Empty(wf._List_UserCoor);
@@ -221,7 +204,7 @@ namespace ERFactory.Tests
                 {
                     string notice = null;
                     AnswerFileDialog(path);
-                    Answer<AreYouSureFrm>(d => { notice = d.Content; d.Close(); });
+                    ViewTests.Answer<AreYouSureFrm>(d => { notice = d.Content; d.Close(); });
                     Click(wf, job[0]);
                     Assert.Equal(job[1], notice);
                 }

@@ -212,7 +212,6 @@ namespace ERFactory.Tests
                 Look(wf);
                 Press(wf, 11, wf.SelectVertex_OnSurface_ClickEventHandler);
                 ClickAt(wf, 50, 25, 30);
-                System.Drawing.Point sp = Screen(wf, 50, 25, 30);
                 AssertNear(new Point3D(50, 25, 30), Origin(wf._TrackPt_Forecast), 3);
                 AssertNear(new Point3D(0, 0, 1), Point3D.Origin + AxisZ(wf._TrackPt_Forecast));
 
