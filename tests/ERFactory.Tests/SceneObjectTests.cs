@@ -412,13 +412,21 @@ namespace ERFactory.Tests
             Assert.Equal("UserCoord0", wf._UserCoorRootNode.Nodes[0].Text);
             Click(wf.AppearancePage_UserCoorShowHide);
             Assert.False(coor.Visible);
+            Click(wf.PartPage__UserCoorNew);
+            BlockReference other = wf._List_UserCoor[1];
 
+            // Deleting the first of two leaves the other's node, whose menu deletes it.
             MachineTests.ClickNode(wf, "UserCoord0", MouseButtons.Right);
+            Assert.True(wf.UserCoorMenu.Visible);
+            Click(wf.deleteUserCoor);
+            Assert.Same(other, wf._List_UserCoor.Single());
+            wf.UserCoorMenu.Hide();
+            MachineTests.ClickNode(wf, "UserCoord1", MouseButtons.Right);
             Assert.True(wf.UserCoorMenu.Visible);
             Click(wf.deleteUserCoor);
             Assert.Empty(wf._List_UserCoor);
             Click(wf.Undo);
-            Assert.Same(coor, wf._List_UserCoor.Single());
+            Assert.Same(other, wf._List_UserCoor.Single());
         });
 
         [Fact]

@@ -87,12 +87,11 @@ namespace ER_Factory
                     BlockReference br = _List_UserCoor[Id];
                     _List_UserCoor.Remove(br);
                     viewportLayout1.Entities.Remove(br);
-                    // The removed node is always the last one, not the one at Id, so the remaining
-                    // nodes keep their labels and indexes and the tree stays one node per list
-                    // entry. Each node's text and tag index were fixed when it was added, so after
-                    // removing a middle entry the labels and indexes no longer match list
-                    // positions.
-                    _UserCoorRootNode.Nodes.RemoveAt(_List_UserCoor.Count);
+                    // The node at Id goes with its frame (nodes are added in list order), so each
+                    // remaining node still holds its own frame. Each node's text and tag index were
+                    // fixed when it was added, so after removing a middle entry the labels and
+                    // indexes no longer match list positions.
+                    _UserCoorRootNode.Nodes.RemoveAt(Id);
                     return true;
                 }
             }
