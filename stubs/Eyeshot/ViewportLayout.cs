@@ -151,7 +151,8 @@ namespace devDept.Eyeshot
             Vector3D d;
             MouseRay(mousePosition, out o, out d);
             double den = Vector3D.Dot(d, plane.AxisZ);
-            point = null;
+            // A ray along the plane gives the ray's origin projected onto the plane.
+            point = o - plane.AxisZ * plane.DistanceTo(o);
             if (Math.Abs(den) < 1e-12)
                 return false;
             point = o + d * (-plane.DistanceTo(o) / den);

@@ -68,7 +68,15 @@ namespace ERFactory.Tests
             {
                 Answer<TSelect>(DialogResult.OK);
                 Answer<TEdit>("simpleButton_OK", "textBox_Speed", "5000");
+                // The command turns the view at once (0 s); with parallel projection that view then
+                // draws the sketch overlay at the mouse, as on a move.
+                wf.barEditItem_AnimateCameraDuration.EditValue = 0;
                 items[0].Checked = true;
+                wf.ChangeProjection_ClickEventHandler(null, null);
+                wf.viewportLayout1.mouseLocation = new System.Drawing.Point(200, 200);
+                wf.viewportLayout1.PaintBackBuffer();
+                wf.ChangeProjection_ClickEventHandler(null, null);
+                wf.barEditItem_AnimateCameraDuration.EditValue = 2;
                 double[] ends = { 0, 0, 1000, 0, 2000, 1000, 2000, 2000 };
                 for (int i = 0; i < 6; i += 2)
                 {

@@ -375,17 +375,23 @@ namespace ERFactory.Tests
                 wf.Reload_Light(lamp);
                 Part.CPiece piece = new Part.CPiece("P1", wf.viewportLayout1);
                 wf.InsertPiece(piece, null);
+                devDept.Eyeshot.Entities.BlockReference coor = wf.Add_UserCoordinate(new Translation(10, 20, 30));
+                Drag(wf, "UserCoord0", "P1");
                 foreach (string name in new[] { "Grip", "Lamp", "P1" }) Drag(wf, name, "Stack0");
                 arm._Controller.Kinematic(new double[] { 90, 0, 0, 0, 0, 0 });
                 Transformation flange = arm.StackBlockWorld(arm._ListStackPoints[0]) * arm._ListStackPoints[0].Transformation;
                 AssertNear(new Point3D(0, 500, 800), grip.BaseWorld() * Point3D.Origin);
                 AssertNear(flange * Point3D.Origin, arm.StackBlockWorld(arm._ListStackPoints[0]) * piece._br.Transformation * Point3D.Origin);
                 Assert.DoesNotContain(lamp._LightBr, wf.viewportLayout1.Entities);
+                // The frame bound to the carried piece follows the joint, and is put down there.
+                AssertNear(flange * new Point3D(10, 20, 30), wf.Calculate_UserCoor_WorldTrans(coor) * Point3D.Origin);
+                Drag(wf, "UserCoord0", "Pieces");
+                AssertNear(flange * new Point3D(10, 20, 30), coor.Transformation * Point3D.Origin);
 
                 Drag(wf, "Grip", "Machines");
                 Drag(wf, "Lamp", "Lights");
                 Drag(wf, "P1", "Pieces");
-                Assert.Equal(new[] { "Grip已挂载到Arm6的坐标系0", "Lamp已挂载到Arm6的坐标系0", "P1已挂载到Arm6的坐标系0", "工具已卸载", "信号灯已卸载", "P1已经放到Arm6 的上面！" }, notices);
+                Assert.Equal(new[] { "P1已和工件库宏绑定！", "Grip已挂载到Arm6的坐标系0", "Lamp已挂载到Arm6的坐标系0", "P1已挂载到Arm6的坐标系0", "P1已和工件库脱离！", "工具已卸载", "信号灯已卸载", "P1已经放到Arm6 的上面！" }, notices);
                 foreach (devDept.Eyeshot.Entities.BlockReference br in new devDept.Eyeshot.Entities.BlockReference[] { grip._br, lamp._LightBr, piece._br })
                     AssertNear(new Point3D(0, 500, 800), br.Transformation * Point3D.Origin);
                 Assert.Empty(arm._ListToolName);

@@ -119,10 +119,32 @@ namespace Part
             Entities.Add(_BoxEntity);
         }
 
-        /// <summary>Placement of the piece in the world, with its animated offset.</summary>
+        /// <summary>
+        /// Placement of the piece in the world, with its animated offset. While a machine's stack
+        /// point or an AGV holds the piece, its reference is placed in that block, whose world
+        /// placement comes first.
+        /// </summary>
         public Transformation Get_WorldTransformation()
         {
-            return _br.Transformation * _br._AnimateTransformation;
+            return HolderWorld() * _br.Transformation * _br._AnimateTransformation;
+        }
+
+        Transformation HolderWorld()
+        {
+            CMachine_part.CMachine machine = CMachine_part.AssemblyBrowser.FindMachine(_AttachedMachineName);
+            if (machine != null)
+            {
+                return machine.StackBlockWorld(machine._ListStackPoints[_AssignedBr_Id]);
+            }
+            foreach (AGV_Project.Agv_Path_System path in ER_Factory.FactoryFrm.gRoboxFram._AGV_PathSystemDictionary.Values)
+            {
+                AGV_Project.AGV agv = path._ListAGV.Find(a => a.Entities.Contains(_br));
+                if (agv != null)
+                {
+                    return path._br.Transformation * agv._br.Transformation;
+                }
+            }
+            return new Identity();
         }
 
         /// <summary>Frame that the tag groups owned by this piece hang on.</summary>
