@@ -129,6 +129,7 @@ namespace Part
             return HolderWorld() * _br.Transformation * _br._AnimateTransformation;
         }
 
+        /// <summary>World placement of the block that holds the piece's reference.</summary>
         Transformation HolderWorld()
         {
             CMachine_part.CMachine machine = CMachine_part.AssemblyBrowser.FindMachine(_AttachedMachineName);
