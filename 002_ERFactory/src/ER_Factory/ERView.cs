@@ -1687,9 +1687,9 @@ namespace ER_Factory
 
                     if (snapPointVectorIndex == 0)
                     {
-                        // For an arc, the tangent stored at the nearer end is used exactly as the
-                        // arc reports it.
-                        currentTangentVector3D = arc.StartTangent;
+                        // At the arc's start the new segment leaves against the start tangent,
+                        // as for a line.
+                        currentTangentVector3D = -arc.StartTangent;
                     }
                     else
                     {

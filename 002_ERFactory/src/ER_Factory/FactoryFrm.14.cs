@@ -186,7 +186,14 @@ namespace ER_Factory
             // same conveyor back later.
             string name = conveyor._br.BlockName;
             viewportLayout1.Entities.Remove(conveyor._br);
-            Browser_AccessoryRootNode();
+            foreach (TreeNode node in _ConveyorsRootNode.Nodes)
+            {
+                if (string.Equals(node.Text, conveyor.NAME))
+                {
+                    _ConveyorsRootNode.Nodes.Remove(node);
+                    break;
+                }
+            }
 
             _ConveyorDictionary.Remove(conveyor.NAME);
         }

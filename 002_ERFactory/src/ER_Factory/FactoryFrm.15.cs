@@ -48,11 +48,9 @@ namespace ER_Factory
             // remove entities
             viewportLayout1.Entities.Remove(agv_pathSystem._br);
 
-            // The tree is rebuilt before the dictionary entry is removed, so this call still sees
-            // the removed system.
-            Update_AGV_TreeNodes();
-
             _AGV_PathSystemDictionary.Remove(agv_pathSystem.NAME);
+
+            Update_AGV_TreeNodes();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -63,11 +61,11 @@ namespace ER_Factory
             viewportLayout1.Entities.Add(agv_pathSystem._br, 0);
             viewportLayout1.Entities.Regen();
 
-            Update_AGV_TreeNodes();
-
             // Dictionary.Add throws if the name is already registered, so reload only a system
             // that was removed first.
             _AGV_PathSystemDictionary.Add(agv_pathSystem.NAME, agv_pathSystem);
+
+            Update_AGV_TreeNodes();
         }
         #endregion
 

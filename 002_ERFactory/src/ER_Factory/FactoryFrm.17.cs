@@ -798,9 +798,8 @@ namespace ER_Factory
         {
             // 移除Blockreference
             string blockname = buffer._br.BlockName;
-            // The block stays in Blocks, so the rebuilt list still contains this buffer, and
-            // Reload_Buffer can reuse the block.
             viewportLayout1.Entities.Remove(buffer._br);
+            viewportLayout1.Blocks.Remove(blockname);
 
             // 搜尋Buffer nodes，重製，否則會找不到block.
             Browser_BufferRootNode();
@@ -815,6 +814,7 @@ namespace ER_Factory
         {
 
             // Reload expects the name to be absent from _BufferDictionary. Add throws otherwise.
+            viewportLayout1.Blocks.Add(buffer._br.BlockName, buffer);
             viewportLayout1.Entities.Add(buffer._br, 0);
             viewportLayout1.Entities.Regen();
 

@@ -205,14 +205,13 @@ namespace ER_Factory
                 return;
             CMachine _robot = _CMachineDictionary[robotName];
             //Assign action requirements
-            CAction tempAction = new CAction(_CurrentMachine);
+            CAction tempAction = new CAction(_robot);
             tempAction._motiontype = CAction.MotionType.MJ;
             tempAction._targettype = CAction.TargetType.AxisValue;
             List<CJointMove> tempArcList = new List<CJointMove>();
-            // The loop length comes from the current machine's axis list, not from the named
-            // robot, so AxisValues must hold at least that many values, one per axis in list
-            // order.
-            for (int ii = 0, ii_Len = _CurrentMachine._AxisList.Count; ii < ii_Len; ii++)
+            // The loop length comes from the named robot's axis list, so AxisValues must hold at
+            // least that many values, one per axis in list order.
+            for (int ii = 0, ii_Len = _robot._AxisList.Count; ii < ii_Len; ii++)
             {
                 CJointMove tempAct = new CJointMove();
                 tempAct._actorId = ii;
@@ -240,7 +239,7 @@ namespace ER_Factory
                 return;
             CMachine _robot = _CMachineDictionary[robotName];
             //Assign action requirements
-            CAction tempAction = new CAction(_CurrentMachine);
+            CAction tempAction = new CAction(_robot);
             tempAction._motiontype = CAction.MotionType.ML;
             tempAction._targettype = CAction.TargetType.MotionMatrix;
             //Add off values to the work object

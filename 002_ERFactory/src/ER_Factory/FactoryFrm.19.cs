@@ -136,16 +136,14 @@ namespace ER_Factory
         {
             String ownerName;
 
-            // An owner that cannot be found stops the whole rebuild: later entries are never
-            // added, and the monitor form is not refreshed because the return skips the refresh
-            // call.
+            // An entry whose owner cannot be found is skipped, as is one of an unknown type.
             foreach (IO monitorIO in listMonitorIO)
             {
                 ownerName = monitorIO._FatherName;
                 Block block = AssemblyBrowser.GetDeviceFromName(ownerName);
                 if (null == block)
                 {
-                    return;
+                    continue;
                 }
 
                 // Each entry is resolved by owner, digital or analog type, direction and _Id into
@@ -290,9 +288,10 @@ namespace ER_Factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateKanBan(KanBan_Project.KanBan kanban)
         {
-            // A new KanBan is built from the given one's fields and placed with the given one's
-            // transformation, so the copy does not share a block with the original.
-            KanBan_Project.KanBan newKanBan = new KanBan_Project.KanBan(kanban.NAME, kanban.TITLE, kanban._ListMonitorObject,
+            // A new KanBan is built from the given one's fields, under a name that no block holds,
+            // and placed with the given one's transformation, so the copy does not share a block
+            // with the original.
+            KanBan_Project.KanBan newKanBan = new KanBan_Project.KanBan(CheckNAME(kanban.NAME), kanban.TITLE, kanban._ListMonitorObject,
                 kanban._Width, kanban._Height, kanban._BroadcastingContent);
             Add_KanBan(newKanBan, kanban._Br.Transformation);
         }

@@ -107,6 +107,7 @@ namespace ER_Factory
             {
                 //基础操作方式
                 case ("_LButtonDown"):
+                case ("none"):
                 case ("None"): ChangeActionMode(actionType.None); break;
                 case ("SelectVertices"):
                     // These two modes set the selection filter to entities plus vertices. The
@@ -118,8 +119,11 @@ namespace ER_Factory
                 case ("SelectByBox"):
                     viewportLayout1.SelectionFilterMode = selectionFilterType.Entity | selectionFilterType.Vertex;
                     ChangeActionMode(actionType.SelectVisibleByBox); break;
-                // The context menu's pick and dynamic selection items.
+                // The context menu's pick and dynamic selection items, and the keys that teach and
+                // jog give when they end.
+                case ("SelectVisibleByPick"):
                 case ("_SelectByPick"): ChangeActionMode(actionType.SelectVisibleByPick); break;
+                case ("select"):
                 case ("SelectByDynamic"): ChangeActionMode(actionType.SelectVisibleByPickDynamic); break;
 
             }

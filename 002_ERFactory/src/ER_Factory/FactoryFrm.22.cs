@@ -373,9 +373,7 @@ namespace ER_Factory
                     if (gRoboxFram._CollisionDlg._CheckLevel == Collision_DectectFrm.collisionLevel.Box_Level1)
                     {
                         Transformation Trans_1 = new Transformation(An1._BoundBox_Offset + An1._BoundVolume / 2, Vector3D.AxisX, Vector3D.AxisY, Vector3D.AxisZ); // 以旋轉中心為圓點,所以要加體積除2.
-                        // Unlike CheckCollision_2Piece, the piece centre here is half its volume,
-                        // with no _BoundBox_Offset added.
-                        Transformation Trans_2 = new Transformation(new Point3D(p1._BoundVolume.X / 2, p1._BoundVolume.Y / 2, p1._BoundVolume.Z / 2), Vector3D.AxisX, Vector3D.AxisY, Vector3D.AxisZ); // 用中點.
+                        Transformation Trans_2 = new Transformation(p1._BoundBox_Offset + p1._BoundVolume / 2, Vector3D.AxisX, Vector3D.AxisY, Vector3D.AxisZ); // 用中點.
                         Transformation VolumeTrans_1 = new Transformation();  // 第一個元件的轉換矩陣.
                         VolumeTrans_1 = An1.WORLD_TRANSFORMATION * Trans_1;
                         Transformation VolumeTrans_2 = new Transformation();  // 第二個元件的轉換矩陣.
@@ -403,17 +401,12 @@ namespace ER_Factory
             }
 
             /// <summary>
-            /// Camera _Time values are cumulative. Entry 0 uses its own time, and later entries use
-            /// the gap to the previous entry. With times 2 and 5, id 1 gives 3, which MoveTo turns
-            /// into 3000. Out-of-range ids give 0.
+            /// Each camera's _Time is the duration of its own move, as SetCameraAt uses it: with
+            /// times 2 and 5, id 1 gives 5, which MoveTo turns into 5000. Out-of-range ids give 0.
             /// </summary>
             public double GetCameraDuration(int id)
             {
-                if ((id < CameraWriter._listSavedCamera.Count) && (id > 0))
-                {
-                    return (CameraWriter._listSavedCamera[id]._Time - CameraWriter._listSavedCamera[id - 1]._Time);
-                }
-                else if (id == 0)
+                if ((id < CameraWriter._listSavedCamera.Count) && (id >= 0))
                 {
                     return CameraWriter._listSavedCamera[id]._Time;
                 }

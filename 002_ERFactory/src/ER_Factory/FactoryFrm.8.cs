@@ -328,12 +328,11 @@ namespace ER_Factory
                                             var startPoint = edgeCurve.StartPoint;
                                             var start_newLength = System.Math.Abs(startPoint.DistanceTo(pickOnPlane));
 
-                                            // The tangent is updated only when the end point wins.
-                                            // When the start point wins, the tangent stays at
-                                            // AxisX.
+                                            // The tangent is taken at whichever end point wins.
                                             if (start_newLength < oldLength)
                                             {
                                                 edgeCurve.ClosestPointTo(pickOnPlane, out double param);
+                                                tangent_Vector = edgeCurve.TangentAt(param);
 
                                                 pickedPt = startPoint;
                                                 oldLength = start_newLength;

@@ -850,7 +850,7 @@ namespace ER_Factory
                         CPiece frompiece_Try = gRoboxFram._CPieceDictionary[_InsertTag_AimTagGroup._OwnerBlockname];
                         // When the owner piece is found, its world matrix is used. Otherwise the
                         // identity stays in place and the tag keeps the world pose unchanged.
-                        frompieceInvertTrans.Matrix = frompiece_Try._br.Transformation.Matrix;
+                        frompieceInvertTrans.Matrix = frompiece_Try.Get_WorldTransformation().Matrix;
                     }
 
                     frompieceInvertTrans.Invert();

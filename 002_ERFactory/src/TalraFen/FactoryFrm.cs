@@ -208,9 +208,8 @@ namespace ER_Factory
 				    match =
 					    CMachine_part.AssemblyBrowser.FindMachine(destinationCoor._MachineName);
 
-				    // match is not null-checked here, unlike the detach branches; the coordinate's
-				    // _MachineName must resolve to a machine or this throws.
-				    if (match.PickPiece(drop_piece, destinationCoor._id))
+				    // An AGV's coordinate names no machine; the AGV branch above has taken the piece.
+				    if (match != null && match.PickPiece(drop_piece, destinationCoor._id))
 				    {
 					    areYouSureFrm = new AreYouSureFrm(true)
 					    {

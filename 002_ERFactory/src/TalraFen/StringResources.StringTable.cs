@@ -127,12 +127,12 @@ namespace ER_Factory
 								if (object.ReferenceEquals(nodeTag._Br, this._CurrentMachine._br))
 								{
 									// The node is only recoloured and selected when it is not
-									// already the selected node. The previous selected node must
-									// not be null here, otherwise the exception ends the handler
-									// through the empty catch.
+									// already the selected node; the previous one, if any, gets
+									// the tree background back.
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										// Tan marks the node chosen from the 3D view; the colour
@@ -158,7 +158,8 @@ namespace ER_Factory
 								{
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										node.BackColor = Color.Tan;
@@ -181,7 +182,8 @@ namespace ER_Factory
 								{
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										node.BackColor = Color.Tan;
@@ -204,7 +206,8 @@ namespace ER_Factory
 								{
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										node.BackColor = Color.Tan;
@@ -227,7 +230,8 @@ namespace ER_Factory
 								{
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										node.BackColor = Color.Tan;
@@ -250,7 +254,8 @@ namespace ER_Factory
 								{
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										node.BackColor = Color.Tan;
@@ -274,7 +279,8 @@ namespace ER_Factory
 								{
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										node.BackColor = Color.Tan;
@@ -297,7 +303,8 @@ namespace ER_Factory
 								{
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										node.BackColor = Color.Tan;
@@ -320,7 +327,8 @@ namespace ER_Factory
 								{
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										node.BackColor = Color.Tan;
@@ -345,7 +353,8 @@ namespace ER_Factory
 								{
 									if (!object.ReferenceEquals(this.treeView_World.SelectedNode, node))
 									{
-										this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
+										if (this.treeView_World.SelectedNode != null)
+											this.treeView_World.SelectedNode.BackColor = this.treeView_World.BackColor;
 										this.treeView_World.SelectedNode = node;
 										nodeToShow = node;
 										node.BackColor = Color.Tan;

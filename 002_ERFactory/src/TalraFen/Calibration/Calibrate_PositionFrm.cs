@@ -445,10 +445,10 @@ namespace ER_Factory.Calibration
                 node = (TreeNode)(e.Data.GetData(typeof(TreeNode)));
 
                 TreenodeTag tag = (TreenodeTag)node.Tag;
-                // Accepts the factory node by its name as well as the listed object types.
+                // Accepts the world node by its name as well as the listed object types.
                 // DragDrop handles a null object as the factory and silently ignores any type not
                 // listed here.
-                if (tag._Object is CMachine || tag._Name == "Factory" 
+                if (tag._Object is CMachine || tag._Name == "World" 
                                             || tag._Object is CPart 
                                             || tag._Object is CPiece
                                             || tag._Object is Accessory
