@@ -104,6 +104,17 @@ namespace ERFactory.Tests
                 return path.DistanceAt(segmentId, t);
             }
 
+            /// <summary>Delete in the view takes the object's node away; Undo brings it back.</summary>
+            static void DeleteAndUndo(FactoryFrm wf, BlockReference br, TreeNode root)
+            {
+                string name = root.Nodes.Cast<TreeNode>().Single().Text;
+                br.Selected = true;
+                Key(wf, "viewportLayout1_KeyDown", Keys.Delete);
+                Assert.Empty(root.Nodes);
+                Call(wf, "Undo_ItemClick", null, null);
+                Assert.Equal(name, root.Nodes.Cast<TreeNode>().Single().Text);
+            }
+
             static void Wait(int ms)
             {
                 for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
@@ -167,6 +178,7 @@ namespace ERFactory.Tests
                     Call(wf, "deleteConveyor_Click", null, null);
                     Assert.Equal(new[] { "Belt2" }, wf._ConveyorDictionary.Keys);
                     Assert.False(wf.viewportLayout1.Blocks.ContainsKey("Belt1"));
+                    DeleteAndUndo(wf, clone._br, wf._ConveyorsRootNode);
                 });
             }
 
@@ -243,6 +255,7 @@ namespace ERFactory.Tests
                     Call(wf, "deleteBuffer_Click", null, null);
                     Assert.Equal(new[] { "Buffer2" }, wf._BufferDictionary.Keys);
                     Assert.Equal("Buffer2", wf._BuffersRootNode.Nodes.Cast<TreeNode>().Single().Text);
+                    DeleteAndUndo(wf, wf._BufferDictionary["Buffer2"]._br, wf._BuffersRootNode);
                 });
             }
 
@@ -291,12 +304,20 @@ namespace ERFactory.Tests
                     Call(wf, "Agv_ClearChildren_Click", null, null);
                     Assert.Contains(load, wf.viewportLayout1.Entities);
                     Assert.InRange((dp.Transformation * new Point3D(0, 0, 500)).DistanceTo(load.Transformation * Point3D.Origin), 0, 1e-6);
+                    // A piece dragged onto the free point is taken by the AGV.
+                    wf.InsertPiece(new Part.CPiece("P1", wf.viewportLayout1), null);
+                    string notice = null;
+                    Answer<AreYouSureFrm>(f => { notice = f.Content; f.Close(); });
+                    MotionTests.Drag(wf, "P1", "AP: 0", false);
+                    Answered();
+                    Assert.Equal("P1已挂载到AGV1的坐标系0", notice);
 
                     wf._CurrentStack = agv._ListStackPoints[0];
                     Answer<AreYouSureFrm>(DialogResult.OK);
                     Call(wf, "Delete_Stack_Menu_Click", null, null);
                     Answered();
                     Assert.Empty(agv._ListStackPoints);
+                    DeleteAndUndo(wf, path._br, wf._AGVResourceRootNode);
                 });
             }
 

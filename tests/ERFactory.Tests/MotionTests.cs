@@ -241,6 +241,10 @@ namespace ERFactory.Tests
                 typeof(FactoryFrm).GetMethod("OnObjectManipulatorMouseDrag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(wf, new object[] { null, null });
                 for (int i = 0; i < 4; i++)
                     for (int j = 0; j < 4; j++) Assert.Equal(handle[i, j], arm._Transf_Tcp_World[i, j], 3);
+                // While teaching a click in the view selects nothing; when teaching ends, it picks again.
+                Assert.Equal(devDept.Eyeshot.actionType.None, wf.viewportLayout1.ActionMode);
+                wf.MotionPage_CheckItem_Teach.Checked = false;
+                Assert.Equal(devDept.Eyeshot.actionType.SelectVisibleByPickDynamic, wf.viewportLayout1.ActionMode);
                 wf.Hide();
             });
         }
@@ -324,7 +328,7 @@ namespace ERFactory.Tests
             UiThread.Run(() =>
             {
                 FactoryFrm wf = Start();
-                CMachine arm = Arm6(wf);
+                CMachine arm = Arm6(wf), grip = Grip(wf);
                 ClickNode(wf, "Arm6");
                 Call(wf, "monitorToolStripMenuItem_Click");
                 Assert.True(wf._monitorFrm.Visible);
@@ -336,11 +340,16 @@ namespace ERFactory.Tests
                 wf.MotionPage_CheckItem_IOMonitor.Checked = true;
                 Call(wf, "MotionPage_CheckItem_IOMonitor_CheckedChanged");
                 Machine_IOMonitorFrm io = wf._machineIOMonitorFrm;
+                // A signal of a machine that is then deleted: it can't be monitored when the project opens.
+                io.comboBox_Device.SelectedItem = "Grip";
+                io.comboBox_IO.SelectedIndex = 101;
+                io.simpleButton_Add.PerformClick();
+                wf.Remove_Machine(grip);
                 io.comboBox_Device.SelectedItem = "Arm6";
                 Assert.Equal(400, io.comboBox_IO.Items.Count);
                 io.comboBox_IO.SelectedIndex = 101;
                 io.simpleButton_Add.PerformClick();
-                Assert.Equal("DO1", io._ListMonitorIO.Single()._name);
+                Assert.Equal("DO1", io._ListMonitorIO.Last()._name);
 
                 Call(wf, "Flange_StackPoint_Menu_Click");
                 arm.InsertBaseFrame(new Translation(0, 100, 0));

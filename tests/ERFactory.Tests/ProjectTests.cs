@@ -41,13 +41,14 @@ namespace ERFactory.Tests
             });
         }
 
-        /// <summary>A world with a note, a user coordinate at (100, 200, 300) and a box Geo1, saved as cell.6 in the browser's folder.</summary>
+        /// <summary>A world with a note, a user coordinate at (100, 200, 300), a box Geo1 and KanBan1, saved as cell.6 in the browser's folder.</summary>
         static FactoryFrm Cell()
         {
             FactoryFrm wf = StartTests.Start("");
             wf.VR_Note.TEXT = "welding cell";
             new AddUserCoorCommand(wf, new Translation(100, 200, 300));
             wf.SDK_Create_GeometryPrimitive(Color.Red, 1, 100, 200, 300, 0, 0, 0, 0, 0, 0, 0, 0);
+            wf.Add_KanBan(new KanBan_Project.KanBan("KanBan1", "Line 1", new System.Collections.Generic.List<string>(), 400, 300, ""), new Identity());
             wf.Save_Project(Folder + "cell.6");
             return wf;
         }
@@ -108,6 +109,7 @@ namespace ERFactory.Tests
                 FactoryFrm wf = Cell();
                 PickCell(wf, "Import_Vr_ItemClick");
                 Assert.Equal(new[] { "Geo1", "Geo2" }, wf._GeomPrimitiveDictionary.Keys);
+                Assert.Equal(new[] { "KanBan1", "KanBan2" }, wf._KanbanDictionary.Keys);
                 Assert.Equal(2, wf._List_UserCoor.Count);
                 Assert.Equal("cell.6", wf.Current_ProjectBarItem.EditValue);
                 Assert.True(wf._bProjectSuccessful);

@@ -468,10 +468,7 @@ namespace ERFactory.Tests
         {
             New(wf.PartPage__FenceNew);
             New(wf.PartPage__FenceNew);
-            ClickNode(wf, wf._FencesRootNode.Nodes[0]);
-            Assert.Same(wf._FenceDictionary["Fence1"], wf.propertyGrid1.SelectedObject);
-            Assert.Equal("Fence", wf.propertyGrid1.Tag);
-
+            // A pick in the view while no tree node is selected yet, as after start.
             Fence_Project.Fence fence = wf._FenceDictionary["Fence2"];
             fence._br.Transformation = new Translation(0, 0, 5000);
             Point pt = Screen(wf, 1000, 0, 5500);
@@ -479,6 +476,10 @@ namespace ERFactory.Tests
             UserClick(wf.viewportLayout1, pt);
             Assert.Same(fence, wf.propertyGrid1.SelectedObject);
             Assert.Same(wf._FencesRootNode.Nodes[1], wf.treeView_World.SelectedNode);
+
+            ClickNode(wf, wf._FencesRootNode.Nodes[0]);
+            Assert.Same(wf._FenceDictionary["Fence1"], wf.propertyGrid1.SelectedObject);
+            Assert.Equal("Fence", wf.propertyGrid1.Tag);
         });
 
         [Fact]

@@ -55,7 +55,10 @@ namespace ERFactory.Tests
             var sdk = new ER_Factory_SDK.ER_Factory_SDK();
             Assert.Equal(new[] { "Arm6" }, sdk.GetRoboticsList());
 
+            // The named robot moves, whatever machine is selected (none here); the status is the selected one's.
+            wf._CurrentMachine = null;
             sdk.Robot_Motion_MJ("Arm6", new double[] { 10, 20, 30, 0, 40, 0 });
+            ClickNode(wf, "Arm6");
             bool[] status = new bool[3];
             double[] speed = new double[1], acc = new double[1], axisSpeed = new double[6], axisAcc = new double[6];
             Application.DoEvents();

@@ -64,11 +64,12 @@ namespace ERFactory.Tests
             return m;
         }
 
-        /// <summary>Drags the tree node of that text onto the control's drop handler.</summary>
-        static void Drop(FactoryFrm wf, Form target, string handler, string node)
+        /// <summary>Drags the tree node of that text onto the control's drop (or enter) handler.</summary>
+        static DragEventArgs Drop(FactoryFrm wf, Form target, string handler, string node)
         {
             DragEventArgs e = new DragEventArgs(new DataObject(MachineTests.Find(wf.treeView_World.Nodes, node)), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
             target.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, new object[] { null, e });
+            return e;
         }
 
         [Fact]
@@ -91,6 +92,13 @@ namespace ERFactory.Tests
                 wf.viewportLayout1.Refresh();
                 Assert.False(robot1._AllAxisList[0]._bCollisioned);
                 Assert.Equal(colorMethodType.byLayer, robot2._AllAxisList[0].ColorMethod);
+                // A piece modelled off its origin (x and y -200..0), placed so that its model meets the base.
+                Part.CPiece piece = Piece(wf, MachineTests.Stl("offset", -200, -200, 50));
+                piece._br.Transformation = new Translation(250, 100, 0);
+                Drop(wf, dlg, "Collision_ObjectList_DragDrop", "Piece1");
+                wf.viewportLayout1.Refresh();
+                Assert.True(piece._bCollisioned && robot1._AllAxisList[0]._bCollisioned);
+                piece._br.Transformation = new Translation(5000, 0, 0);
 
                 Find<ComboBox>(dlg, "comboBox_CollisionHandle").SelectedIndex = 1;
                 robot2._br.Transformation = new Translation(100, 0, 0);
@@ -157,6 +165,10 @@ namespace ERFactory.Tests
                 Call(wf, "CADCAMPage_Calibration_ItemClick", null, null);
                 ER_Factory.Calibration.Calibrate_PositionFrm dlg = wf._calibrateDlg;
                 Drop(wf, dlg, "Text_Calibrate_Object_DragDrop", "Piece1");
+                // The reference goes back to the world from the World node.
+                Drop(wf, dlg, "Text_Calibrate_RefObject_DragDrop", "Piece1");
+                Assert.Equal(DragDropEffects.Move, Drop(wf, dlg, "Text_Calibrate_RefObject_DragEnter", "World").Effect);
+                Drop(wf, dlg, "Text_Calibrate_RefObject_DragDrop", "World");
                 Point3D[] corners = { new Point3D(0, 0, 0), new Point3D(100, 0, 0), new Point3D(0, 50, 0) };
                 for (int i = 0; i < 3; i++)
                 {

@@ -143,7 +143,8 @@ namespace ERFactory.Tests
             UiThread.Run(() =>
             {
                 FactoryFrm wf = Start();
-                Plate(wf);
+                // The plate stands 10 lower while it is animated: tags keep the clicked points.
+                Plate(wf)._br._AnimateTransformation = new Translation(0, 0, -10);
                 TagGroup g = Group(wf);
                 wf.viewportLayout1.AnimateCamera = false;
                 wf.viewportLayout1.SetView(devDept.Eyeshot.viewType.Top, false, false);

@@ -234,6 +234,8 @@ namespace ERFactory.Tests
             vp.PaintBackBuffer();
             vp.PaintBackBuffer();
             Assert.Equal("1 0 0", Eye(vp));
+            // Each bookmark moves over its own recorded duration.
+            Assert.Equal(CameraWriter._listSavedCamera[2]._Time * 1000, vp.AnimateCameraDuration);
             Click(wf, wf.barButton_StopPlayCamera);
             vp.PaintBackBuffer();
             Assert.Equal("1 0 0", Eye(vp));
