@@ -344,9 +344,16 @@ namespace ERFactory.Tests
                     Sketch(wf, 0, 0, MouseButtons.Right);
                     Sketch(wf, 1000, 0);
                     Sketch(wf, 2000, 0);
+                    wf.AGVPage_Path_Line.Checked = false;
+                    // The line's start, hovered, is a snap point; an arc drawn from there leaves along the line, backwards.
+                    Assert.Equal(2, wf.viewportLayout1.GetSnapPoints(Mouse(wf.viewportLayout1, new Point3D(1000, 0, 0)).Location).Length);
+                    wf.AGVPage_Path_Arc.Checked = true;
+                    Sketch(wf, 1000, 0);
+                    Sketch(wf, 0, 1000);
                     wf.AGVPage_New_Path.Checked = false;
                     Assert.Empty(path._DecidePointsList);
-                    Assert.Equal(new Point3D(1000, 0, 0), ((Line)path._ListCurves.Single()).StartPoint);
+                    Assert.Equal(new Point3D(1000, 0, 0), ((Line)path._ListCurves[0]).StartPoint);
+                    Assert.Equal(new[] { -1.0, 0 }, new[] { Math.Round(((Arc)path._ListCurves[1]).StartTangent.X, 6), Math.Round(((Arc)path._ListCurves[1]).StartTangent.Y, 6) });
                 });
             }
 
@@ -394,7 +401,7 @@ namespace ERFactory.Tests
                     Call(wf, "Menu_Pnf_Clone_Click", null, null);
                     PNF_Project.PNF_Path_System clone = wf._PNF_PathSystemDictionary["PNF_Path2"];
                     Assert.Equal(3, clone._ListCurves.Count);
-                    Assert.Equal("Carrier2", clone._ListCarrier.Single().NAME);
+                    Assert.Equal(new[] { "Carrier2", "Carrier2" }, new[] { clone._ListCarrier.Single().NAME, clone._ListCarrier.Single()._Label.Text });
                     Call(wf, "deletePnfPath_Click", null, null);
                     Assert.Equal("PNF_Path2", wf._PNFSystemRootNode.Nodes.Cast<TreeNode>().Single().Text);
                 });

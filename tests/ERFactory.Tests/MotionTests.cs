@@ -404,6 +404,14 @@ namespace ERFactory.Tests
                 foreach (devDept.Eyeshot.Entities.BlockReference br in new devDept.Eyeshot.Entities.BlockReference[] { grip._br, lamp._LightBr, piece._br })
                     AssertNear(new Point3D(0, 500, 800), br.Transformation * Point3D.Origin);
                 Assert.Empty(arm._ListToolName);
+                // A carried piece deleted leaves the robot; Undo puts it back in the world once.
+                Drag(wf, "P1", "Stack0");
+                wf.viewportLayout1.Entities.ClearSelection();
+                piece._br.Selected = true;
+                Handler(wf, "viewportLayout1_KeyDown", null, new KeyEventArgs(Keys.Delete));
+                Handler(wf, "Undo_ItemClick", null, null);
+                Assert.Single(wf.viewportLayout1.Entities, piece._br);
+                Assert.DoesNotContain(wf.viewportLayout1.Blocks.Values, b => b.Entities.Contains(piece._br));
                 wf.Hide();
             });
         }

@@ -41,7 +41,7 @@ namespace ERFactory.Tests
             });
         }
 
-        /// <summary>A world with a note, a user coordinate at (100, 200, 300), a box Geo1 and KanBan1, saved as cell.6 in the browser's folder.</summary>
+        /// <summary>A world with a note, a user coordinate at (100, 200, 300), a box Geo1, KanBan1, AGV_Path1 with AGV1, Light1 and Piece1, saved as cell.6 in the browser's folder.</summary>
         static FactoryFrm Cell()
         {
             FactoryFrm wf = StartTests.Start("");
@@ -49,6 +49,9 @@ namespace ERFactory.Tests
             new AddUserCoorCommand(wf, new Translation(100, 200, 300));
             wf.SDK_Create_GeometryPrimitive(Color.Red, 1, 100, 200, 300, 0, 0, 0, 0, 0, 0, 0, 0);
             wf.Add_KanBan(new KanBan_Project.KanBan("KanBan1", "Line 1", new System.Collections.Generic.List<string>(), 400, 300, ""), new Identity());
+            new AGV_Project.AGVFrm(wf.viewportLayout1).New_AGV(new AGV_Project.Agv_Path_Frm(wf.viewportLayout1).New_AGV_Path_System());
+            new Light_Project.DrawLightFrm(wf.viewportLayout1, wf._LightsRootNode).New_Light();
+            wf.InsertPiece(new Part.CPiece("Piece1", wf.viewportLayout1), null);
             wf.Save_Project(Folder + "cell.6");
             return wf;
         }
@@ -110,6 +113,11 @@ namespace ERFactory.Tests
                 PickCell(wf, "Import_Vr_ItemClick");
                 Assert.Equal(new[] { "Geo1", "Geo2" }, wf._GeomPrimitiveDictionary.Keys);
                 Assert.Equal(new[] { "KanBan1", "KanBan2" }, wf._KanbanDictionary.Keys);
+                Assert.Equal(new[] { "AGV_Path1", "AGV_Path2" }, wf._AGV_PathSystemDictionary.Keys);
+                AGV_Project.AGV agv = wf._AGV_PathSystemDictionary["AGV_Path2"]._ListAGV.Single();
+                Assert.Equal(new[] { "AGV2", "AGV2" }, new[] { agv.NAME, agv._Label.Text });
+                Assert.Equal(new[] { "Light1", "Light2" }, wf._LightDictionary.Keys);
+                Assert.Equal(new[] { "Piece1", "Piece2" }, wf._CPieceDictionary.Keys);
                 Assert.Equal(2, wf._List_UserCoor.Count);
                 Assert.Equal("cell.6", wf.Current_ProjectBarItem.EditValue);
                 Assert.True(wf._bProjectSuccessful);

@@ -977,9 +977,6 @@ namespace ER_Factory
                             int tool_index = 0;
                             foreach (BlockReference ToolBr in cmachine._ToolFrame_List)
                             {
-                                // The index is increased before the label is built, so labels in
-                                // this branch start at Tool1.
-                                tool_index++;
                                 BlockReference br = ToolBr;
 
                                 //要畫的起始點，用來畫兩點間四格向量(原點指向方向)
@@ -992,6 +989,8 @@ namespace ER_Factory
                                 vp.renderContext.SetState(depthStencilStateType.DepthTestOff);
 
                                 temp = "Tool" + tool_index.ToString();
+                                // As in the branch above, labels start at Tool0.
+                                tool_index++;
                                 DrawText((int)screenPt.X, (int)screenPt.Y, temp, this.Font, System.Drawing.Color.BurlyWood, System.Drawing.ContentAlignment.BottomLeft);
                             }
 
@@ -1377,12 +1376,13 @@ namespace ER_Factory
                     return;
                 }
 
-                // snapPoint is cleared on every move and set again only when an endpoint is
-                // highlighted. A click therefore uses an endpoint only while its marker is shown.
-                snapPoint = null;
                 // Snap candidates are gathered before the early return below, so they are
                 // refreshed even while a view action is active.
                 snapPoints = GetSnapPoints(mouseLocation);
+                // snapPoint is cleared on every move (also of what GetSnapPoints chose for the
+                // tangent) and set again only when the overlay highlights an endpoint. A click
+                // therefore uses an endpoint only while its marker is shown.
+                snapPoint = null;
 
                 if (current == null || ActionMode != actionType.None ||
                     ToolBar.Contains(e.Location))
@@ -1623,6 +1623,8 @@ namespace ER_Factory
             //重複檢查
             PickSelect(mouseLocation);
             int index2 = GetEntityUnderMouseCursor(mouseLocation, true);
+            // The block whose entity index2 is, read while it is still current.
+            BlockReference br = Entities.CurrentBlockReference;
 
             // 清除【Entities】【包含所有 Block】的選取狀態
             Entities.SetCurrent(null);
@@ -1631,7 +1633,6 @@ namespace ER_Factory
             {
                 return points;
             }
-            BlockReference br = Entities.CurrentBlockReference;
 
             if (br == null)
             {
@@ -1655,8 +1656,7 @@ namespace ER_Factory
                 {
                     // Before any point is placed, the nearer endpoint sets the start tangent. Near
                     // StartPoint the tangent points from end to start, and near EndPoint from
-                    // start to end, so a new segment leaves the line in its own direction. This
-                    // call also draws the marker and sets snapPoint.
+                    // start to end, so a new segment leaves the line in its own direction.
                     int snapPointVectorIndex = 0;
                     FindClosestPoint(points, ref snapPointVectorIndex);
 

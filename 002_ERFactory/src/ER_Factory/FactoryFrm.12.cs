@@ -158,7 +158,7 @@ namespace ER_Factory
                     {
                         CPiece cp = cpiece;
                         viewportLayout1.ProgressBar.Text = "Loading " + cp.NAME;
-                        CPiece cpiece1 = new CPiece(cp.NAME, viewportLayout1);
+                        CPiece cpiece1 = new CPiece(CheckNAME(cp.NAME), viewportLayout1);
                         cpiece1.LoadListPart(cp._Part_List);
                         CPieceBr cpiecebr = new CPieceBr(cp._br.Transformation, cpiece1.NAME);
                         cpiece1._AttachedMachineName = cp._AttachedMachineName;

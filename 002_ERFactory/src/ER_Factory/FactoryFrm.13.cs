@@ -623,6 +623,8 @@ namespace ER_Factory
 
                 // Runs only after every tag of this piece has been checked against every machine
                 // task; an early return above leaves the view, dictionaries and tree untouched.
+                // A carried piece is first dropped by its machine, back into the world.
+                CMachine_part.AssemblyBrowser.FindMachine(_CurrentPiece._AttachedMachineName)?.DropPiece(_CurrentPiece);
                 viewportLayout1.Entities.Remove(_CurrentPiece._br);
 
                 _CPieceDictionary.Remove(_CurrentPiece.NAME);
@@ -733,6 +735,8 @@ namespace ER_Factory
             // Reload_Piece can add the same reference back.
             string blockName = piece._br.BlockName;
 
+            // As in Piece_Delete, a carried piece is dropped by its machine first.
+            CMachine_part.AssemblyBrowser.FindMachine(piece._AttachedMachineName)?.DropPiece(piece);
             viewportLayout1.Entities.Remove(piece._br);
 
             _CPieceDictionary.Remove(piece.NAME);

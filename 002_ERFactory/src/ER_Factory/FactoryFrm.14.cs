@@ -273,10 +273,9 @@ namespace ER_Factory
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void CreateAgvPathSystemFromVr(Agv_Path_System AGV_Path)
         {
-            string pathname = AGV_Path.NAME;
-            // Rebuilds a path system from a saved one under the same name. Unlike the PNF version,
-            // there is no CheckNAME, so an existing block or dictionary entry with that name makes
-            // the Adds fail.
+            // Rebuilds a path system from a saved one; as in the PNF version, the path and its AGVs
+            // take free names from CheckNAME.
+            string pathname = gRoboxFram.CheckNAME(AGV_Path.NAME);
             Agv_Path_System newPath = new Agv_Path_System(pathname, 0, 1000, viewportLayout1);
             viewportLayout1.Blocks.Add(pathname, newPath);
             newPath._directional = AGV_Path._directional;
@@ -347,8 +346,9 @@ namespace ER_Factory
             //Add AGV
             foreach (AGV agv in AGV_Path._ListAGV)
             {
-                AGV agvnew = new AGV(agv.NAME, viewportLayout1);
-                AGVBr agvbr = new AGVBr(new Identity(), agv.NAME);
+                string name = gRoboxFram.CheckNAME(agv.NAME);
+                AGV agvnew = new AGV(name, viewportLayout1);
+                AGVBr agvbr = new AGVBr(new Identity(), name);
                 agvnew._br = agvbr;
                 // The saved state is copied after _br is set, so the copy finds the new block
                 // reference.
@@ -356,7 +356,7 @@ namespace ER_Factory
                 agvnew._owned_AgvPath = newPath;
                 CDocument_MTD document = new CDocument_MTD(viewportLayout1, null);
                 document.AddDmtcoModel2Block(agvnew, agv._dmtfile);
-                viewportLayout1.Blocks.Add(agv.NAME, agvnew);
+                viewportLayout1.Blocks.Add(name, agvnew);
                 agvbr._agv = agvnew;
                 // The AGV is first put at its initial location, then moved onto its saved segment
                 // id and curve parameter.
@@ -368,7 +368,7 @@ namespace ER_Factory
                 // This runs after the AGV is placed on the path, with _owned_AgvPath already set.
                 agvnew.Pick_Resources_For_StackPoints();
 
-                agvnew._Label = new devDept.Eyeshot.Labels.LeaderAndText(new Point3D(), agv.NAME,
+                agvnew._Label = new devDept.Eyeshot.Labels.LeaderAndText(new Point3D(), name,
                         new Font("宋体", 8.25F), System.Drawing.Color.Black, new Vector2D(0, 50));
                 viewportLayout1.Labels.Add(agvnew._Label);
                 // New labels follow the current show/hide setting for labels.
@@ -386,8 +386,7 @@ namespace ER_Factory
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void CreatePnfPathSystemFromVr(PNF_Path_System PNF_Path)
         {
-            // PNF paths and carriers are renamed with CheckNAME, while their labels keep the saved
-            // carrier name.
+            // PNF paths and carriers are renamed with CheckNAME; a carrier's label shows its new name.
             string predifinedname = gRoboxFram.CheckNAME(PNF_Path.NAME);
             PNF_Path_System newPath = new PNF_Path_System(predifinedname, 0, 1000, viewportLayout1);
             viewportLayout1.Blocks.Add(predifinedname, newPath);
@@ -462,7 +461,7 @@ namespace ER_Factory
                 pnfnew._br = pnfbr;
                 PNF_Project.Carrier.Copy_Carrier(pnf, pnfnew);
 
-                pnfnew._Label = new devDept.Eyeshot.Labels.LeaderAndText(new Point3D(), pnf.NAME,
+                pnfnew._Label = new devDept.Eyeshot.Labels.LeaderAndText(new Point3D(), name,
                         new Font("宋体", 8.25F), System.Drawing.Color.Black, new Vector2D(0, 50));
 
                 pnfnew._owned_PnfPath = newPath;

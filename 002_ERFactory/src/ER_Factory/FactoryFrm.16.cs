@@ -759,11 +759,12 @@ namespace ER_Factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateDrawLight(string filename, string blockname, DrawLight light)
         {
-            string lightName = light._name;
+            // The light takes a free name, as the accessories, fences and buffers of a load do.
+            string lightName = gRoboxFram.CheckNAME(light._name);
 
             // A new light is built from the given light's settings rather than reusing it, so the
             // scene holds its own instance.
-            DrawLight mylight = new DrawLight(viewportLayout1, light._PowerDIO_Index,light.Active, light._type, light._NumLight, light.Radius, light.SpotExponent, light.LinearAttenuation, light.SpotAngle, light.YieldShadow, light.Color, light._dmtfile, light._name);
+            DrawLight mylight = new DrawLight(viewportLayout1, light._PowerDIO_Index,light.Active, light._type, light._NumLight, light.Radius, light.SpotExponent, light.LinearAttenuation, light.SpotAngle, light.YieldShadow, light.Color, light._dmtfile, lightName);
 
             DrawLightBr mylightbr = new DrawLightBr(light._LightBr.Transformation, lightName);
 
@@ -773,8 +774,7 @@ namespace ER_Factory
             mylight._dmtfile = light._dmtfile;
             cdocu_light.AddDmtcoModel2Block(mylight, light._dmtfile);
 
-            // The block is added under the light's name, which must be unique among blocks and in
-            // the light dictionary, since both adds fail on a duplicate key.
+            // The block is added under the light's free name, which is also its dictionary key.
             viewportLayout1.Blocks.Add(lightName, mylight);
             mylight._AttractedMachineName = light._AttractedMachineName;
             mylight._FatherMachineStackPointId = light._FatherMachineStackPointId;
