@@ -237,12 +237,15 @@ namespace ERFactory.Tests
         [Fact]
         public void M3_primitives_get_their_sizes_and_a_double_click_edits() => Run(wf =>
         {
-            // An empty alpha throws, as the code says.
+            // An empty alpha is reported, and the dialog stays open.
+            string message = null;
             Answer<FrmGeometry_Primitive>(f =>
             {
-                Assert.Throws<FormatException>(() => Fill(f, "OK", "Text_ColorAlpha", ""));
+                Fill(f, "OK", "Text_ColorAlpha", "");
+                Assert.Equal(R.None, f.DialogResult);
                 f.DialogResult = R.Cancel;
             });
+            Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
             Answer<FrmGeometry_Primitive>("OK", "textBox_x", "100", "textBox_y", "200", "textBox_z", "300", "Text_ColorAlpha", "255");
             Answer<FrmGeometry_Primitive>(f =>
             {
@@ -251,6 +254,7 @@ namespace ERFactory.Tests
             });
             for (int i = 0; i < 3; i++) Click(wf.barGeometry_Box);
             Answered();
+            Assert.NotEmpty(message);
             Geom_Primitive box = wf._GeomPrimitiveDictionary["Primitive1"], cylinder = wf._GeomPrimitiveDictionary["Primitive2"];
             cylinder._br.Transformation = new Translation(0, 0, 600);
             Point pt = Screen(wf, 0, 0, 605);

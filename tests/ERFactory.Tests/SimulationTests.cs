@@ -334,7 +334,10 @@ namespace ERFactory.Tests
                 wf.Loop_Rotate_A.Text = "-";
                 wf.Loop_Rotate_A.Text = "-30";
                 Assert.Equal(-30, CAM_Mill.MillFrm._Rotate_X_Angle);
-                Assert.Throws<FormatException>(() => wf.Loop_Rotate_A.Text = "1-");
+                // Text on its way to a number is waited over.
+                wf.Loop_Rotate_A.Text = ".";
+                wf.Loop_Rotate_A.Text = ".5";
+                Assert.Equal(0.5, CAM_Mill.MillFrm._Rotate_X_Angle);
                 KeyPressEventArgs key = new KeyPressEventArgs('a');
                 Call(wf, "Loop_Rotate_A_KeyPress", wf.Loop_Rotate_A, key);
                 Assert.True(key.Handled);

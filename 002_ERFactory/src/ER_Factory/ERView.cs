@@ -281,6 +281,10 @@ namespace ER_Factory
 
                         //依據 兩向量 計算角度
                         arcSpanAngle = Vector2D.AngleBetween(V0, V1);
+                        // Behind the start tangent (the plane's Y axis) the arc has passed the half
+                        // circle, and the sweep is the rest of the turn.
+                        if (Vector3D.Dot(new Vector3D(drawingPlane.Origin, current), drawingPlane.AxisY) < 0)
+                            arcSpanAngle = 2 * Math.PI - arcSpanAngle;
 
                         //取得 角度 差距 如果 角度 差大於 0.001 圓弧將會真正誕生
                         if (Math.Abs(arcSpanAngle) > 0.001)
@@ -580,6 +584,12 @@ namespace ER_Factory
                     }
 
                     points.Clear();
+                }
+                // No arc was previewed for this second click (within a grid step of the start, or
+                // along the start direction): the click is dropped and the start point kept.
+                else if (drawingArc && points.Count == 2 && drawingPlane == null)
+                {
+                    points.RemoveAt(1);
                 }//繪製 弧線路徑
                 else if (drawingArc && points.Count == 2)
                 {
@@ -639,6 +649,7 @@ namespace ER_Factory
                                 );
                             FactoryFrm.gRoboxFram.Update_AGV_TreeNodes();
                         }
+                        dpf.Dispose();
                     }
                     else if (drawingAgv_Pnf == drawingkind.PNF)
                     {
@@ -676,6 +687,7 @@ namespace ER_Factory
                                 );
                             FactoryFrm.gRoboxFram.Update_PNF_TreeNodes();
                         }                        
+                        pnf_Dec_PtFrm.Dispose();
                     }
 
                     // points is cleared whatever the dialog returned.
@@ -697,7 +709,15 @@ namespace ER_Factory
 
                             Transformation TransfDefAGV = new Transformation(points[0], vector3DX, vector3DY, vector3DZ);
                             AGV agv = FactoryFrm.gRoboxFram._CurrentAgvPath._ListAGV[blockReferenceCount - 1];                            
-                            agv._br.InitialLocation();
+                            // The new AGV stands at the curve point closest to the click, facing
+                            // along its path, and a run starts from there. The curves lie in the
+                            // path block's frame, as for a decision point.
+                            Transformation inverse_br_transformation = new Transformation();
+                            inverse_br_transformation.Matrix = FactoryFrm.gRoboxFram._CurrentAgvPath._br.Transformation.Matrix;
+                            inverse_br_transformation.Invert();
+                            Point3D onPath = new Point3D();
+                            FindClosest_Segment_T(inverse_br_transformation * points[0], ref onPath, FactoryFrm.gRoboxFram._CurrentAgvPath._ListCurves, ref agv._iNowAtSegmentId, ref agv._dNowAtCurve_t);
+                            agv._br.CalculatePosition_For_SegmentId_T(agv._iNowAtSegmentId, agv._dNowAtCurve_t, true);
                         }
                     }
                     points.Clear();
@@ -1251,7 +1271,8 @@ namespace ER_Factory
 
                     //要將此程式碼移到最後，則 vp.renderContext.EnableXOR(false);移動到此行的上方           
                     if (ActionMode == actionType.None)
-                        DrawText(mouseLocation.X, Height - mouseLocation.Y + 10, "  X = " + current.X.ToString() + " Y = " + current.Y.ToString(), new System.Drawing.Font("Arial", 8.25f), DrawingColor, System.Drawing.ContentAlignment.BottomLeft);
+                        using (System.Drawing.Font font = new System.Drawing.Font("Arial", 8.25f))
+                            DrawText(mouseLocation.X, Height - mouseLocation.Y + 10, "  X = " + current.X.ToString() + " Y = " + current.Y.ToString(), font, DrawingColor, System.Drawing.ContentAlignment.BottomLeft);
 
                     //繪製底層 DrawOverlay
                     base.DrawOverlay(myParams);
@@ -1357,6 +1378,7 @@ namespace ER_Factory
         protected override void OnMouseEnter(EventArgs e)
         {
             cursorOutside = false;
+            base.OnMouseEnter(e);
         }
 
         /// <summary>

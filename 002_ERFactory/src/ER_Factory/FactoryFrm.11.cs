@@ -525,8 +525,10 @@ namespace ER_Factory
                 serializer.Serialize(iFileStream, robot);
                 serializer.Serialize(iFileStream, listGeom);
             }
+            _vrImage.Dispose();
             WarningShow("工程保存成功", 0);
-            int nIndex = strFilename.LastIndexOf('/');
+            // The Save As dialog may give a path with either separator.
+            int nIndex = strFilename.LastIndexOfAny(new[] { '/', '\\' });
             this.Current_ProjectBarItem.EditValue = strFilename.Substring(nIndex + 1);
         }
         

@@ -39,19 +39,24 @@ namespace ER_Factory
             newthread1.Start(ls1);
             try
             {
-                using (System.IO.FileStream fs = new System.IO.FileStream(vr_file, System.IO.FileMode.Open))
+                using (System.IO.FileStream fs = new System.IO.FileStream(vr_file, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
                     //定义二进制格式化器                
                     var bf = new BinaryFormatter();
+                    bf.Binder = new ProjectFileBinder();
                     string editionNum;
                     editionNum = (string)bf.Deserialize(fs);
+                    // A file of an older edition holds no version number after the edition string;
+                    // its image follows at once, and it takes version 0.
+                    long versionPosition = fs.Position;
                     try
                     {
                         _gFile_Version = (double)bf.Deserialize(fs);
                     }
                     catch (Exception ex)
                     {
-                        fs.Seek(0, SeekOrigin.Begin);
+                        fs.Seek(versionPosition, SeekOrigin.Begin);
+                        _gFile_Version = 0;
                     }
                     Image _Image;
                     _Image = (Image)bf.Deserialize(fs);
@@ -622,6 +627,44 @@ namespace ER_Factory
             CMachine_part.Machine_part._vp.Entities.Regen();
         }
 
+        /// <summary>
+        /// Restricts deserialization of a project file to the types that a project holds: those
+        /// of the program and of its CAD library, primitives, enums, strings, colours, bitmaps,
+        /// and lists and dictionaries of these.
+        /// </summary>
+        private sealed class ProjectFileBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            /// <summary>
+            /// Any other type throws, which fails the load.
+            /// </summary>
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !Allowed(type))
+                {
+                    throw new System.Runtime.Serialization.SerializationException("Type not allowed: " + typeName);
+                }
+                return type;
+            }
 
+            private static bool Allowed(Type type)
+            {
+                if (type.IsArray)
+                {
+                    return Allowed(type.GetElementType());
+                }
+                if (type.IsGenericType && !Array.TrueForAll(type.GetGenericArguments(), Allowed))
+                {
+                    return false;
+                }
+                Type definition = type.IsGenericType ? type.GetGenericTypeDefinition() : type;
+                // A dictionary stores its equality comparer with its entries.
+                bool comparer = type.Assembly == typeof(object).Assembly && type.BaseType != null && type.BaseType.IsGenericType
+                    && type.BaseType.GetGenericTypeDefinition() == typeof(EqualityComparer<>);
+                return definition.IsPrimitive || definition.IsEnum || definition == typeof(string) || definition == typeof(Color) || definition == typeof(Bitmap)
+                    || definition == typeof(List<>) || definition == typeof(Dictionary<,>) || definition == typeof(KeyValuePair<,>) || comparer
+                    || definition.Assembly == typeof(FactoryFrm).Assembly || definition.Assembly == typeof(Block).Assembly;
+            }
+        }
     }
 }

@@ -251,7 +251,7 @@ namespace ER_Factory
                     {
                         // Stack-point nodes are labelled by their id, for example "AP: 3".
                         TreeNode n11 = new TreeNode("AP: " + ab._id.ToString(), 35, 35);
-                        n11.Tag = new TreenodeTag(n11.Name, ab, null, n11.ImageIndex);
+                        n11.Tag = new TreenodeTag(n11.Text, ab, null, n11.ImageIndex);
                         n1.Nodes.Add(n11);
                     }
                     nodePath.Nodes.Add(n1);
@@ -339,9 +339,8 @@ namespace ER_Factory
                 double dt = ptBr._Curve_t;
                 List<Command> cmds = ptBr._ListCommand;
 
-                // Every decide point is inserted at index 0, so the rebuilt list comes out in
-                // reverse order of the saved one.
-                newPath.InsertDecidePointAt(0, tt, name, segId, dt, cmds);
+                // Each decide point is appended, so the rebuilt list keeps the saved order.
+                newPath.InsertDecidePointAt(newPath._DecidePointsList.Count, tt, name, segId, dt, cmds);
             }
             //Add AGV
             foreach (AGV agv in AGV_Path._ListAGV)
@@ -448,8 +447,8 @@ namespace ER_Factory
                 int DoId = ptBr._HoldCarrier_DoID;
                 List<Command> cmds = ptBr._ListCommand;
                 // PNF decide points also carry their hold-carrier flag and output id. As with AGV
-                // paths, inserting at 0 reverses the order.
-                newPath.InsertDecidePointAt(0, tt, name, segId, dt, bHold, DoId, cmds);
+                // paths, each is appended in the saved order.
+                newPath.InsertDecidePointAt(newPath._DecidePointsList.Count, tt, name, segId, dt, bHold, DoId, cmds);
             }
 
             //Add PNF
@@ -545,11 +544,13 @@ namespace ER_Factory
                 foreach (Agv_Dec_PtBr ptbr in _CurrentAgvPath._DecidePointsList)
                 {
                     _CurrentAgvPath.Entities.Remove(ptbr);
+                    viewportLayout1.Labels.Remove(ptbr._Label);
                 }
 
                 foreach (AGV_Project.AGV agv in _CurrentAgvPath._ListAGV)
                 {
                     _CurrentAgvPath.Entities.Remove(agv._br);
+                    viewportLayout1.Labels.Remove(agv._Label);
                     // AGV blocks are registered by the AGV's name, so they are removed by that
                     // name.
                     viewportLayout1.Blocks.Remove(agv.NAME);

@@ -257,11 +257,13 @@ namespace ER_Factory
                 foreach (PNF_Project.PNF_Dec_PtBr item in _CurrentPnfPath._DecidePointsList)
                 {
                     _CurrentPnfPath.Entities.Remove(item);
+                    viewportLayout1.Labels.Remove(item._Label);
                 }
 
                 foreach (PNF_Project.Carrier item in _CurrentPnfPath._ListCarrier)
                 {
                     _CurrentPnfPath.Entities.Remove(item._br);
+                    viewportLayout1.Labels.Remove(item._Label);
                     // Each carrier's block definition is removed by the carrier name, along with
                     // its reference.
                     viewportLayout1.Blocks.Remove(item.NAME);
@@ -399,8 +401,19 @@ namespace ER_Factory
         private void Env_TranslationValue_Change()//重新设置平移步长
         {
             string value = barMoveStep.EditValue.ToString();
-            // There is no try here, so text that is not a number throws out of this handler.
-            double ivalue = System.Convert.ToDouble(value);
+            // Text that is not a number is reported, as for the grid, and the step stays as it was.
+            double ivalue;
+            try
+            {
+                ivalue = System.Convert.ToDouble(value);
+            }
+            catch (Exception ex)
+            {
+                AreYouSureFrm areYouSureFrm = new AreYouSureFrm(true);
+                areYouSureFrm.Content = ex.Message;
+                areYouSureFrm.ShowDialog();
+                return;
+            }
             viewportLayout1.ObjectManipulator.TranslationStep = ivalue;
 
             viewportLayout1.Invalidate();
@@ -410,8 +423,19 @@ namespace ER_Factory
         private void Env_RotationValue_Change()//重新设置旋转步长
         {
             string value = barRatateStep.EditValue.ToString();
-            // As with the translation step, text that is not a number throws here.
-            double ivalue = System.Convert.ToDouble(value);
+            // As with the translation step, text that is not a number is reported.
+            double ivalue;
+            try
+            {
+                ivalue = System.Convert.ToDouble(value);
+            }
+            catch (Exception ex)
+            {
+                AreYouSureFrm areYouSureFrm = new AreYouSureFrm(true);
+                areYouSureFrm.Content = ex.Message;
+                areYouSureFrm.ShowDialog();
+                return;
+            }
             // The box holds degrees, and the manipulator takes radians. For example, 15 becomes
             // about 0.2618.
             viewportLayout1.ObjectManipulator.RotationStep = ivalue * Math.PI / 180;
@@ -446,6 +470,11 @@ namespace ER_Factory
                 if (viewportLayout1.Blocks.ContainsKey(imagename) == false)
                 {
                     viewportLayout1.Blocks.Add(imagename, block);
+                }
+                else
+                {
+                    // The new image goes unused; releasing it frees the file.
+                    img.Dispose();
                 }
                 BlockReference brpic = new BlockReference(new Identity(), imagename);
                 viewportLayout1.Entities.Add(brpic);

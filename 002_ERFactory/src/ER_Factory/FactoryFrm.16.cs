@@ -57,12 +57,12 @@ namespace ER_Factory
         {
             Int32 cnt = 0;
             String copytagname = tagname;
-            // A name already used in the group gets a numbered replacement, counting up from 1
-            // until the dictionary has no such key.
+            // A name already used in the group gets a numbered replacement (name_1, name_2, ...),
+            // counting up from 1 until the dictionary has no such key.
             while (tagGroup._DictionaryTag.ContainsKey(copytagname))
             {
                 cnt++;
-                copytagname =  "_" + cnt.ToString();
+                copytagname = tagname + "_" + cnt.ToString();
             }
 
             Tag tag = new Tag(tagdata._tagTrans, Resource.str_tag, copytagname, tagdata._tagProcess, tagdata._tagMotionType, 0.1);
@@ -107,7 +107,7 @@ namespace ER_Factory
             while (tagGroup._DictionaryTag.ContainsKey(copytagname))
             {
                 cnt++;
-                copytagname =  "_" + cnt.ToString();
+                copytagname = tagname + "_" + cnt.ToString();
             }
 
 
@@ -685,8 +685,9 @@ namespace ER_Factory
                     {
                         // A reference machine that is not one of the current machine's tools may
                         // still serve as a frame; its base transformation times the chosen tool
-                        // frame gives the pose.
-                        if (!_CurrentMachine._ListToolName.Contains(refer_machine.NAME))
+                        // frame gives the pose. A tool frame id outside its list leaves the identity.
+                        if (!_CurrentMachine._ListToolName.Contains(refer_machine.NAME)
+                            && _CurrentMachine._CurrentTcpRefer._ToolFrame_Id > -1 && _CurrentMachine._CurrentTcpRefer._ToolFrame_Id < count)
                         {
                             //说明创造机器人允许使用，非工具的机器人作为框架的情况
                             //拿不到工具坐标系，则用指定机器人的工具框架坐标

@@ -420,10 +420,9 @@ namespace ER_Factory
         {
             foreach (WeldingSeamMesh weldingMesh in _ListWeldingSeam)
             {
-                // Markers are removed from the same place Add_WeldingSeam put them. A marker whose
-                // owner is set but is not a CPiece is added at the top level yet matches neither
-                // branch here, so it stays in the scene after the list is cleared.
-                if (null == weldingMesh._OwnedObject)
+                // Markers are removed from the same place Add_WeldingSeam put them: a CPiece's
+                // block, or the top level for any other owner or none.
+                if (!(weldingMesh._OwnedObject is CPiece))
                 {
                     viewportLayout1.Entities.Remove(weldingMesh);
                 }

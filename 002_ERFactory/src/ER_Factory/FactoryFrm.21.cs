@@ -103,8 +103,7 @@ namespace ER_Factory
         //exeName = 进程名称
         private bool OpenExe(string exeName)
         {
-            // Both success and any exception return true, so a caller cannot tell from the result
-            // whether the start worked.
+            // An exception (a missing file, no access) returns false: the program was not started.
             try
             {
                 ProcessStartInfo startInfo = new ProcessStartInfo(exeName);
@@ -116,7 +115,7 @@ namespace ER_Factory
             }
             catch (Exception)
             {
-                return true;
+                return false;
             }
         }
         public void Explore_Addins_Files()

@@ -194,8 +194,8 @@ namespace ER_Factory
 
             /// <summary>
             /// Projects all 8 corners of the bounding box to screen pixels. Returns true only when
-            /// every corner lies outside the viewport rectangle. Edges are inclusive: a corner
-            /// exactly on the border counts as inside.
+            /// every corner lies beyond the same edge of the viewport rectangle. Edges are
+            /// inclusive: a corner exactly on the border counts as inside.
             /// </summary>
             public bool Check_Br_OutScreen(BlockReference br)
             {
@@ -260,7 +260,11 @@ namespace ER_Factory
                 bool _b8 = (Point2D_8.X >= 0 && Point2D_8.Y >= 0 &&
                             Point2D_8.X <= ScreenX && Point2D_8.Y <= ScreenY) ? false : true;
 
-                if (_b1 && _b2 && _b3 && _b4 && _b5 && _b6 && _b7 && _b8)
+                // A box whose corners lie around the viewport still covers it; it is out only when
+                // all corners lie beyond the same edge.
+                Point2D[] corners = { Point2D_1, Point2D_2, Point2D_3, Point2D_4, Point2D_5, Point2D_6, Point2D_7, Point2D_8 };
+                if (_b1 && _b2 && _b3 && _b4 && _b5 && _b6 && _b7 && _b8
+                    && (corners.All(p => p.X < 0) || corners.All(p => p.X > ScreenX) || corners.All(p => p.Y < 0) || corners.All(p => p.Y > ScreenY)))
                 {
                     return true;
                 }
@@ -769,6 +773,10 @@ namespace ER_Factory
                     if (!UpdateProgressAndCheckCanceled(i, 50, Language.getLocalizedString("IDS_ComputeToolpath"), worker, doWorkEventArgs, false))
                         return;
                 }
+
+                // No section gave a path: toolPath stays unassigned, as when cancelled.
+                if (points.Count == 0)
+                    return;
 
                 Point3D pFirst = (Point3D)points[0].Clone();
                 // Approach point 20 above the first point and retract point 40 above the last,

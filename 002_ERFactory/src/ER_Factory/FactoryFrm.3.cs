@@ -303,7 +303,7 @@ namespace ER_Factory
             if (_FilePath != "")
             {
                 Load_VrFile(_FilePath);
-                Current_ProjectBarItem.EditValue = _FilePath.Substring(_FilePath.LastIndexOf('/') + 1);
+                Current_ProjectBarItem.EditValue = _FilePath.Substring(_FilePath.LastIndexOfAny(new[] { '/', '\\' }) + 1);
             }
             Explore_Addins_Files();
 

@@ -371,6 +371,7 @@ namespace ER_Factory
                                         {
                                             var selectedFace_Parametric = selectedFace.Parametric;
                                             double oldLength = double.MaxValue;
+                                            Point3D cursorHit = pickOnPlane;
 
                                             foreach(Surface parameticSurface in selectedFace_Parametric)
                                             {
@@ -379,11 +380,10 @@ namespace ER_Factory
                                                 // mid-domain values give the center of the surface's
                                                 // parameter range, not a geometric centroid.
                                                 Point3D SurfaceCenterPt = new Point3D(surface.DomainU.Mid, surface.DomainV.Mid);
-                                                // Distance is measured to pickedPt, which is still
-                                                // the origin in this mode, so among several
-                                                // parametric patches the one whose center is nearest
-                                                // the block origin wins.
-                                                var newLength = System.Math.Abs(surface.PointAt(SurfaceCenterPt.X, SurfaceCenterPt.Y).DistanceTo(pickedPt));
+                                                // Among several parametric patches the one whose
+                                                // center is nearest the local hit under the cursor
+                                                // wins.
+                                                var newLength = System.Math.Abs(surface.PointAt(SurfaceCenterPt.X, SurfaceCenterPt.Y).DistanceTo(cursorHit));
 
                                                 if (newLength < oldLength)
                                                 {
@@ -439,6 +439,7 @@ namespace ER_Factory
                                         {
                                             var selectedFace_Parametric = selectedFace.Parametric;
                                             double oldLength = double.MaxValue;
+                                            Point3D cursorHit = pickOnPlane;
 
                                             foreach (Surface parameticSurface in selectedFace_Parametric)
                                             {
@@ -447,9 +448,9 @@ namespace ER_Factory
                                                 // The local hit is projected onto each patch, and
                                                 // the patch with the nearest projection supplies the
                                                 // normal and the snapped point.
-                                                surface.ClosestPointTo(pickOnPlane, out double u, out double v);
+                                                surface.ClosestPointTo(cursorHit, out double u, out double v);
 
-                                                var newLength = System.Math.Abs(surface.PointAt(u, v).DistanceTo(pickedPt));
+                                                var newLength = System.Math.Abs(surface.PointAt(u, v).DistanceTo(cursorHit));
 
                                                 if (newLength < oldLength)
                                                 {

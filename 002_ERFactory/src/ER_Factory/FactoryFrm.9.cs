@@ -540,9 +540,11 @@ namespace ER_Factory
             ICurve NearelyearsI = null;
             for (int i = 0; i < surf.Trimming.ContourList.Count; i++)
             {
-                // This cast throws when a trimming contour is not a CompositeCurve.
-                // GetPoint3DOnSurface_NearPoint3D checks the type, but this method does not.
-                CompositeCurve Tmpcom = (CompositeCurve)surf.Trimming.ContourList[i];
+                // Only a composite contour holds trimmed edges to choose from; a contour of
+                // another type is passed over.
+                CompositeCurve Tmpcom = surf.Trimming.ContourList[i] as CompositeCurve;
+                if (Tmpcom == null)
+                    continue;
                 double distance_Find = 0.0;
                 ICurve TmpI = GetICurveOfCompositeCurve_UnderMouse(FatherBr, Tmpcom, ref  distance_Find);
                 if (distance_Find < nearDist_ali)
@@ -625,7 +627,8 @@ namespace ER_Factory
                 if (surf.Trimming.ContourList[i] is CompositeCurve)
                 {
                     CompositeCurve Tmpcom = (CompositeCurve)surf.Trimming.ContourList[i];
-                    double distance_Find = 0.0;
+                    // Stays at MaxValue when no edge of the contour was ranked.
+                    double distance_Find = double.MaxValue;
                     Point3D TmpI = GetPoint3DOnCompositeCurve_NearPoint3D(Tmpcom, PtIN, VertexKind, ref  distance_Find);
                     if (distance_Find < nearDist_ali)
                     {
@@ -636,7 +639,7 @@ namespace ER_Factory
                 else if (surf.Trimming.ContourList[i] != null)
                 {
                     ICurve ICtmp = surf.Trimming.ContourList[i];
-                    double distance_Find = 0.0;
+                    double distance_Find = double.MaxValue;
                     Point3D TmpI = GetPoint3DOnICurve_NearPoint3D(ICtmp, PtIN, VertexKind, ref  distance_Find);
                     if (distance_Find < nearDist_ali)
                     {
@@ -699,15 +702,16 @@ namespace ER_Factory
                         break;
                     case 0:
                         // For curve types 1 to 3, three points at 0, 1/3 and 2/3 of the length
-                        // define a circle. That circle's center is the snap point.
+                        // define a circle. That circle's center is the snap point. An edge with
+                        // no circle is not ranked.
+                        DistanceArg = double.MaxValue;
                         int tp = CAM_Mill.MillFrm.GetICurveType(ICtmpEdge);
                         if ( tp == 1 || tp == 2 || tp == 3)
                         {
                             double tmpLen = ICtmpEdge.Length();
                             Point3D[] tmpPts = ICtmpEdge.GetPointsByLength(tmpLen / 3);
                             // If the 2/3 point equals the start point, the three points do not
-                            // define a circle, so the center is skipped and outPts stays at the
-                            // origin.
+                            // define a circle, so the center is skipped.
                             bool _2OR3 = !(ICtmpEdge.StartPoint.Equals(tmpPts[2]));
                             if (_2OR3)
                             {
@@ -717,15 +721,12 @@ namespace ER_Factory
                                 outPts2 = _Circle.PointAt(ClosestPointTo);
 
                                 outPts = _Circle.Center;
+                                // Ranking uses the distance from PtIN to the nearest point on the
+                                // fitted circle, not to the returned center. This way the nearest
+                                // arc wins even when its center is far away.
+                                DistanceArg = outPts2.DistanceTo(PtIN);
                             }
                         }
-
-
-                        // Ranking uses the distance from PtIN to the nearest point on the fitted
-                        // circle, not to the returned center. This way the nearest arc wins even
-                        // when its center is far away. When no circle is fitted, outPts2 stays at
-                        // the origin.
-                        DistanceArg = outPts2.DistanceTo(PtIN);
                         break;
                     default:
                         outPts = PtIN;
@@ -786,7 +787,8 @@ namespace ER_Factory
                     DistanceArg = outPts.DistanceTo(PtIN);
                     break;
                 case 0:
-
+                    // As for a composite edge: only a fitted circle is ranked.
+                    DistanceArg = double.MaxValue;
                     int tp = CAM_Mill.MillFrm.GetICurveType(ICtmpEdge);
                     if(tp == 1 || tp == 2 || tp == 3)
                     {
@@ -801,10 +803,9 @@ namespace ER_Factory
                             outPts2 = _Circle.PointAt(ClosestPointTo);
 
                             outPts = _Circle.Center;
+                            DistanceArg = outPts2.DistanceTo(PtIN);
                         }
                     }
-
-                    DistanceArg = outPts2.DistanceTo(PtIN);
                     break;
                 default:
                     outPts = PtIN;

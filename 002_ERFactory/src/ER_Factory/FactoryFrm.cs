@@ -344,9 +344,8 @@ namespace ER_Factory {
 
 
 
-            // GetFiles throws if the UserLibrary/Materials folder does not exist; that call is
-            // outside the try block.
-            foreach (FileInfo file in folder.GetFiles())
+            // Without a UserLibrary/Materials folder only the built-in materials are there.
+            foreach (FileInfo file in folder.Exists ? folder.GetFiles() : new FileInfo[0])
             {
                 try
                 {

@@ -158,53 +158,63 @@ namespace ER_Factory
             _Name = Edit_Geom_Name.Text;
 
             // Text_ColorAlpha_KeyPress lets through only digits and backspace, so the value is
-            // never negative from typing; values above 255 are clamped. An empty box throws a
-            // FormatException here. Color.FromArgb also throws for any alpha above 255, which is
-            // why the clamp is needed.
-            int Alpha_Value = Convert.ToInt32(Text_ColorAlpha.Text);
-            if (Alpha_Value > 255) { Alpha_Value = 255; }
-            _Color = Color.FromArgb(Alpha_Value, text_Color.BackColor);
-
-            // The tab indices 0 to 4 must stay in the order Box, Cone, Cylinder, Sphere, Torus.
-            // That order matches the tab pages added in InitializeComponent and the indices set in
-            // FrmGeometry_Primitive_Load. Only the selected tab's fields are read, so the other
-            // dimension members keep their constructor value of 10.
-            switch (TabCtrl_Primitive.SelectedIndex)
+            // never negative from typing; values above 255 are clamped. Color.FromArgb also throws
+            // for any alpha above 255, which is why the clamp is needed. An empty box, or one
+            // whose number does not parse or fit, is reported and the dialog stays open.
+            try
             {
-                case 0:
-                    _BoxLength = Convert.ToDouble(textBox_x.Text);
-                    _BoxWidth = Convert.ToDouble(textBox_y.Text);
-                    _BoxHeight = Convert.ToDouble(textBox_z.Text);
-                    _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Box;
-                    break;
-                case 1:
-                    _ConeBaseRadius = Convert.ToDouble(textCone_baseRadius.Text);
-                    _ConeTopRadius = Convert.ToDouble(textCone_topRadius.Text);
-                    _ConeHeight = Convert.ToDouble(textCone_Height.Text);
-                    _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Cone;
-                    break;
-                case 2:
-                    _CylinderRadius = Convert.ToDouble(textCylinder_Radius.Text);
-                    _CylinderHeight = Convert.ToDouble(textCylinder_Height.Text);
-                    _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Cylinder;
-                    break;
-                case 3:
-                    _SphereRadius = Convert.ToDouble(textSphere_Radius.Text);
-                    _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Sphere;
-                    break;
-                case 4:
-                    _TorusMajorRadius = Convert.ToDouble(textTorus_MajorRadius.Text);
-                    _TorusMinorRadius = Convert.ToDouble(textTorus_MinorRadius.Text);
-                    _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Torus;
-                    break;
-                // SelectedIndex is -1 only when no tab is selected. That case falls back to Box,
-                // the same as index 0.
-                default:
-                    _BoxLength = Convert.ToDouble(textBox_x.Text);
-                    _BoxWidth = Convert.ToDouble(textBox_y.Text);
-                    _BoxHeight = Convert.ToDouble(textBox_z.Text);
-                    _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Box;
-                    break;
+                int Alpha_Value = Convert.ToInt32(Text_ColorAlpha.Text);
+                if (Alpha_Value > 255) { Alpha_Value = 255; }
+                _Color = Color.FromArgb(Alpha_Value, text_Color.BackColor);
+
+                // The tab indices 0 to 4 must stay in the order Box, Cone, Cylinder, Sphere, Torus.
+                // That order matches the tab pages added in InitializeComponent and the indices set in
+                // FrmGeometry_Primitive_Load. Only the selected tab's fields are read, so the other
+                // dimension members keep their constructor value of 10.
+                switch (TabCtrl_Primitive.SelectedIndex)
+                {
+                    case 0:
+                        _BoxLength = Convert.ToDouble(textBox_x.Text);
+                        _BoxWidth = Convert.ToDouble(textBox_y.Text);
+                        _BoxHeight = Convert.ToDouble(textBox_z.Text);
+                        _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Box;
+                        break;
+                    case 1:
+                        _ConeBaseRadius = Convert.ToDouble(textCone_baseRadius.Text);
+                        _ConeTopRadius = Convert.ToDouble(textCone_topRadius.Text);
+                        _ConeHeight = Convert.ToDouble(textCone_Height.Text);
+                        _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Cone;
+                        break;
+                    case 2:
+                        _CylinderRadius = Convert.ToDouble(textCylinder_Radius.Text);
+                        _CylinderHeight = Convert.ToDouble(textCylinder_Height.Text);
+                        _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Cylinder;
+                        break;
+                    case 3:
+                        _SphereRadius = Convert.ToDouble(textSphere_Radius.Text);
+                        _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Sphere;
+                        break;
+                    case 4:
+                        _TorusMajorRadius = Convert.ToDouble(textTorus_MajorRadius.Text);
+                        _TorusMinorRadius = Convert.ToDouble(textTorus_MinorRadius.Text);
+                        _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Torus;
+                        break;
+                    // SelectedIndex is -1 only when no tab is selected. That case falls back to Box,
+                    // the same as index 0.
+                    default:
+                        _BoxLength = Convert.ToDouble(textBox_x.Text);
+                        _BoxWidth = Convert.ToDouble(textBox_y.Text);
+                        _BoxHeight = Convert.ToDouble(textBox_z.Text);
+                        _PrimitiveType = Geom_Primitive.Geom_PrimitiveType.Box;
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                AreYouSureFrm areYouSureFrm = new AreYouSureFrm(true);
+                areYouSureFrm.Content = ex.Message;
+                areYouSureFrm.ShowDialog();
+                return;
             }
 
             // DialogResult is set before Close, so the caller sees OK and can read the public

@@ -91,7 +91,7 @@ namespace ER_Factory
                             string left = fullName.Substring(fullName.Length - 2, 2);
                             if (left == ".6")
                             {
-                                FileStream fileStream = new FileStream(fullName, FileMode.Open);
+                                FileStream fileStream = new FileStream(fullName, FileMode.Open, FileAccess.Read);
                                 try
                                 {
                                     BinaryFormatter binaryFormatter = new BinaryFormatter();
@@ -99,8 +99,9 @@ namespace ER_Factory
                                     string text = "";
                                     double num2 = 0.0;
                                     // The leading type string and id are optional. On failure the
-                                    // stream is rewound, so a file that starts directly with the
-                                    // image loads with an empty type and an id of 0.
+                                    // stream goes back to where that read began, so a file that
+                                    // starts directly with the image loads with an empty type and an
+                                    // id of 0, and one with a type string but no id with an id of 0.
                                     try
                                     {
                                         text = (string)binaryFormatter.Deserialize(fileStream);
@@ -109,13 +110,14 @@ namespace ER_Factory
                                     {
                                         fileStream.Seek(0L, SeekOrigin.Begin);
                                     }
+                                    long idPosition = fileStream.Position;
                                     try
                                     {
                                         num2 = (double)binaryFormatter.Deserialize(fileStream);
                                     }
                                     catch (Exception)
                                     {
-                                        fileStream.Seek(0L, SeekOrigin.Begin);
+                                        fileStream.Seek(idPosition, SeekOrigin.Begin);
                                     }
                                     // After the optional header, the remaining order is image,
                                     // note text, then save time. The save time must parse with
@@ -131,6 +133,7 @@ namespace ER_Factory
                                     // The thumbnail is fixed at 273x277. The callback is required
                                     // by GetThumbnailImage and is not used to abort.
                                     array[num].PictureBox.Image = image.GetThumbnailImage(273, 277, () => false, IntPtr.Zero);
+                                    image.Dispose();
                                     // Each loaded entry is inserted into the already ordered
                                     // prefix array[0..num-1], so the list stays newest first as it
                                     // grows.
@@ -153,9 +156,11 @@ namespace ER_Factory
                         }
                         catch (Exception)
                         {
+                            // A file that fails to read takes no slot either.
+                            array[num] = null;
+                            continue;
                         }
-                        // This is reached for every ".6" file, including one whose read failed in
-                        // the swallowed catch.
+                        // This is reached for every ".6" file that was read.
                         num++;
                     }
                     this.flp.Controls.AddRange(array);

@@ -69,6 +69,9 @@ namespace ER_Factory
             _ListWeldOffText.Clear();
             _ListWeldOnText.Clear();
 
+            // The reader, and with it the file, is closed after the last line or a line that
+            // fails to parse.
+            using (sr)
             while ((strLine = sr.ReadLine()) != null)
             {
                 // Each check tests the text after any earlier cut, so a line matches on its key

@@ -104,7 +104,7 @@ namespace Part
         /// <summary>A part library file: its preview picture, then the model file's path.</summary>
         static string ReadLibraryModel(string file)
         {
-            using (Stream stream = new FileStream(file, FileMode.Open))
+            using (Stream stream = new FileStream(file, FileMode.Open, FileAccess.Read))
             {
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Deserialize(stream);

@@ -480,8 +480,9 @@ namespace ER_Factory
                 // Documents or links cannot be opened through this method.
                 pr.StartInfo.UseShellExecute = false;
                 // The process is started and left running. Its handle is never waited on, and its
-                // exit code is never read.
+                // exit code is never read, so it is released at once.
                 pr.Start();
+                pr.Dispose();
                 return true;
             }
             catch (Exception ex)
@@ -981,9 +982,10 @@ namespace ER_Factory
                 }
             }
             
-            // Any other text that is not a number, such as "1-" or "-.", still reaches the
-            // conversion and throws.
-            CAM_Mill.MillFrm._Rotate_X_Angle = Convert.ToDouble(Loop_Rotate_A.Text);
+            // Any other text that is not yet a number, such as "." or "1-", is waited over too.
+            double angle;
+            if (double.TryParse(Loop_Rotate_A.Text, out angle))
+                CAM_Mill.MillFrm._Rotate_X_Angle = angle;
         }
         #endregion
     }

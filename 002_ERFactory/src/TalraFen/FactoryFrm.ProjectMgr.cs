@@ -805,7 +805,7 @@ namespace ER_Factory
 
             }
             //当鼠标的位置位于控件的上方时向上滚动
-            else if (TargetPoint.Y < this.treeView_World.Top + 20)
+            else if (TargetPoint.Y < 20)
             {
                 //向上滚动
                 SendMessage(treeView_World.Handle, 0x115, 0, 0);

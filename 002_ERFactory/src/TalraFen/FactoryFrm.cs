@@ -417,7 +417,7 @@ namespace ER_Factory
 		    TreeNode selNode = treeView_World.SelectedNode;
 		    if (selNode == null) return;
 		    TreenodeTag selNodetag = (TreenodeTag)selNode.Tag;
-		    BlockReference br = selNodetag._Br;
+		    BlockReference br = selNodetag?._Br;
 		    if (br == null)
 			    return;
 		    if (br.Visible)
@@ -446,10 +446,12 @@ namespace ER_Factory
 		    bool bSuccess = true;
 		    // 判断选中的节点中，Object是否属于同一种类型，且父节点要相同
 			TreenodeTag treenodeTag = (TreenodeTag)listSelectedNode[0].Tag;
-		    var obj = treenodeTag._Object;
+		    // A node without a tag or object (the World node, say) has no type and is deleted by
+		    // no branch below.
+		    var obj = treenodeTag?._Object;
 
 
-		    Type type = obj.GetType();
+		    Type type = obj?.GetType();
 
 		    // 选中节点的父节点
 		    TreeNode SelectedNode_Parent = listSelectedNode[0].Parent;
@@ -457,25 +459,25 @@ namespace ER_Factory
 		    {
 			    listTagName.Add(node.Text);
 				TreenodeTag treenodeTag2 = (TreenodeTag)node.Tag;
-			    var obj2 = treenodeTag2._Object;
+			    var obj2 = treenodeTag2?._Object;
 
-			    Type type2 = obj2.GetType();
+			    Type type2 = obj2?.GetType();
 				TreeNode otherNode_Parent = node.Parent;
 			    // All selected nodes must share one object type and one parent, otherwise nothing
 			    // is deleted.
-			    if (!type2.Equals(type))
+			    if (!Equals(type2, type))
 			    {
 				    bSuccess = false; return;
 			    }
 
-			    if (!otherNode_Parent.Equals(SelectedNode_Parent))
+			    if (!Equals(otherNode_Parent, SelectedNode_Parent))
 			    {
 					bSuccess = false; return;
 				}
 			}
 
 		    // Only tags are handled; other object types pass the checks and are left as they are.
-		    if (type.Equals(typeof(Tag_Project.Tag.Tag)))
+		    if (typeof(Tag_Project.Tag.Tag).Equals(type))
 		    {
 				Tag_Project.Tag.Tag tag = (Tag_Project.Tag.Tag) obj;
 			    string groupname = tag._groupname;

@@ -203,6 +203,9 @@ namespace ER_Factory
 
             // Get_ObjectManipulator
             Transformation Tw = new Transformation(); Tw.Identity(); Tw.Matrix = FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.InitialTransformation.Matrix; Tw.Invert();
+            // The manipulator takes the entered pose in every case, as with the world Set; outside
+            // an edit session OK applies it.
+            FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation = FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.InitialTransformation * new Translation(xyz[0], xyz[1], xyz[2]) * r1 * r2 * r3 * Tw;
             // ObjectManip_Undo
             if (FactoryFrm.gRoboxFram._Editing == true)
             {
@@ -214,7 +217,6 @@ namespace ER_Factory
                 FactoryFrm.gRoboxFram._ListObjectManipulator_Br.Add(_SelectedBlockRefernce);
                 Transformation tf = new Transformation(); tf.Matrix = _SelectedBlockRefernce.Transformation.Matrix;
                 FactoryFrm.gRoboxFram._ListOldTMovedObjectransformation.Add(tf);
-                FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation = FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.InitialTransformation * new Translation(xyz[0], xyz[1], xyz[2]) * r1 * r2 * r3 * Tw;
               
                 List<Transformation> aft = new List<Transformation>();
                 // Apply writes the manipulator pose into the block, so the "after" matrices can
@@ -299,12 +301,6 @@ namespace ER_Factory
             Transformation Tw = new Transformation(); Tw.Identity(); Tw.Matrix = FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.InitialTransformation.Matrix; Tw.Invert();
             // RelativeTransformation
             FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation = T_World * Tw;
-
-            if (_SelectedBlockRefernce is CAxis.CAxis)
-            {
-                CAxis.CAxis cAxis = (CAxis.CAxis)_SelectedBlockRefernce;
-                cAxis.UpdateHomeOffsetPQ();
-            }
             
 
             // In this method the machine-drag branch and the undo and Apply branch exclude each
@@ -350,6 +346,13 @@ namespace ER_Factory
                     }
                     FactoryFrm.gRoboxFram._Editing = false;
                 }
+            }
+
+            // As after the relative Set, the home offset follows the placement that Apply gave.
+            if (_SelectedBlockRefernce is CAxis.CAxis)
+            {
+                CAxis.CAxis cAxis = (CAxis.CAxis)_SelectedBlockRefernce;
+                cAxis.UpdateHomeOffsetPQ();
             }
            
             Transformation rr = ShowData(FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation);
@@ -587,8 +590,8 @@ namespace ER_Factory
 
         /// <summary>
         /// Copies the pose of the chosen reference into the world fields. "Please select " (with
-        /// its trailing space) uses the forecast track point. Any other text leaves all six values
-        /// at 0.
+        /// its trailing space) uses the forecast track point. Any other text, as when ShowData
+        /// clears the picker, leaves the fields as they are.
         /// </summary>
         private void Comb_Compass_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -608,7 +611,7 @@ namespace ER_Factory
                     CRobotMath.KinematicsXYZ(FactoryFrm.gRoboxFram._ListCompass_Coor[2].Transformation.Matrix, pos_cur);
                     break;
                 default:
-                    break;
+                    return;
             }
 
             // The two checkboxes decide separately whether the position fields, the angle fields,

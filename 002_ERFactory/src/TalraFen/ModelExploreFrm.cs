@@ -73,7 +73,7 @@ namespace ER_Factory
                     try
                     {
                         string modelname = file.FullName;
-                        using (Stream instream = new FileStream(modelname, FileMode.Open))
+                        using (Stream instream = new FileStream(modelname, FileMode.Open, FileAccess.Read))
                         {
                             var bf = new BinaryFormatter();
                             // The stream may only name Bitmap or Metafile; anything else throws

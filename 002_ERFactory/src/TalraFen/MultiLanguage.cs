@@ -94,11 +94,11 @@ namespace ER_Factory
                 ToolStripMenuItem toolStrip = (ToolStripMenuItem)item;
                 if (toolStrip.DropDownItems.Count > 0)
                 {
-                    // Every entry must be a ToolStripMenuItem; the foreach cast throws on a
-                    // separator or any other item type.
-                    foreach (ToolStripMenuItem subitem in toolStrip.DropDownItems)
+                    // A separator or other item that is no menu item comes in as null and is
+                    // passed over.
+                    foreach (ToolStripItem subitem in toolStrip.DropDownItems)
                     {
-                        Loading(subitem, resources);
+                        Loading(subitem as ToolStripMenuItem, resources);
                     }
                 }
             }
@@ -120,9 +120,9 @@ namespace ER_Factory
                 ContextMenuStrip toolStrip = (ContextMenuStrip)item;
                 if (toolStrip.Items.Count > 0)
                 {
-                    foreach (ToolStripMenuItem subitem in toolStrip.Items)
+                    foreach (ToolStripItem subitem in toolStrip.Items)
                     {
-                        Loading(subitem, resources);
+                        Loading(subitem as ToolStripMenuItem, resources);
                     }
                 }
             }

@@ -67,6 +67,7 @@ namespace ER_Factory.Zip
                     FileName = filePath,
                     Pic = image.GetThumbnailImage(184, 184, new Image.GetThumbnailImageAbort(ThumbnailCallback), IntPtr.Zero)
                 };
+                image.Dispose();
                 return file;
             }
             else

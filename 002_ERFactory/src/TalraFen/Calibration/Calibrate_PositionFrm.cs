@@ -527,7 +527,18 @@ namespace ER_Factory.Calibration
                     Ref_Xform.Matrix = _Ref_BlockReference.Transformation.Matrix;
                 }
 
-                this.AssignPointValue();
+                // A box that does not hold a number is reported, and nothing is moved.
+                try
+                {
+                    this.AssignPointValue();
+                }
+                catch (Exception ex)
+                {
+                    AreYouSureFrm Message = new AreYouSureFrm(true);
+                    Message.Content = ex.Message;
+                    Message.ShowDialog();
+                    return;
+                }
 
                 // Index 0 is "Three Points" and index 1 is "Center Point", in the order the combo
                 // items are added. Any other index does nothing.
