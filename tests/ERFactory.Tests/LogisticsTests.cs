@@ -275,9 +275,15 @@ namespace ERFactory.Tests
                     Assert.Equal("Dec_0", wf._AGVResourceRootNode.Nodes[0].Nodes[0].Text);
 
                     string dmt = MakeDmt(wf, "agv");
-                    New<AGV_Project.SelecAgv_Frm, AGV_Project.AGVFrm>(Toggle(wf.AGVPage_AGV_New), "textBox_Dmt", dmt);
+                    // Made in the path's sketch, the AGV stands at the path's start, then where the path is clicked.
+                    Answer<AGV_Project.Select_AGV_Path_Frm>(DialogResult.Cancel);
+                    wf.AGVPage_New_Path.Checked = true;
+                    New<AGV_Project.SelecAgv_Frm, AGV_Project.AGVFrm>(() => wf.AGVPage_AGV_New.Checked = true, "textBox_Dmt", dmt);
                     AGV_Project.AGV agv = wf._CurrentAgv = path._ListAGV.Single();
                     Assert.Equal(0, At(path, agv._iNowAtSegmentId, agv._dNowAtCurve_t, agv._br));
+                    Sketch(wf, 500, 0);
+                    Assert.InRange(At(path, agv._iNowAtSegmentId, agv._dNowAtCurve_t, agv._br), 490, 510);
+                    wf.AGVPage_AGV_New.Checked = wf.AGVPage_New_Path.Checked = false;
 
                     Call(wf, "Agv_Run_Click", null, null);
                     Wait(200);
@@ -285,7 +291,7 @@ namespace ERFactory.Tests
                     Wait(100);
                     double stopped = At(path, agv._iNowAtSegmentId, agv._dNowAtCurve_t, agv._br);
                     Wait(100);
-                    Assert.InRange(stopped, 500, 2500);
+                    Assert.InRange(stopped, 1000, 3000);
                     Assert.Equal(stopped, path.DistanceAt(agv._iNowAtSegmentId, agv._dNowAtCurve_t));
 
                     wf.AGVPage_NewController.Down = true;
@@ -349,6 +355,8 @@ namespace ERFactory.Tests
                     Assert.Equal(2, wf.viewportLayout1.GetSnapPoints(Mouse(wf.viewportLayout1, new Point3D(1000, 0, 0)).Location).Length);
                     wf.AGVPage_Path_Arc.Checked = true;
                     Sketch(wf, 1000, 0);
+                    // A click along the start direction gives no arc and is dropped.
+                    Sketch(wf, 500, 0);
                     Sketch(wf, 0, 1000);
                     wf.AGVPage_New_Path.Checked = false;
                     Assert.Empty(path._DecidePointsList);

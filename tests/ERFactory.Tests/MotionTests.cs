@@ -40,7 +40,7 @@ namespace ERFactory.Tests
         static Point3D Pos(double[] tcp) => new Point3D(tcp[0], tcp[1], tcp[2]);
 
         /// <summary>Grip: a tool (type VELVEMEX_Boby) with one link, a finger, at (1000, 0, 0).</summary>
-        static CMachine Grip(FactoryFrm wf)
+        internal static CMachine Grip(FactoryFrm wf)
         {
             wf.barEditItem_MachineName.EditValue = "Grip";
             Call(wf, "New_Machine_ItemClick");

@@ -56,13 +56,13 @@ namespace ERFactory.Tests
             return wf;
         }
 
-        /// <summary>Opens the project browser with the handler and clicks the tile of cell.6.</summary>
-        static void PickCell(FactoryFrm wf, string handler)
+        /// <summary>Opens the project browser with the handler and clicks the tile of cell.6 (or the named file).</summary>
+        static void PickCell(FactoryFrm wf, string handler, string file = "cell.6", string note = "welding cell")
         {
             ViewTests.Answer<VR_Explore>(d =>
             {
-                UI_VRFile tile = d.Controls[0].Controls.OfType<UI_VRFile>().First(t => t._fileName == "cell.6");
-                Assert.Contains("welding cell", tile._note);
+                UI_VRFile tile = d.Controls[0].Controls.OfType<UI_VRFile>().First(t => t._fileName == file);
+                Assert.Contains(note, tile._note);
                 Assert.NotNull(tile.PictureBox.Image);
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { EventArgs.Empty });
             });
@@ -147,6 +147,10 @@ namespace ERFactory.Tests
                 Assert.EndsWith("工程保存成功", (string)FactoryFrm._historyRecordDlg._HistoryList.Items.Cast<object>().Last());
                 Assert.True(wf.Undo.Enabled);
 
+                // A path with Windows separators, as the dialog gives there, names the project too.
+                wf.Save_Project(path.Replace('/', '\\'));
+                Assert.Equal("er_factory_saved.6", wf.Current_ProjectBarItem.EditValue);
+
                 Click(wf, "Save_ItemClick");
                 Assert.True(File.Exists(saved));
                 Assert.Empty(wf._CommandArray._ListCommand);
@@ -154,6 +158,31 @@ namespace ERFactory.Tests
                 wf.Hide();
             });
             File.Delete(saved);
+        }
+
+        [Fact]
+        public void A_project_of_an_older_edition_without_a_version_number_is_listed_and_opens()
+        {
+            string path = Folder + "er_factory_old.6";
+            UiThread.Run(() =>
+            {
+                FactoryFrm wf = StartTests.Start("");
+                wf.VR_Note.TEXT = "old cell";
+                wf.Save_Project(path);
+                // That edition wrote no version after the edition string, nor user coordinates.
+                var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                var graphs = new System.Collections.Generic.List<object>();
+                using (FileStream fs = File.OpenRead(path)) while (fs.Position < fs.Length) graphs.Add(bf.Deserialize(fs));
+                graphs.RemoveAt(18);
+                graphs.RemoveAt(1);
+                using (FileStream fs = File.Create(path)) foreach (object graph in graphs) bf.Serialize(fs, graph);
+                wf.VR_Note.TEXT = "";
+                PickCell(wf, "Open_ItemClick", "er_factory_old.6", "old cell");
+                File.Delete(path);
+                Assert.True(wf._bProjectSuccessful);
+                Assert.Equal("old cell", wf.VR_Note.TEXT);
+                wf.Hide();
+            });
         }
 
         [Fact]

@@ -496,6 +496,10 @@ namespace ERFactory.Tests
             Click(wf.Menu_EntityMove);
             Fill(wf._Manipulatefrm, "simpleButton_SetLocal", "Trans_x", "100");
             Assert.Equal(new Point3D(100, 0, 0), Origin(br));
+            // A second Set without a new Move moves nothing; the window keeps the entry.
+            Fill(wf._Manipulatefrm, "simpleButton_SetLocal", "Trans_x", "50");
+            Assert.Equal(new Point3D(100, 0, 0), Origin(br));
+            Assert.Equal("50.0000", Find<Control>(wf._Manipulatefrm, "Trans_x").Text);
 
             Click(wf.Menu_EntityMove);
             wf.viewportLayout1.ObjectManipulator.Transformation = new Translation(0, 50, 0);

@@ -190,6 +190,13 @@ namespace ERFactory.Tests
                 Find<Button>(dlg, "Btn_Calibrate").PerformClick();
                 Answered();
                 Assert.Equal("Three Points of Circle should Not on one Line!", message);
+                // A box left empty is reported; nothing moves.
+                Find<Control>(dlg, "text_ref_z3").Text = "";
+                Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
+                Find<Button>(dlg, "Btn_Calibrate").PerformClick();
+                Answered();
+                Assert.Equal("Input string was not in a correct format.", message);
+                AssertNear(new Point3D(1000, 100, 0), piece._br.Transformation * corners[1]);
 
                 Call(wf, "Undo_ItemClick", null, null);
                 AssertNear(start * corners[1], piece._br.Transformation * corners[1]);

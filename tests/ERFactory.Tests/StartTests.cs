@@ -108,5 +108,26 @@ namespace ERFactory.Tests
             Thread.Sleep(500);
             Assert.Empty(Application.OpenForms.OfType<ProgressFrm>());
         }
+
+        [Fact]
+        public void Start_without_the_materials_folder_keeps_the_built_in_materials()
+        {
+            string folder = Application.StartupPath + "/UserLibrary/Materials";
+            Directory.Move(folder, folder + ".away");
+            try
+            {
+                UiThread.Run(() =>
+                {
+                    FactoryFrm wf = Start("");
+                    Assert.True(wf.viewportLayout1.Materials.ContainsKey("ChromeMatBuiltin"));
+                    Assert.Equal(new[] { "CAD", "CAM", "_Diamension" }, wf.viewportLayout1.Layers.Skip(1).Select(l => l.Name));
+                    wf.Hide();
+                });
+            }
+            finally
+            {
+                Directory.Move(folder + ".away", folder);
+            }
+        }
     }
 }

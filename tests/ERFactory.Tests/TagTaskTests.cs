@@ -196,6 +196,17 @@ namespace ERFactory.Tests
                 Assert.Equal(new byte[] { 0, 3, 2, 1 }, g._ListTag.Select(t => t._tagMotionType));
                 arm._Controller.Kinematic(new double[] { 70, 25, -25, 5, 25, 10 });
                 AssertNear(Tcp(arm), World(g._ListTag[3]));
+
+                // A tool frame of another machine chosen, then deleted: the tag takes the world origin.
+                CMachine grip = MotionTests.Grip(wf);
+                new CMachine_part.Command.AddTcpCommand(wf, "Grip", new Translation(0, 0, 120));
+                ClickNode(wf, "Arm6");
+                wf.UpdateToolProfileListMenu();
+                wf.MachineTCP_Menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Grip.0").PerformClick();
+                new Command_Project.Command.RemoveTcpCommand(wf, "Grip", grip._ToolFrame_List[0], 0);
+                ClickNode(wf, g._TaggroupName);
+                Click(wf.CADCAMPage__LoadTagFile);
+                AssertNear(Point3D.Origin, World(g._ListTag[4]));
                 wf.Hide();
             });
         }
@@ -228,6 +239,11 @@ namespace ERFactory.Tests
                 wf.listSelectedNode.AddRange(new[] { g._ListTag[0]._TreeNode, g._ListTag[2]._TreeNode });
                 Key(wf, Keys.Delete);
                 Assert.Equal("标定点2", g._ListTag.Single()._tagname);
+                // The World node, with no parent and no object, deletes nothing.
+                wf.listSelectedNode.Clear();
+                wf.listSelectedNode.Add(wf.treeView_World.Nodes[0]);
+                Key(wf, Keys.Delete);
+                Assert.Single(g._ListTag);
                 Key(wf, Keys.B);
                 Assert.False(wf._TagEdit_Frm.Visible);
                 wf.Hide();

@@ -109,6 +109,16 @@ namespace ERFactory.Tests
             Assert.Equal(!symbol, vp.OriginSymbol.Visible);
             wf.barHideShow.EditValue = "AutoHide";
             Assert.True(wf._bAutoHide);
+            // A piece that fills the view stays; one beyond its edges is hidden.
+            Part.CPiece floor = SimulationTests.Piece(wf, SimulationTests.BoxStl("floor", 4000, 4000, 10));
+            vp.SetView(viewType.Top, false, false);
+            vp.Camera.Target = new Point3D(2000, 2000, 0);
+            vp.Camera.Distance = 500;
+            vp.PaintBackBuffer();
+            Assert.True(floor._br.Visible);
+            vp.Camera.Target = new Point3D(20000, 2000, 0);
+            vp.PaintBackBuffer();
+            Assert.False(floor._br.Visible);
         });
 
         [Fact]
@@ -157,6 +167,16 @@ namespace ERFactory.Tests
             wf.barMoveStep.EditValue = 25m;
             Assert.Equal(25, vp.ObjectManipulator.TranslationStep);
             wf.barRatateStep.EditValue = 90m;
+            Assert.Equal(Math.PI / 2, vp.ObjectManipulator.RotationStep, 6);
+            // Steps that are no number are reported and kept.
+            foreach (BarEditItem step in new[] { wf.barMoveStep, wf.barRatateStep })
+            {
+                message = null;
+                Answer<AreYouSureFrm>(f => { message = f.Content; f.Close(); });
+                step.EditValue = "abc";
+                Assert.NotNull(message);
+            }
+            Assert.Equal(25, vp.ObjectManipulator.TranslationStep);
             Assert.Equal(Math.PI / 2, vp.ObjectManipulator.RotationStep, 6);
         });
 
