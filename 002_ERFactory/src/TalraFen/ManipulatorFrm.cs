@@ -203,8 +203,8 @@ namespace ER_Factory
 
             // Get_ObjectManipulator
             Transformation Tw = new Transformation(); Tw.Identity(); Tw.Matrix = FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.InitialTransformation.Matrix; Tw.Invert();
-            // The manipulator takes the entered pose in every case, as with the world Set; outside
-            // an edit session OK applies it.
+            // The manipulator takes the entered pose whether or not an edit session is on, as with
+            // the world Set; only an edit session applies it here.
             FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation = FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.InitialTransformation * new Translation(xyz[0], xyz[1], xyz[2]) * r1 * r2 * r3 * Tw;
             // ObjectManip_Undo
             if (FactoryFrm.gRoboxFram._Editing == true)
