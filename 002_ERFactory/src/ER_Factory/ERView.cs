@@ -700,14 +700,6 @@ namespace ER_Factory
                         int blockReferenceCount = FactoryFrm.gRoboxFram._CurrentAgvPath._ListAGV.Count;
                         if (blockReferenceCount > 0)
                         {
-                            Vector3D vector3DZ = Vector3D.AxisZ;
-                            Vector3D vector3DX = currentTangentVector3D;
-                            vector3DX.Normalize();
-
-                            Vector3D vector3DY = Vector3D.Cross(vector3DZ, vector3DX);
-                            vector3DY.Normalize();
-
-                            Transformation TransfDefAGV = new Transformation(points[0], vector3DX, vector3DY, vector3DZ);
                             AGV agv = FactoryFrm.gRoboxFram._CurrentAgvPath._ListAGV[blockReferenceCount - 1];                            
                             // The new AGV stands at the curve point closest to the click, facing
                             // along its path, and a run starts from there. The curves lie in the

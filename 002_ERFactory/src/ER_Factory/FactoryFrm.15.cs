@@ -397,23 +397,34 @@ namespace ER_Factory
             viewportLayout1.Invalidate();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void Env_TranslationValue_Change()//重新设置平移步长
+        /// <summary>
+        /// Reads a step box. Text that is not a number is reported, as for the grid, and false
+        /// comes back, so the step stays as it was.
+        /// </summary>
+        private bool ReadStepValue(string value, out double step)
         {
-            string value = barMoveStep.EditValue.ToString();
-            // Text that is not a number is reported, as for the grid, and the step stays as it was.
-            double ivalue;
             try
             {
-                ivalue = System.Convert.ToDouble(value);
+                step = System.Convert.ToDouble(value);
+                return true;
             }
             catch (Exception ex)
             {
                 AreYouSureFrm areYouSureFrm = new AreYouSureFrm(true);
                 areYouSureFrm.Content = ex.Message;
                 areYouSureFrm.ShowDialog();
-                return;
+                step = 0;
+                return false;
             }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void Env_TranslationValue_Change()//重新设置平移步长
+        {
+            string value = barMoveStep.EditValue.ToString();
+            double ivalue;
+            if (!ReadStepValue(value, out ivalue))
+                return;
             viewportLayout1.ObjectManipulator.TranslationStep = ivalue;
 
             viewportLayout1.Invalidate();
@@ -423,19 +434,9 @@ namespace ER_Factory
         private void Env_RotationValue_Change()//重新设置旋转步长
         {
             string value = barRatateStep.EditValue.ToString();
-            // As with the translation step, text that is not a number is reported.
             double ivalue;
-            try
-            {
-                ivalue = System.Convert.ToDouble(value);
-            }
-            catch (Exception ex)
-            {
-                AreYouSureFrm areYouSureFrm = new AreYouSureFrm(true);
-                areYouSureFrm.Content = ex.Message;
-                areYouSureFrm.ShowDialog();
+            if (!ReadStepValue(value, out ivalue))
                 return;
-            }
             // The box holds degrees, and the manipulator takes radians. For example, 15 becomes
             // about 0.2618.
             viewportLayout1.ObjectManipulator.RotationStep = ivalue * Math.PI / 180;
