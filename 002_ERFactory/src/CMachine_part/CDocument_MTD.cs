@@ -140,6 +140,7 @@ namespace CMachine_part
                 using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new FactoryFrm.ProjectFileBinder();
                     machineType = (string)bf.Deserialize(fs);
                     strDH = (string)bf.Deserialize(fs);
                     strCylinder = (string)bf.Deserialize(fs);

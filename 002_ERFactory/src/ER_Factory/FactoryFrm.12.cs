@@ -628,11 +628,11 @@ namespace ER_Factory
         }
 
         /// <summary>
-        /// Restricts deserialization of a project file to the types that a project holds: those
-        /// of the program and of its CAD library, primitives, enums, strings, colours, bitmaps,
-        /// and lists and dictionaries of these.
+        /// Restricts deserialization of a project file, and of the machine files that it names,
+        /// to the types that a project holds: those of the program and of its CAD library,
+        /// primitives, enums, strings, colours, bitmaps, and lists and dictionaries of these.
         /// </summary>
-        private sealed class ProjectFileBinder : System.Runtime.Serialization.SerializationBinder
+        internal sealed class ProjectFileBinder : System.Runtime.Serialization.SerializationBinder
         {
             /// <summary>
             /// Any other type throws, which fails the load.

@@ -109,6 +109,8 @@ namespace ER_Factory
                 cnt++;
                 copytagname = tagname + "_" + cnt.ToString();
             }
+            // The tag takes the free name, under which the group keeps it.
+            tag._tagname = copytagname;
 
 
             //在viewportelement的entities中添加Tag

@@ -540,11 +540,8 @@ namespace ER_Factory
             ICurve NearelyearsI = null;
             for (int i = 0; i < surf.Trimming.ContourList.Count; i++)
             {
-                // Only a composite contour holds trimmed edges to choose from; a contour of
-                // another type is passed over.
-                CompositeCurve Tmpcom = surf.Trimming.ContourList[i] as CompositeCurve;
-                if (Tmpcom == null)
-                    continue;
+                // A contour that is a single curve is taken as a composite of that one edge.
+                CompositeCurve Tmpcom = surf.Trimming.ContourList[i] as CompositeCurve ?? new CompositeCurve(new ICurve[] { surf.Trimming.ContourList[i] });
                 double distance_Find = 0.0;
                 ICurve TmpI = GetICurveOfCompositeCurve_UnderMouse(FatherBr, Tmpcom, ref  distance_Find);
                 if (distance_Find < nearDist_ali)
@@ -567,9 +564,11 @@ namespace ER_Factory
             ICurve NearelyearsI = null;
             foreach (ICurve o in compositeCurve.CurveList)
             {
-                TrimCurve ICtmp = (TrimCurve)o;
-                Point3D p1_ali = ICtmp.Edge.StartPoint;
-                Point3D p2_ali = ICtmp.Edge.EndPoint;
+                // A trimming curve holds its edge in space; a single-curve contour is its own edge,
+                // as in GetPoint3DOnSurface_NearPoint3D.
+                ICurve edge = o is TrimCurve ? ((TrimCurve)o).Edge : o;
+                Point3D p1_ali = edge.StartPoint;
+                Point3D p2_ali = edge.EndPoint;
 
                 if (FatherBr != null)
                 {
@@ -599,7 +598,7 @@ namespace ER_Factory
                     // distance is written only when a nearer edge is found. If the curve list is
                     // empty, the caller's value is left as it was.
                     distance = dis_xb;
-                    NearelyearsI = ICtmp.Edge;
+                    NearelyearsI = edge;
                 }
 
 
