@@ -110,6 +110,11 @@ namespace ERFactory.Tests
             UiThread.Run(() =>
             {
                 FactoryFrm wf = Cell();
+                // The user coordinate bound to Piece1, as a drop of its node on the piece binds it.
+                Part.CPiece piece1 = wf._CPieceDictionary["Piece1"];
+                piece1.BoundBlockRefrence_FromWorld(wf._List_UserCoor[0]);
+                piece1._ListBounded_UserCoorId.Add(0);
+                wf.Save_Project(Folder + "cell.6");
                 PickCell(wf, "Import_Vr_ItemClick");
                 Assert.Equal(new[] { "Geo1", "Geo2" }, wf._GeomPrimitiveDictionary.Keys);
                 Assert.Equal(new[] { "KanBan1", "KanBan2" }, wf._KanbanDictionary.Keys);
@@ -119,6 +124,9 @@ namespace ERFactory.Tests
                 Assert.Equal(new[] { "Light1", "Light2" }, wf._LightDictionary.Keys);
                 Assert.Equal(new[] { "Piece1", "Piece2" }, wf._CPieceDictionary.Keys);
                 Assert.Equal(2, wf._List_UserCoor.Count);
+                // Each piece holds its own project's coordinate, once.
+                Assert.Same(wf._List_UserCoor[0], Assert.Single(piece1._ListBoundedWorldBlockReference));
+                Assert.Same(wf._List_UserCoor[1], Assert.Single(wf._CPieceDictionary["Piece2"]._ListBoundedWorldBlockReference));
                 Assert.Equal("cell.6", wf.Current_ProjectBarItem.EditValue);
                 Assert.True(wf._bProjectSuccessful);
                 wf.Hide();

@@ -37,6 +37,8 @@ namespace ER_Factory
             List<Object> ls1 = new List<Object>();
             ls1.Add(vr_file);
             newthread1.Start(ls1);
+            // An import adds its user coordinates after those already in the world.
+            int userCoorCount = _List_UserCoor.Count;
             try
             {
                 using (System.IO.FileStream fs = new System.IO.FileStream(vr_file, System.IO.FileMode.Open, System.IO.FileAccess.Read))
@@ -171,7 +173,7 @@ namespace ER_Factory
 
                         foreach(int user_coor_id in cp._ListBounded_UserCoorId)
                         {
-                            int _uer_cor_id = user_coor_id;
+                            int _uer_cor_id = user_coor_id + userCoorCount;
                             cpiece1._ListBounded_UserCoorId.Add(_uer_cor_id);                            
                         }
                         InsertPiece(cpiece1, cpiecebr);
@@ -379,6 +381,9 @@ namespace ER_Factory
                     foreach (int user_cor_id in T_CPiece._ListBounded_UserCoorId)
                     {
                         int _cor_id = user_cor_id;
+                        // A piece of the world before an import already holds its coordinates.
+                        if (T_CPiece._ListBoundedWorldBlockReference.Contains(_List_UserCoor[_cor_id]))
+                            continue;
                         gRoboxFram.viewportLayout1.Entities.Remove(_List_UserCoor[_cor_id]);
                         T_CPiece.Entities.Add(_List_UserCoor[_cor_id]);
                         T_CPiece._ListBoundedWorldBlockReference.Add(_List_UserCoor[_cor_id]);
