@@ -184,8 +184,7 @@ namespace ER_Factory_SDK
         public List<String> GetRoboticsList()
         {
             // The list comes straight from the host and is returned without a copy.
-            List<String> result = ER_Factory.FactoryFrm.gRoboxFram.GetRoboticsList();
-            return result;
+            return ER_Factory.FactoryFrm.gRoboxFram.GetRoboticsList();
         }
 
         /// <summary>
