@@ -21,7 +21,7 @@ namespace CMachine_part
             AddPage("tabPage_Joint", "Joint", _JointFrm);
             AddPage("tabPage_Cartesian", "Cartesian", _CartesianFrm);
 
-            // LoadAll (ER/FactoryFrm.2.cs) knows the jog panel by this name.
+            // LoadAll (FactoryFrm.ModesAndLanguage.cs) knows the jog panel by this name.
             Name = "WaitJogFrm";
             Text = "Jog";
             ClientSize = new Size(320, 360);

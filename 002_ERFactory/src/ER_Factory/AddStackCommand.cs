@@ -4,7 +4,7 @@ namespace ER_Factory
 {
     /// <summary>
     /// Adds a stack point to a machine: on the axis at axisIndex of its axis list, placed by
-    /// transformation relative to that axis. (In namespace ER_Factory because FactoryFrm.10.cs
+    /// transformation relative to that axis. (In namespace ER_Factory because FactoryFrm.ViewportSelection.cs
     /// uses it without importing Command_Project.Command.)
     /// </summary>
     public class AddStackCommand : Command_Project.Command.Command
