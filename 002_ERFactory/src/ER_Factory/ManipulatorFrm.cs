@@ -223,9 +223,8 @@ namespace ER_Factory
                 // only be read after this call.
                 FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Apply();
 
-                foreach (BlockReference val in FactoryFrm.gRoboxFram._ListObjectManipulator_Br)
+                foreach (BlockReference Br in FactoryFrm.gRoboxFram._ListObjectManipulator_Br)
                 {
-                    BlockReference Br = val;
                     Transformation tff = new Transformation(); tff.Matrix = Br.Transformation.Matrix;
                     aft.Add(tff);
                 }
@@ -240,9 +239,8 @@ namespace ER_Factory
                 else if (FactoryFrm.gRoboxFram._ListObjectManipulator_Br.Count > 0)
                 {
                     int i = 0;
-                    foreach (BlockReference val in FactoryFrm.gRoboxFram._ListObjectManipulator_Br)
+                    foreach (BlockReference Br in FactoryFrm.gRoboxFram._ListObjectManipulator_Br)
                     {
-                        BlockReference Br = val;
                         // aft was filled in the same order as _ListObjectManipulator_Br, so index
                         // i pairs each block with its own matrix.
                         Br.Transformation.Matrix = aft[i].Matrix;
@@ -270,10 +268,10 @@ namespace ER_Factory
             if (FactoryFrm.gRoboxFram._brManipulator.Selected && FactoryFrm._MouseState._MouseState == MouseState.Dragging_Machine && FactoryFrm.gRoboxFram._CurrentMachine != null)
             {
                 FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation = FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.InitialTransformation * new Translation(xyz[0], xyz[1], xyz[2]) * r1 * r2 * r3 * Tw;
-                FactoryFrm.gRoboxFram.KinematicMachine_AccordTo_ObjectManipulator(FactoryFrm.gRoboxFram._CurrentMachine, (Transformation)( FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation * FactoryFrm.gRoboxFram._brManipulator.Transformation));
+                FactoryFrm.gRoboxFram.KinematicMachine_AccordTo_ObjectManipulator(FactoryFrm.gRoboxFram._CurrentMachine, FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation * FactoryFrm.gRoboxFram._brManipulator.Transformation);
             }
 
-            Transformation rr = ShowData(FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation);
+            ShowData(FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation);
         }
         //World Setup
         private void simpleButton_SetWorld_Click(object sender, EventArgs e)
@@ -307,7 +305,7 @@ namespace ER_Factory
             // other. While dragging a machine, no undo entry is made and Apply is not called.
             if (FactoryFrm.gRoboxFram._brManipulator.Selected && FactoryFrm._MouseState._MouseState == MouseState.Dragging_Machine && FactoryFrm.gRoboxFram._CurrentMachine != null)
             {
-                FactoryFrm.gRoboxFram.KinematicMachine_AccordTo_ObjectManipulator(FactoryFrm.gRoboxFram._CurrentMachine, (Transformation)(FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation * FactoryFrm.gRoboxFram._brManipulator.Transformation));
+                FactoryFrm.gRoboxFram.KinematicMachine_AccordTo_ObjectManipulator(FactoryFrm.gRoboxFram._CurrentMachine, FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation * FactoryFrm.gRoboxFram._brManipulator.Transformation);
             }
             else {
                 if (FactoryFrm.gRoboxFram._Editing == true)
@@ -322,9 +320,8 @@ namespace ER_Factory
                     List<Transformation> aft = new List<Transformation>();
                     FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Apply();
 
-                    foreach (BlockReference val in FactoryFrm.gRoboxFram._ListObjectManipulator_Br)
+                    foreach (BlockReference Br in FactoryFrm.gRoboxFram._ListObjectManipulator_Br)
                     {
-                        BlockReference Br = val;
                         Transformation tff = new Transformation(); tff.Matrix = Br.Transformation.Matrix;
                         aft.Add(tff);
                     }
@@ -336,9 +333,8 @@ namespace ER_Factory
                     else if (FactoryFrm.gRoboxFram._ListObjectManipulator_Br.Count > 0)
                     {
                         int i = 0;
-                        foreach (BlockReference val in FactoryFrm.gRoboxFram._ListObjectManipulator_Br)
+                        foreach (BlockReference Br in FactoryFrm.gRoboxFram._ListObjectManipulator_Br)
                         {
-                            BlockReference Br = val;
                             Br.Transformation.Matrix = aft[i].Matrix;
                             i++;
                         }
@@ -355,7 +351,7 @@ namespace ER_Factory
                 cAxis.UpdateHomeOffsetPQ();
             }
            
-            Transformation rr = ShowData(FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation);
+            ShowData(FactoryFrm.gRoboxFram.viewportLayout1.ObjectManipulator.Transformation);
         }
 
         /// <summary>
