@@ -236,8 +236,7 @@ namespace ER_Factory
 
             // The plane's X axis is Y0, so angle 0 of an arc built on this plane falls on
             // points[0]. The arc sweeps from there by arcSpanAngle.
-            Plane theReturningPlane = new Plane(center, Y0, Z2);
-            return theReturningPlane;
+            return new Plane(center, Y0, Z2);
         }
 
         /// <summary>
@@ -533,10 +532,8 @@ namespace ER_Factory
                         // A point equal to points[0] is not added, so a second click on the start
                         // point keeps the count at one and commits nothing. Only points[0] is
                         // compared.
-                        Point3D Another_snapPoint = points[0];
-
                         //經由吸附得到的 端點 和 第一個位置 不相同 增加 吸附端點 到 points列表中
-                        if (!Another_snapPoint.Equals(next))
+                        if (!points[0].Equals(next))
                         {
                             points.Add(snapPoint);
                         }
@@ -554,9 +551,8 @@ namespace ER_Factory
                     //路彿段已經存放定位點
                     if (points.Count > 0)
                     {
-                        Point3D Another_snapPoint = points[0];
                         //經由 SnapToGrid 校正 後 如果位置 和 先前記錄的第一點 不相同 就增加 3D座標點
-                        if (!Another_snapPoint.Equals(current))
+                        if (!points[0].Equals(current))
                         {
                             points.Add(current);
                         }
@@ -906,12 +902,8 @@ namespace ER_Factory
                 if (_InitializeFinished && FactoryFrm.gRoboxFram.AppearancePage_FrameShowHide.Checked == true)
                 {
                     //繪製 機械手臂 四向量指向
-                    foreach (CMachine_part.CMachine value in FactoryFrm.gRoboxFram._CMachineDictionary.Values)
+                    foreach (CMachine_part.CMachine cmachine in FactoryFrm.gRoboxFram._CMachineDictionary.Values)
                     {
-                        CMachine_part.CMachine cmachine = value;
-
-                        Transformation trans = new Identity();
-
                         //繪製 包含 ExternalEntity 機械手臂和Workpiece
                         if (cmachine._br.Visible == true && cmachine._FatherAxis != null && cmachine._FatherStackbr != null)
                         {
@@ -945,10 +937,8 @@ namespace ER_Factory
                             //correct origin WorkpieceFrame
                             foreach (CMachine_part.CTcpBr ToolBr in cmachine._ToolFrame_List)
                             {
-                                BlockReference br = ToolBr as BlockReference;
-
                                 //要畫的起始點，用來畫兩點間四格向量(原點指向方向)
-                                Transformation TransTool_World = TransEntireRobot_W * TransWorkpeiece_World * br.Transformation;
+                                Transformation TransTool_World = TransEntireRobot_W * TransWorkpeiece_World * ToolBr.Transformation;
                                 //起始點，畫四格向量原點位置
                                 p = new Point3D(0.0, 0.0, 0.0);
                                 p = TransTool_World * p;
@@ -965,7 +955,7 @@ namespace ER_Factory
                         {
                             Transformation TransEntireRobot_W = cmachine._br.Transformation;
 
-                            Transformation TransWorkpeiece_World = ((ER_Br)cmachine._br)._AnimateTransformation;
+                            Transformation TransWorkpeiece_World = cmachine._br._AnimateTransformation;
 
                             // The robot name sits at the _BaseFrame origin, mapped through the
                             // block transform and _AnimateTransformation.
@@ -989,11 +979,9 @@ namespace ER_Factory
                             int tool_index = 0;
                             foreach (BlockReference ToolBr in cmachine._ToolFrame_List)
                             {
-                                BlockReference br = ToolBr;
-
                                 //要畫的起始點，用來畫兩點間四格向量(原點指向方向)
                                 //finalTrans
-                                Transformation finalTrans = (TransEntireRobot_W) * (TransWorkpeiece_World) * br.Transformation;
+                                Transformation finalTrans = (TransEntireRobot_W) * (TransWorkpeiece_World) * ToolBr.Transformation;
                                 p = new Point3D(0.0, 0.0, 0.0);
                                 p = finalTrans * p;
 
@@ -1009,12 +997,11 @@ namespace ER_Factory
                         }
                     }
                     //扣掉 field_frame時，才能用下列方式計算
-                    foreach (CMachine_part.CMachine value in FactoryFrm.gRoboxFram._CMachineDictionary.Values)
+                    foreach (CMachine_part.CMachine cmachine in FactoryFrm.gRoboxFram._CMachineDictionary.Values)
                     {
-                        CMachine_part.CMachine cmachine = value;
                         Transformation TransEntireRobot_W = cmachine._br.Transformation;
 
-                        Transformation TransWorkpeiece_World = ((ER_Br)cmachine._br)._AnimateTransformation;
+                        Transformation TransWorkpeiece_World = cmachine._br._AnimateTransformation;
                     }
                 }
 
@@ -1033,8 +1020,7 @@ namespace ER_Factory
 
                     vp.renderContext.SetState(depthStencilStateType.DepthTestOff);
 
-                    string temp = "X";
-                    DrawText((int)screenPt_X.X, (int)screenPt_X.Y, temp, this.Font, System.Drawing.Color.DarkBlue, System.Drawing.ContentAlignment.BottomLeft);
+                    DrawText((int)screenPt_X.X, (int)screenPt_X.Y, "X", this.Font, System.Drawing.Color.DarkBlue, System.Drawing.ContentAlignment.BottomLeft);
                 }
 
                 if (FactoryFrm.gRoboxFram._ListCompass_Coor.Count == 3 && FactoryFrm.gRoboxFram._ListCompass_Coor[1].Visible == true)
@@ -1047,8 +1033,7 @@ namespace ER_Factory
 
                     vp.renderContext.SetState(depthStencilStateType.DepthTestOff);
 
-                    string temp = "Y";
-                    DrawText((int)screenPt_Y.X, (int)screenPt_Y.Y, temp, this.Font, System.Drawing.Color.DarkBlue, System.Drawing.ContentAlignment.BottomLeft);
+                    DrawText((int)screenPt_Y.X, (int)screenPt_Y.Y, "Y", this.Font, System.Drawing.Color.DarkBlue, System.Drawing.ContentAlignment.BottomLeft);
                 }
                 if (FactoryFrm.gRoboxFram._ListCompass_Coor.Count == 3 && FactoryFrm.gRoboxFram._ListCompass_Coor[2].Visible == true)
                 {
@@ -1059,8 +1044,7 @@ namespace ER_Factory
                     Point2D screenPt_Z = WorldToScreen(p1);
                     vp.renderContext.SetState(depthStencilStateType.DepthTestOff);
 
-                    string temp = "Z";
-                    DrawText((int)screenPt_Z.X, (int)screenPt_Z.Y, temp, this.Font, System.Drawing.Color.DarkBlue, System.Drawing.ContentAlignment.BottomLeft);
+                    DrawText((int)screenPt_Z.X, (int)screenPt_Z.Y, "Z", this.Font, System.Drawing.Color.DarkBlue, System.Drawing.ContentAlignment.BottomLeft);
                 }
 
 
@@ -1078,8 +1062,7 @@ namespace ER_Factory
 
                         vp.renderContext.SetState(depthStencilStateType.DepthTestOff);
 
-                        string temp = "UserCoor_" + count.ToString();
-                        DrawText((int)screenPt_UserCoor.X, (int)screenPt_UserCoor.Y, temp, this.Font, System.Drawing.Color.DarkBlue, System.Drawing.ContentAlignment.BottomLeft);
+                        DrawText((int)screenPt_UserCoor.X, (int)screenPt_UserCoor.Y, "UserCoor_" + count.ToString(), this.Font, System.Drawing.Color.DarkBlue, System.Drawing.ContentAlignment.BottomLeft);
 
                     }
                     // count also advances for hidden frames, so UserCoor_n keeps the frame's
@@ -1096,13 +1079,10 @@ namespace ER_Factory
                         {
                             Point3D vectorFromCenter = new Point3D(point.Transformation.Matrix[0, 3], point.Transformation.Matrix[1, 3], point.Transformation.Matrix[2, 3]);
 
-                            Transformation TransfromWorldToParent = new Transformation();
-
                             // The decision point's position is kept in the conveyor's frame, and
                             // the parent transform moves it to world for the label. Anchors are
                             // refreshed only while labels are shown.
-                            Point3D result = cnv._br.Transformation * vectorFromCenter;
-                            point._Label.AnchorPoint = result;
+                            point._Label.AnchorPoint = cnv._br.Transformation * vectorFromCenter;
                         }
                     }
                 }
@@ -1116,21 +1096,15 @@ namespace ER_Factory
                         {
                             Point3D vectorFromCenter_carrier = new Point3D(carrier._br._Position[0], carrier._br._Position[1], carrier._br._Position[2]);
 
-                            Transformation TransfromWorldToParent_carrier = new Transformation();
-
                             // Carrier positions are kept in the path system's frame.
-                            Point3D result_carrier = pnf_path_system._br.Transformation * vectorFromCenter_carrier;
-                            carrier._Label.AnchorPoint = result_carrier;
+                            carrier._Label.AnchorPoint = pnf_path_system._br.Transformation * vectorFromCenter_carrier;
                         }
 
 
                         foreach (PNF_Project.PNF_Dec_PtBr point in pnf_path_system._DecidePointsList)
                         {
                             Point3D vectorFromCenter = new Point3D(point.Transformation.Matrix[0, 3], point.Transformation.Matrix[1, 3], point.Transformation.Matrix[2, 3]);
-                            Transformation TransfromWorldToParent = new Transformation();
-
-                            Point3D result = pnf_path_system._br.Transformation * vectorFromCenter;
-                            point._Label.AnchorPoint = result;
+                            point._Label.AnchorPoint = pnf_path_system._br.Transformation * vectorFromCenter;
                         }
                     }
                 }
@@ -1145,9 +1119,7 @@ namespace ER_Factory
                         {
                             Point3D vectorFromCenter_agv = new Point3D(agv._br._Position[0], agv._br._Position[1], agv._br._Position[2]);
 
-                            Transformation TransfromWorldToParent_agv = new Transformation();
-                            Point3D result_agv = agv_path_system._br.Transformation * vectorFromCenter_agv;
-                            agv._Label.AnchorPoint = result_agv;
+                            agv._Label.AnchorPoint = agv_path_system._br.Transformation * vectorFromCenter_agv;
                         }
 
                         //繪製 決策點文字
@@ -1155,10 +1127,7 @@ namespace ER_Factory
                         {
                             Point3D vectorFromCenter = new Point3D(point.Transformation.Matrix[0, 3], point.Transformation.Matrix[1, 3], point.Transformation.Matrix[2, 3]);
 
-                            Transformation TransfromWorldToParent = new Transformation();
-
-                            Point3D result = agv_path_system._br.Transformation * vectorFromCenter;
-                            point._Label.AnchorPoint = result;
+                            point._Label.AnchorPoint = agv_path_system._br.Transformation * vectorFromCenter;
                         }
                     }
                 }
@@ -1345,9 +1314,7 @@ namespace ER_Factory
             #region comments            
             //把 世界坐標系k 每一個點 轉換成 螢幕坐標 再返回 每一個 十字段點
             #endregion
-            Point2D[] fartherverPoints = GetScreenVertices(points3D_LocalCoordinate);
-
-            return fartherverPoints;
+            return GetScreenVertices(points3D_LocalCoordinate);
         }
 
         /// <summary>
@@ -1759,8 +1726,7 @@ namespace ER_Factory
                 angle = Utility.DegToRad(i);
                 x = onScreen.X + r * Math.Cos(angle);
                 y = onScreen.Y + r * Math.Sin(angle);
-                Point3D p = new Point3D(x, y);
-                points.Add(p);
+                points.Add(new Point3D(x, y));
             }
             renderContext.DrawLineLoop(points.ToArray());
         }
@@ -1795,7 +1761,7 @@ namespace ER_Factory
             double l = onScreen.X - 6;
             double b = onScreen.Y - 6;
 
-            double m = (double)onScreen.X;
+            double m = onScreen.X;
 
             Point3D p2 = new Point3D(m, t);
             Point3D p3 = new Point3D(r, b);
@@ -1814,10 +1780,10 @@ namespace ER_Factory
             double l = onScreen.X - 8;
             double b = onScreen.Y - 8;
 
-            Point3D p3 = new Point3D((double)onScreen.X, t);
-            Point3D p4 = new Point3D((double)onScreen.X, b);
-            Point3D p1 = new Point3D(r, (double)onScreen.Y);
-            Point3D p2 = new Point3D(l, (double)onScreen.Y);
+            Point3D p3 = new Point3D(onScreen.X, t);
+            Point3D p4 = new Point3D(onScreen.X, b);
+            Point3D p1 = new Point3D(r, onScreen.Y);
+            Point3D p2 = new Point3D(l, onScreen.Y);
             // The diamond's corners are 8 px from the center.
             renderContext.DrawLineLoop(new Point3D[] { p4, p1, p3, p2 });
         }
