@@ -72,16 +72,14 @@ namespace ER_Factory
                 {
                     try
                     {
-                        string modelname = file.FullName;
-                        using (Stream instream = new FileStream(modelname, FileMode.Open, FileAccess.Read))
+                        using (Stream instream = new FileStream(file.FullName, FileMode.Open, FileAccess.Read))
                         {
                             var bf = new BinaryFormatter();
                             // The stream may only name Bitmap or Metafile; anything else throws
                             // and is reported below.
                             bf.Binder = new ImageOnlyBinder();
                             Image Part_view = (Image)bf.Deserialize(instream);
-                            string Modelname = file.Name;
-                            imageList1.Images.Add(Modelname, Part_view);
+                            imageList1.Images.Add(file.Name, Part_view);
                         }
                     }
                     catch (Exception ex)
@@ -102,7 +100,6 @@ namespace ER_Factory
                 {
                     try
                     {
-                        string modelname = file.FullName;
                         // The key is the name up to the first dot plus ".stl", e.g.
                         // "bracket.v2.png" gives "bracket.stl".
                         string Modelname = file.Name.Split('.')[0];
@@ -125,7 +122,6 @@ namespace ER_Factory
                 {
                     try
                     {
-                        string modelname = file.FullName;
                         string Modelname = file.Name.Split('.')[0];
                         imageList1.Images.Add(Modelname + ".stp", Image.FromFile(file.FullName));
                     }
