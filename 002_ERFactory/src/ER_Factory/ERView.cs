@@ -768,18 +768,18 @@ namespace ER_Factory
                 }
                 if (ent is Arc)
                 {
-                    Arc line = (Arc)ent;
+                    Arc arc = (Arc)ent;
                     double temp = 0f;
-                    line.ClosestPointTo(NowPosition, out temp);
+                    arc.ClosestPointTo(NowPosition, out temp);
 
-                    Point3D pt = line.PointAt(temp);
+                    Point3D pt = arc.PointAt(temp);
                     double _dist = pt.DistanceTo(NowPosition);
                     if (_dist < min)
                     {
                         SegmentId = count; 
                         // For an arc, the parameter is divided by the sweep in radians. For
                         // example, 0.5 rad on an arc of 2 rad gives 0.25.
-                        Curve_T = temp / line.AngleInRadians;
+                        Curve_T = temp / arc.AngleInRadians;
                         Pt.X = pt.X;
                         Pt.Y = pt.Y;
                         Pt.Z = pt.Z;
