@@ -182,14 +182,14 @@ namespace ER_Factory
                     // Points are stored relative to the owning piece, so the seam moves with the
                     // piece when the piece moves.
                     new_PtOfTransformation = tranf_inv * FactoryFrm.gRoboxFram._WeldingMachine._Transf_Tcp_World;
-                    int pular = this._ListTransformation.Count;
-                    if (pular == 0)
+                    int pointCount = this._ListTransformation.Count;
+                    if (pointCount == 0)
                     {
                         AddPoint(new_PtOfTransformation);
                     }
                     else
                     {
-                        Transformation lastTrans = this._ListTransformation[pular - 1];
+                        Transformation lastTrans = this._ListTransformation[pointCount - 1];
 
                         var distance_move = CRobotMath.PtOfTransformation(lastTrans).DistanceTo(CRobotMath.PtOfTransformation(new_PtOfTransformation));
                         double subang = 0;
@@ -199,16 +199,16 @@ namespace ER_Factory
                         if (distance_move > _Width)
                         {
                             //create
-                            if (pular == 1)
+                            if (pointCount == 1)
                             {
 
                                 AddPoint(new_PtOfTransformation);
                             }
-                            if (pular >= 2)
+                            if (pointCount >= 2)
                             {
-                                Vector3D vs = new Vector3D(CRobotMath.PtOfTransformation(this._ListTransformation[pular - 2]), CRobotMath.PtOfTransformation(this._ListTransformation[pular - 1]));
+                                Vector3D vs = new Vector3D(CRobotMath.PtOfTransformation(this._ListTransformation[pointCount - 2]), CRobotMath.PtOfTransformation(this._ListTransformation[pointCount - 1]));
                                 vs.Normalize();
-                                Vector3D Ve = new Vector3D(CRobotMath.PtOfTransformation(this._ListTransformation[pular - 1]), CRobotMath.PtOfTransformation(new_PtOfTransformation));
+                                Vector3D Ve = new Vector3D(CRobotMath.PtOfTransformation(this._ListTransformation[pointCount - 1]), CRobotMath.PtOfTransformation(new_PtOfTransformation));
                                 Ve.Normalize();
                                 subang = Vector3D.AngleBetween(vs, Ve);
 
