@@ -197,7 +197,7 @@ namespace ER_Factory
                                             _SelectedSolid3DEdge = edgeVar;
                                             var edgeCurve = edgeVar.Curve;
 
-                                            ((BarItem)(Robox_information)).Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
+                                            Robox_information.Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
 
                                             // Projects the local hit onto the edge. The tangent at
                                             // that parameter later orients the frame's X axis.
@@ -228,7 +228,7 @@ namespace ER_Factory
                                             _SelectedSolid3DEdge = edgeVar;
                                             var edgeCurve = edgeVar.Curve;
 
-                                            ((BarItem)(Robox_information)).Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
+                                            Robox_information.Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
 
                                             double startParam = 0;
                                             double endParam = 0;
@@ -267,7 +267,7 @@ namespace ER_Factory
                                             _SelectedSolid3DEdge = edgeVar;
                                             var edgeCurve = edgeVar.Curve;
 
-                                            ((BarItem)(Robox_information)).Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
+                                            Robox_information.Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
 
                                             // Only curve types 1, 2 and 3 go on to a circle fit.
                                             // Any other type leaves pickedPt at the origin.
@@ -323,7 +323,7 @@ namespace ER_Factory
                                             _SelectedSolid3DEdge = edgeVar;
                                             var edgeCurve = edgeVar.Curve;
 
-                                            ((BarItem)(Robox_information)).Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
+                                            Robox_information.Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
 
                                             var startPoint = edgeCurve.StartPoint;
                                             var start_newLength = System.Math.Abs(startPoint.DistanceTo(pickOnPlane));
@@ -673,7 +673,7 @@ namespace ER_Factory
                                                 // The convex or concave kind comes from the
                                                 // controller's current setting, not from this edge.
                                                 CToolEdgeBr newEdgeMill = new CToolEdgeBr(
-                                                        (devDept.Geometry.Transformation)new devDept.Geometry.Identity(),
+                                                        new devDept.Geometry.Identity(),
                                                         (int)Machine_Control.ConvexOrConcave,
                                                         viewportLayout1,
                                                         _CAMLayer,
@@ -926,7 +926,7 @@ namespace ER_Factory
                                             // on the solid edge path.
                                             var xx = _MillCAM_Frm._EdgeBoundaryFrm._Current_Loop._ListToolEdges.Count;
                                             var newEdgeMill = new CToolEdgeBr(
-                                                (devDept.Geometry.Transformation)new devDept.Geometry.Identity(),
+                                                new devDept.Geometry.Identity(),
                                                 (int)Machine_Control.ConvexOrConcave,
                                                 viewportLayout1,
                                                 _CAMLayer,
