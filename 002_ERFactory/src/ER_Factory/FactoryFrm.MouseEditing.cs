@@ -469,7 +469,7 @@ namespace ER_Factory
                     foreach (BlockReference item in gRoboxFram._ListObjectManipulator_Br)
                     {
 
-                        tempBR = (BlockReference)item;
+                        tempBR = item;
                         Transformation tempTrans = new Transformation();
                         // Each matrix goes into a fresh Transformation so that the list holds the
                         // post-move poses as a separate record for the command.
@@ -755,7 +755,7 @@ namespace ER_Factory
 
             // This method handles a single untrimmed contour curve with the same VertexKind rules
             // that are used for composite edges.
-            ICurve ICtmpEdge = (ICurve)iCurve;
+            ICurve ICtmpEdge = iCurve;
 
 
             Point3D outPts = new Point3D();
