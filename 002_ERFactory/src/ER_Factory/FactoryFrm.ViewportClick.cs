@@ -66,7 +66,7 @@ namespace ER_Factory
 										// viewport, so the mouse Y is flipped against the viewport
 										// height before comparing. For example, with a
 										// 600-pixel-high view a click at Y 100 becomes 500.
-										Point2D mouseScreenPoint = new Point2D((double)this.viewportLayout1.mouseLocation.X, (double)(this.viewportLayout1.Height - this.viewportLayout1.mouseLocation.Y));
+										Point2D mouseScreenPoint = new Point2D(this.viewportLayout1.mouseLocation.X, this.viewportLayout1.Height - this.viewportLayout1.mouseLocation.Y);
 										// A tag counts as hit when its projected point lies inside
 										// a 20-by-20 pixel square centred on the cursor, 10 pixels
 										// each way, open at the edges.
@@ -88,7 +88,7 @@ namespace ER_Factory
 							bool hit = this.viewportLayout1.ScreenToPlane(mouseEventArgs.Location, Plane.XY, out planePoint);
 							if (hit)
 							{
-								Point3D machinePosition = new Point3D(((BlockReference)this._CurrentMachine._br).Transformation.Matrix[0, 3], ((BlockReference)this._CurrentMachine._br).Transformation.Matrix[1, 3], ((BlockReference)this._CurrentMachine._br).Transformation.Matrix[2, 3]);
+								Point3D machinePosition = new Point3D(this._CurrentMachine._br.Transformation.Matrix[0, 3], this._CurrentMachine._br.Transformation.Matrix[1, 3], this._CurrentMachine._br.Transformation.Matrix[2, 3]);
 								// The run distance is the straight line from the machine origin to
 								// the plane point, and progress restarts at zero.
 								this._CurrentMachine._dRunAimLength = machinePosition.DistanceTo(planePoint);
@@ -104,7 +104,7 @@ namespace ER_Factory
 								runTransform.Matrix[0, 3] = machinePosition.X;
 								runTransform.Matrix[1, 3] = machinePosition.Y;
 								runTransform.Matrix[2, 3] = machinePosition.Z;
-								((BlockReference)this._CurrentMachine._br).Transformation.Matrix = runTransform.Matrix;
+								this._CurrentMachine._br.Transformation.Matrix = runTransform.Matrix;
 								// Setting the running flag after the matrix is set means a second
 								// click is ignored until the run ends.
 								this._CurrentMachine._bRunning = true;
@@ -418,7 +418,7 @@ namespace ER_Factory
 						{
 							TagTool tagTool = (TagTool)this._selectedEnt;
 							BlockReference toolFrame = tagTool._Tool._ToolFrame_List[tagTool._TcpId];
-							manipulatorTransform = ((BlockReference)tagTool).Transformation * toolFrame.Transformation;
+							manipulatorTransform = tagTool.Transformation * toolFrame.Transformation;
 						}
 						else if (this._selectedEnt is TagPiece)
 						{
