@@ -711,8 +711,7 @@ namespace ER_Factory
                             Point3D[] tmpPts = ICtmpEdge.GetPointsByLength(tmpLen / 3);
                             // If the 2/3 point equals the start point, the three points do not
                             // define a circle, so the center is skipped.
-                            bool _2OR3 = !(ICtmpEdge.StartPoint.Equals(tmpPts[2]));
-                            if (_2OR3)
+                            if (!ICtmpEdge.StartPoint.Equals(tmpPts[2]))
                             {
                                 Circle _Circle = new Circle(ICtmpEdge.StartPoint, tmpPts[1], tmpPts[2]);
                                 double ClosestPointTo = 0.0;
@@ -793,8 +792,7 @@ namespace ER_Factory
                     {
                         double tmpLen = ICtmpEdge.Length();
                         Point3D[] tmpPts = ICtmpEdge.GetPointsByLength(tmpLen / 3);
-                        bool _2OR3 = !(ICtmpEdge.StartPoint.Equals(tmpPts[2]));
-                        if (_2OR3)
+                        if (!ICtmpEdge.StartPoint.Equals(tmpPts[2]))
                         {
                             Circle _Circle = new Circle(ICtmpEdge.StartPoint, tmpPts[1], tmpPts[2]);
                             double ClosestPointTo = 0.0;
