@@ -537,7 +537,7 @@ namespace ER_Factory
             // The search starts at MaxValue, so the first contour always wins. If the surface has
             // no contours, null is returned.
             double nearDist_ali = double.MaxValue;
-            ICurve NearelyearsI = null;
+            ICurve nearestCurve = null;
             for (int i = 0; i < surf.Trimming.ContourList.Count; i++)
             {
                 // A contour that is a single curve is taken as a composite of that one edge.
@@ -547,11 +547,11 @@ namespace ER_Factory
                 if (distance_Find < nearDist_ali)
                 {
                     nearDist_ali = distance_Find;
-                    NearelyearsI = TmpI;
+                    nearestCurve = TmpI;
                 }
             }
 
-            return NearelyearsI;
+            return nearestCurve;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ICurve GetICurveOfCompositeCurve_UnderMouse(BlockReference FatherBr, CompositeCurve compositeCurve, ref double distance)
@@ -561,7 +561,7 @@ namespace ER_Factory
             // projected to screen space below, and distances are measured in pixels.
             Point3D Mouse_To = new Point3D(_gScreenPtOfMouse.X,
                                                 _gScreenPtOfMouse.Y, 0);
-            ICurve NearelyearsI = null;
+            ICurve nearestCurve = null;
             foreach (ICurve o in compositeCurve.CurveList)
             {
                 // A trimming curve holds its edge in space; a single-curve contour is its own edge,
@@ -598,18 +598,18 @@ namespace ER_Factory
                     // distance is written only when a nearer edge is found. If the curve list is
                     // empty, the caller's value is left as it was.
                     distance = dis_xb;
-                    NearelyearsI = edge;
+                    nearestCurve = edge;
                 }
 
 
             }
-            return NearelyearsI;
+            return nearestCurve;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Point3D GetPoint3DOnSurface_NearPoint3D(Surface surf, Point3D PtIN, int VertexKind)
         {
             double nearDist_ali = double.MaxValue;
-            Point3D NearelyearsI = null;
+            Point3D nearestPoint = null;
 
             // VertexKind 4 returns the surface point at the middle of the U and V domains. This is
             // the parametric middle, not a geometric centroid.
@@ -617,8 +617,8 @@ namespace ER_Factory
             {
                 double domainU_Mid = surf.DomainU.Mid;
                 double domainV_Mid = surf.DomainV.Mid;
-                NearelyearsI = surf.PointAt(domainU_Mid, domainV_Mid);
-                return NearelyearsI;
+                nearestPoint = surf.PointAt(domainU_Mid, domainV_Mid);
+                return nearestPoint;
             }
 
             for (int i = 0; i < surf.Trimming.ContourList.Count; i++)
@@ -632,7 +632,7 @@ namespace ER_Factory
                     if (distance_Find < nearDist_ali)
                     {
                         nearDist_ali = distance_Find;
-                        NearelyearsI = TmpI;
+                        nearestPoint = TmpI;
                     }
                 }
                 else if (surf.Trimming.ContourList[i] != null)
@@ -643,20 +643,20 @@ namespace ER_Factory
                     if (distance_Find < nearDist_ali)
                     {
                         nearDist_ali = distance_Find;
-                        NearelyearsI = TmpI;
+                        nearestPoint = TmpI;
                     }
                 }
             }
 
 
-            return NearelyearsI;
+            return nearestPoint;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Point3D GetPoint3DOnCompositeCurve_NearPoint3D(CompositeCurve compositeCurve, Point3D PtIN, int VertexKind, ref double distance)
         {
             double nearDist_ali = double.MaxValue;
-            Point3D NearelyearsI = null;
+            Point3D nearestPoint = null;
 
 
             foreach (ICurve o in compositeCurve.CurveList)
@@ -735,7 +735,7 @@ namespace ER_Factory
                 {
                     nearDist_ali = DistanceArg;
                     distance = DistanceArg;
-                    NearelyearsI = outPts;
+                    nearestPoint = outPts;
                 }
 
 
@@ -743,13 +743,13 @@ namespace ER_Factory
               
 
             }
-            return NearelyearsI;
+            return nearestPoint;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Point3D GetPoint3DOnICurve_NearPoint3D(ICurve iCurve, Point3D PtIN, int VertexKind, ref double distance)
         {
             double nearDist_ali = double.MaxValue;
-            Point3D NearelyearsI = null;
+            Point3D nearestPoint = null;
 
 
             // This method handles a single untrimmed contour curve with the same VertexKind rules
@@ -813,11 +813,11 @@ namespace ER_Factory
             {
                 nearDist_ali = DistanceArg;
                 distance = DistanceArg;
-                NearelyearsI = outPts;
+                nearestPoint = outPts;
             }
 
 
-            return NearelyearsI;
+            return nearestPoint;
         }
 
 
