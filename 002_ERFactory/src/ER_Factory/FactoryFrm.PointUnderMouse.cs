@@ -663,7 +663,7 @@ namespace ER_Factory
                                             ICurve edgeCurve = selectedFaceEdge.Curve;
                                             double ParamStart = 0;
                                             // Neither result of this projection is used further.
-                                            bool ConvexOrConcave = edgeCurve.ClosestPointTo(edgeCurve.StartPoint, out ParamStart);
+                                            bool projected = edgeCurve.ClosestPointTo(edgeCurve.StartPoint, out ParamStart);
 
                                             //Select Confirm
                                             AreYouSureFrm askForm = new AreYouSureFrm();
@@ -924,7 +924,7 @@ namespace ER_Factory
                                         {
                                             // The next index in the loop is the current count, as
                                             // on the solid edge path.
-                                            var xx = _MillCAM_Frm._EdgeBoundaryFrm._Current_Loop._ListToolEdges.Count;
+                                            var indexInLoop = _MillCAM_Frm._EdgeBoundaryFrm._Current_Loop._ListToolEdges.Count;
                                             var newEdgeMill = new CToolEdgeBr(
                                                 new devDept.Geometry.Identity(),
                                                 (int)Machine_Control.ConvexOrConcave,
@@ -932,7 +932,7 @@ namespace ER_Factory
                                                 _CAMLayer,
                                                 surface,
                                                 curveSelectedNurbsForm,
-                                                xx,
+                                                indexInLoop,
                                                 false);
 
                                             _MillCAM_Frm._EdgeBoundaryFrm._Current_Loop.Add_ToolEdgeBr(newEdgeMill);
