@@ -412,8 +412,8 @@ namespace ER_Factory
                     // transform.
                     worldTransform = CPieceTag._Tool._Transf_BaseWorld * TcpBrv.Transformation;
                 }
-                string backupstr = gRoboxFram.MotionPage_DragOBJ.EditValue.ToString();
-                if (backupstr.Equals("Posture"))
+                string dragMode = gRoboxFram.MotionPage_DragOBJ.EditValue.ToString();
+                if (dragMode.Equals("Posture"))
                 {
                     RobotMath.CRobotMath.Init_Posture_Transformation(worldTransform);
                 }
