@@ -281,11 +281,9 @@ namespace ER_Factory
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 	    private void TreeView_World_KeyDown(object sender, KeyEventArgs e)
 	    {
-		    string str1 = (string)propertyGrid1.Tag;
+		    string str = (string)propertyGrid1.Tag;
 		    if (e.KeyCode == Keys.Space)
 		    {
-			    string str = str1;
-
 			    // The cases are the English names that TreeView_MouseDown puts in the tag.
 			    if (str != null)
 			    {
