@@ -242,25 +242,25 @@ namespace ER_Factory
 			    if (_List_UserCoor.Contains(dropNodetag._Br) && desNodeeTag._Object is Part.CPiece && desNodeeTag._Br is Part.CPieceBr)
 			    {
 				    var br = dropNodetag._Br;
-				    CPiece phere = (CPiece) desNodeeTag._Object;
-					phere.BoundBlockRefrence_FromWorld(br);
-				    phere._ListBounded_UserCoorId.Add((int)dropNodetag._Object);
+				    CPiece piece = (CPiece) desNodeeTag._Object;
+					piece.BoundBlockRefrence_FromWorld(br);
+				    piece._ListBounded_UserCoorId.Add((int)dropNodetag._Object);
 				    areYouSureFrm = new AreYouSureFrm(true);
-				    areYouSureFrm.Content = phere.NAME + "已和工件库宏" + "绑定！";
+				    areYouSureFrm.Content = piece.NAME + "已和工件库宏" + "绑定！";
 				    areYouSureFrm.ShowDialog();
 			    }
 				// 工件和工件库的接触或脱离
 			    else if (_List_UserCoor.Contains(dropNodetag._Br) && desMach_det == null)
 			    {
 				    var br = dropNodetag._Br;
-				    foreach (CPiece phere in _CPieceDictionary.Values)
+				    foreach (CPiece piece in _CPieceDictionary.Values)
 				    {
-					    if (phere._ListBoundedWorldBlockReference.Contains(br))
+					    if (piece._ListBoundedWorldBlockReference.Contains(br))
 					    {
-							phere.UnBoundBlockRefrence_ToWorld(br);
-							phere._ListBounded_UserCoorId.Remove((int)dropNodetag._Object);
+							piece.UnBoundBlockRefrence_ToWorld(br);
+							piece._ListBounded_UserCoorId.Remove((int)dropNodetag._Object);
 							areYouSureFrm = new AreYouSureFrm(true);
-						    areYouSureFrm.Content = phere.NAME + "已和工件库脱离！";
+						    areYouSureFrm.Content = piece.NAME + "已和工件库脱离！";
 						    areYouSureFrm.ShowDialog();
 						    break;
 					    }
