@@ -53,8 +53,7 @@ namespace ER_Factory
                         //取消之前已選取點中的nodes背景色
                         foreach (TreeNode treeNodeOld in listSelectedNode)
                         {
-                            TreeNode newSelectedNode = treeNodeOld;
-                            newSelectedNode.BackColor = treeView_World.BackColor;
+                            treeNodeOld.BackColor = treeView_World.BackColor;
                         }
                         // The list is emptied after every node's colour has been reset, so it
                         // never holds nodes whose highlight was already removed.
@@ -77,8 +76,7 @@ namespace ER_Factory
                     listSelectedNode.Add(treeNodeSelected);
                     foreach (var item in listSelectedNode)
                     {
-                        var newSelectedNode = item;
-                        newSelectedNode.BackColor = Color.AliceBlue;
+                        item.BackColor = Color.AliceBlue;
                     }
                 }
             }
