@@ -330,9 +330,9 @@ namespace ER_Factory
                         }
                     }
                     _CurrentPicture = _ERPicture;
-                    Object[] Accessories = new Object[1];
-                    Accessories[0] = _ERPicture;
-                    propertyGrid1.SelectedObjects = Accessories;
+                    Object[] Pictures = new Object[1];
+                    Pictures[0] = _ERPicture;
+                    propertyGrid1.SelectedObjects = Pictures;
                     propertyGrid1.Tag = "Picture";
                     PropertyGridVisible = true;
                 }
