@@ -197,7 +197,7 @@ namespace ER_Factory
                                             _SelectedSolid3DEdge = edgeVar;
                                             var edgeCurve = edgeVar.Curve;
 
-                                            ((BarItem)(Robox_information)).Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
+                                            Robox_information.Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
 
                                             // Projects the local hit onto the edge. The tangent at
                                             // that parameter later orients the frame's X axis.
@@ -228,7 +228,7 @@ namespace ER_Factory
                                             _SelectedSolid3DEdge = edgeVar;
                                             var edgeCurve = edgeVar.Curve;
 
-                                            ((BarItem)(Robox_information)).Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
+                                            Robox_information.Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
 
                                             double startParam = 0;
                                             double endParam = 0;
@@ -267,7 +267,7 @@ namespace ER_Factory
                                             _SelectedSolid3DEdge = edgeVar;
                                             var edgeCurve = edgeVar.Curve;
 
-                                            ((BarItem)(Robox_information)).Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
+                                            Robox_information.Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
 
                                             // Only curve types 1, 2 and 3 go on to a circle fit.
                                             // Any other type leaves pickedPt at the origin.
@@ -323,7 +323,7 @@ namespace ER_Factory
                                             _SelectedSolid3DEdge = edgeVar;
                                             var edgeCurve = edgeVar.Curve;
 
-                                            ((BarItem)(Robox_information)).Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
+                                            Robox_information.Caption = GetInformationOfICurve(edgeCurve, topBlockRef_transform);
 
                                             var startPoint = edgeCurve.StartPoint;
                                             var start_newLength = System.Math.Abs(startPoint.DistanceTo(pickOnPlane));
@@ -663,7 +663,7 @@ namespace ER_Factory
                                             ICurve edgeCurve = selectedFaceEdge.Curve;
                                             double ParamStart = 0;
                                             // Neither result of this projection is used further.
-                                            bool ConvexOrConcave = edgeCurve.ClosestPointTo(edgeCurve.StartPoint, out ParamStart);
+                                            bool projected = edgeCurve.ClosestPointTo(edgeCurve.StartPoint, out ParamStart);
 
                                             //Select Confirm
                                             AreYouSureFrm askForm = new AreYouSureFrm();
@@ -673,7 +673,7 @@ namespace ER_Factory
                                                 // The convex or concave kind comes from the
                                                 // controller's current setting, not from this edge.
                                                 CToolEdgeBr newEdgeMill = new CToolEdgeBr(
-                                                        (devDept.Geometry.Transformation)new devDept.Geometry.Identity(),
+                                                        new devDept.Geometry.Identity(),
                                                         (int)Machine_Control.ConvexOrConcave,
                                                         viewportLayout1,
                                                         _CAMLayer,
@@ -924,15 +924,15 @@ namespace ER_Factory
                                         {
                                             // The next index in the loop is the current count, as
                                             // on the solid edge path.
-                                            var xx = _MillCAM_Frm._EdgeBoundaryFrm._Current_Loop._ListToolEdges.Count;
+                                            var indexInLoop = _MillCAM_Frm._EdgeBoundaryFrm._Current_Loop._ListToolEdges.Count;
                                             var newEdgeMill = new CToolEdgeBr(
-                                                (devDept.Geometry.Transformation)new devDept.Geometry.Identity(),
+                                                new devDept.Geometry.Identity(),
                                                 (int)Machine_Control.ConvexOrConcave,
                                                 viewportLayout1,
                                                 _CAMLayer,
                                                 surface,
                                                 curveSelectedNurbsForm,
-                                                xx,
+                                                indexInLoop,
                                                 false);
 
                                             _MillCAM_Frm._EdgeBoundaryFrm._Current_Loop.Add_ToolEdgeBr(newEdgeMill);
