@@ -566,7 +566,7 @@ namespace ER_Factory
             //Read the trailing number of the name
             while (str >= '0' && str <= '9' && index < nameLen && digit_index > -1)
             {
-                uu = (int)(str - '0');
+                uu = str - '0';
                 digitalValue += uu * (int)(Math.Pow(10, index));
 
                 digit_index--;

@@ -381,7 +381,7 @@ namespace ER_Factory
                         Transformation VolumeTrans_1 = new Transformation();  // 第一個元件的轉換矩陣.
                         VolumeTrans_1 = An1.WORLD_TRANSFORMATION * Trans_1;
                         Transformation VolumeTrans_2 = new Transformation();  // 第二個元件的轉換矩陣.
-                        VolumeTrans_2 = p1._br.Transformation * (p1._br as ER_Br)._AnimateTransformation * Trans_2;
+                        VolumeTrans_2 = p1._br.Transformation * p1._br._AnimateTransformation * Trans_2;
 
                         if (RobotMath.CRobotMath.CollisionBetween2Volume(VolumeTrans_1, VolumeTrans_2, new Point3D(An1._BoundVolume.X,
                                                                                                                    An1._BoundVolume.Y,
