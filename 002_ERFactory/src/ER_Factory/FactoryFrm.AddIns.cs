@@ -125,8 +125,7 @@ namespace ER_Factory
             string[] directoriesName = Directory.GetFiles(AddinsDirtionary, StringResources.StringTable.ol99ukmDA(14118), SearchOption.AllDirectories);
             for (int i = 0; i < directoriesName.Length; i++)
             {
-                string directoryName = directoriesName[i];
-                Read_Addins_File(directoryName);
+                Read_Addins_File(directoriesName[i]);
             }
         }
         public void Read_Addins_File(string strfile)

@@ -326,8 +326,7 @@ namespace ER_Factory
         {
             // The menu item's checked state is read after the click, so the boxes follow the state
             // the user sees.
-            bool bVisible = BoundBoxVisible_Menu.Checked;
-            Piece_BoxVisible(bVisible);
+            Piece_BoxVisible(BoundBoxVisible_Menu.Checked);
         }
 
 
@@ -389,8 +388,7 @@ namespace ER_Factory
         // 绘制圆弧时，设置圆弧切向量
         private void AGVPage_Path_Arc_TangentVector_EditValueChanged(object sender, EventArgs e)
         {
-            string strTangVector = AGVPage_Path_Arc_TangentVector.EditValue.ToString();
-            SetDrawingArcTagent(strTangVector);
+            SetDrawingArcTagent(AGVPage_Path_Arc_TangentVector.EditValue.ToString());
         }
 
         /// <summary>
@@ -545,8 +543,7 @@ namespace ER_Factory
         // 绘制圆弧时，设置圆弧切向量
         private void PNFPage_Path_Arc_TangentVector_EditValueChanged(object sender, EventArgs e)
         {
-            string strTangVector = PNFPage_Path_Arc_TangentVector.EditValue.ToString();
-            SetDrawingArcTagent(strTangVector);
+            SetDrawingArcTagent(PNFPage_Path_Arc_TangentVector.EditValue.ToString());
         }
         
         private void CADCAMPage_Gocator_ItemClick( object sender, ItemClickEventArgs e )

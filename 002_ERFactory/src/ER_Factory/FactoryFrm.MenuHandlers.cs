@@ -153,14 +153,12 @@ namespace ER_Factory
 
         private void AxisVisible_Menu_Click(object sender, EventArgs e)
         {
-            bool isCheck = AxisVisible_Menu.Checked;
-            Machine_AxisVisible(isCheck);
+            Machine_AxisVisible(AxisVisible_Menu.Checked);
         }
 
         private void AxisBoundBoxVisible_Menu_Click(object sender, EventArgs e)
         {
-            bool isCheck = AxisBoundBoxVisible_Menu.Checked;
-            Machine_AxisBoxVisible(isCheck);
+            Machine_AxisBoxVisible(AxisBoundBoxVisible_Menu.Checked);
         }
 
         private void updateAxesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -470,8 +468,7 @@ namespace ER_Factory
 
         private void Redo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            int num = Convert.ToInt32(this.barEdit_UndoNum.EditValue);
-            Redo_CommandArray(num);
+            Redo_CommandArray(Convert.ToInt32(this.barEdit_UndoNum.EditValue));
         }
         #endregion
 

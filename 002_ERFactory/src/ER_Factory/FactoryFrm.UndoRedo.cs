@@ -225,8 +225,7 @@ namespace ER_Factory
                     AddTagCommand CurrentAddTag = (AddTagCommand)_CurrentCommand;
                     if (obj.GetType().Equals(typeof(TagGroup)))
                     {
-                        TagGroup DefaultTagGroup = (TagGroup)obj;
-                        _InsertTag_AimTagGroup = DefaultTagGroup;
+                        _InsertTag_AimTagGroup = (TagGroup)obj;
                     }
                 }
                 if (CurrentCommad_Type.Equals(typeof(AddRobotTcpTagCommand)) && obj != null)
@@ -234,8 +233,7 @@ namespace ER_Factory
                     AddRobotTcpTagCommand previousTag = (AddRobotTcpTagCommand)_CurrentCommand;
                     if (obj.GetType().Equals(typeof(TagGroup)))
                     {
-                        TagGroup DefaultTagGroup = (TagGroup)obj;
-                        _InsertTag_AimTagGroup = DefaultTagGroup;
+                        _InsertTag_AimTagGroup = (TagGroup)obj;
                         // The group is chosen: the TCP tags go into it from now on.
                         _CurrentCommand = null;
                     }
@@ -246,8 +244,7 @@ namespace ER_Factory
                     ExportRobotProgramCommand e = (ExportRobotProgramCommand)_CurrentCommand;
                     if (obj.GetType().Equals(typeof(CTask)))
                     {
-                        CTask task = (CTask)obj;
-                        e._Task = task;
+                        e._Task = (CTask)obj;
                         e.Action(true, false);
                     }
                 }
@@ -400,8 +397,7 @@ namespace ER_Factory
                 //用于添加显示对应的taggroup
                 if (OrigType.Equals(typeof(TagGroup)))
                 {
-                    TagGroup tagGroup = (TagGroup)obj;
-                    _InsertTag_AimTagGroup = tagGroup;
+                    _InsertTag_AimTagGroup = (TagGroup)obj;
                 }
             }
         }
@@ -507,8 +503,7 @@ namespace ER_Factory
                 {
                     // Always undo the most recently applied command, the one just below the
                     // cursor.
-                    Command C = _CommandArray._ListCommand[index - 1];
-                    C.UndoAction(true);
+                    _CommandArray._ListCommand[index - 1].UndoAction(true);
                 }
             }
 
