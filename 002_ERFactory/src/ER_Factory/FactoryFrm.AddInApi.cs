@@ -562,12 +562,12 @@ namespace ER_Factory
             int digit_index = nameLen - 1;
             int digitalValue = 0;
             char str = newNAME[digit_index];
-            int uu;
+            int digit;
             //Read the trailing number of the name
             while (str >= '0' && str <= '9' && index < nameLen && digit_index > -1)
             {
-                uu = str - '0';
-                digitalValue += uu * (int)(Math.Pow(10, index));
+                digit = str - '0';
+                digitalValue += digit * (int)(Math.Pow(10, index));
 
                 digit_index--;
                 index++;

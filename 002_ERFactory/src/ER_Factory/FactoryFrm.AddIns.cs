@@ -122,10 +122,10 @@ namespace ER_Factory
         {
             // Searches every subfolder of the add-ins directory. Each match is read and loaded
             // right away, in the order the files are found.
-            string[] directoriesName = Directory.GetFiles(AddinsDirtionary, StringResources.StringTable.ol99ukmDA(14118), SearchOption.AllDirectories);
-            for (int i = 0; i < directoriesName.Length; i++)
+            string[] addinFiles = Directory.GetFiles(AddinsDirtionary, StringResources.StringTable.ol99ukmDA(14118), SearchOption.AllDirectories);
+            for (int i = 0; i < addinFiles.Length; i++)
             {
-                Read_Addins_File(directoriesName[i]);
+                Read_Addins_File(addinFiles[i]);
             }
         }
         public void Read_Addins_File(string strfile)

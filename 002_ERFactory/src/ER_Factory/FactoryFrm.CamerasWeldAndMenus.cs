@@ -92,9 +92,9 @@ namespace ER_Factory
             if (this.openCameraDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 string strFilePath = this.openCameraDialog.FileName;
-                CameraReader cameraWriter = new CameraReader(strFilePath);
+                CameraReader cameraReader = new CameraReader(strFilePath);
 
-                cameraWriter.ReadXML();
+                cameraReader.ReadXML();
 
                 // The combo box is rebuilt from the list the reader filled, one entry per saved
                 // camera numbered from 1, so its items stay in step with the index used by
