@@ -527,8 +527,7 @@ namespace ER_Factory
 
             // 加入Browser
             TreeNode treenode_a = new TreeNode(name_Str, 27, 27);
-            TreenodeTag tag = new TreenodeTag(name_Str, Fence, Fence._br, treenode_a.ImageIndex);
-            treenode_a.Tag = tag;
+            treenode_a.Tag = new TreenodeTag(name_Str, Fence, Fence._br, treenode_a.ImageIndex);
             _FencesRootNode.Nodes.Add(treenode_a);
 
             gRoboxFram._FenceDictionary.Add(name_Str, Fence);
@@ -633,8 +632,7 @@ namespace ER_Factory
 
                     // 加入Browser
                     TreeNode treenode_a = new TreeNode(fence.NAME, 27, 27);
-                    TreenodeTag tag = new TreenodeTag(fence.NAME, fence, fence._br, treenode_a.ImageIndex);
-                    treenode_a.Tag = tag;
+                    treenode_a.Tag = new TreenodeTag(fence.NAME, fence, fence._br, treenode_a.ImageIndex);
                     _FencesRootNode.Nodes.Add(treenode_a);
                 }
             }

@@ -246,8 +246,7 @@ namespace ER_Factory
             // Populate Browser Machine Treenode 
 
             TreeNode nMachine_TreeNode = new TreeNode(machineName, nImgIndex, nImgIndex);
-            TreenodeTag nTreenodeTag = new TreenodeTag(nMachine.NAME, nMachine, nMachine._br, nMachine_TreeNode.ImageIndex);
-            nMachine_TreeNode.Tag = nTreenodeTag;
+            nMachine_TreeNode.Tag = new TreenodeTag(nMachine.NAME, nMachine, nMachine._br, nMachine_TreeNode.ImageIndex);
 
             _MachinesRootNode.Nodes.Add(nMachine_TreeNode);
             _WorldNodeRoot.Expand();
@@ -542,7 +541,7 @@ namespace ER_Factory
         /// </summary>
         public void InsertPiece(Part.CPiece piece, Part.CPieceBr pieceBr)
         {
-            viewportLayout1.Blocks.Add(piece.NAME, piece as Block);
+            viewportLayout1.Blocks.Add(piece.NAME, piece);
             // With no reference given, a new one is created at the origin; a supplied one is
             // reused with its current transform.
             if (pieceBr == null)
@@ -559,7 +558,7 @@ namespace ER_Factory
 
             viewportLayout1.Entities.Add(piece._br);
 
-            _CPieceDictionary.Add(piece.NAME, piece as Part.CPiece);
+            _CPieceDictionary.Add(piece.NAME, piece);
             // The bounding box is calculated once the piece is in the view, then hidden straight
             // away.
             piece.CalculateBoundingBox();

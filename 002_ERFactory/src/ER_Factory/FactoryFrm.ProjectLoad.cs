@@ -62,11 +62,8 @@ namespace ER_Factory
                     }
                     Image _Image;
                     _Image = (Image)bf.Deserialize(fs);
-                    string s;
-                    s = (string)bf.Deserialize(fs);
-                    VR_Note.TEXT = s;
-                    string t = (string)bf.Deserialize(fs);
-                    VR_Time.TEXT = t;
+                    VR_Note.TEXT = (string)bf.Deserialize(fs);
+                    VR_Time.TEXT = (string)bf.Deserialize(fs);
                     
                     //_resource
                     List<CModelBlock> ListModelBlock;
@@ -173,8 +170,7 @@ namespace ER_Factory
 
                         foreach(int user_coor_id in cp._ListBounded_UserCoorId)
                         {
-                            int _uer_cor_id = user_coor_id + userCoorCount;
-                            cpiece1._ListBounded_UserCoorId.Add(_uer_cor_id);                            
+                            cpiece1._ListBounded_UserCoorId.Add(user_coor_id + userCoorCount);                            
                         }
                         InsertPiece(cpiece1, cpiecebr);
                         _CPieceNameTransfer.Add(cp.NAME, cpiece1.NAME);

@@ -233,9 +233,7 @@ namespace ER_Factory
             rSrc.Width = iHeight;
             rSrc.Height = iHeight;
 
-            Bitmap bitmapSrc = viewportLayout1.RenderToBitmap(clientRectangle, 1, true, true);
-            Image bitmapDst = bitmapSrc;
-            return bitmapDst;
+            return viewportLayout1.RenderToBitmap(clientRectangle, 1, true, true);
         }
 
         public List<Point> Cal_Entity_ScreenBoundingBox(Entity br)
@@ -338,14 +336,13 @@ namespace ER_Factory
             iScreen2DPoints = Cal_Entity_ScreenBoundingBox(br);
             Rectangle rSrc = new Rectangle(iScreen2DPoints[0].X, iScreen2DPoints[0].Y, iScreen2DPoints[1].X - iScreen2DPoints[0].X, iScreen2DPoints[1].Y - iScreen2DPoints[0].Y);
             Bitmap bitmapSrc = viewportLayout1.RenderToBitmap(rSrc, 1, true, true);
-            Image bitmapDst = bitmapSrc;
 
             foreach (Entity tempE in tempList)
                 tempE.Visible = true;
             br.Visible = isvisible;
             viewportLayout1.AnimateCamera = iCamera;
 
-            return bitmapDst;
+            return bitmapSrc;
         }
 
         void Project_Save()
@@ -476,8 +473,8 @@ namespace ER_Factory
                 serializer.Serialize(iFileStream, _strBrandProduct);
                 serializer.Serialize(iFileStream, _gSoftware_Version);
                 serializer.Serialize(iFileStream, _vrImage);
-                serializer.Serialize(iFileStream, (string)iVrNote);            //保存clear上的内容
-                serializer.Serialize(iFileStream, (string)iModifyDate);        //保存时间点
+                serializer.Serialize(iFileStream, iVrNote);            //保存clear上的内容
+                serializer.Serialize(iFileStream, iModifyDate);        //保存时间点
 
                 serializer.Serialize(iFileStream, listModelBlock);
 

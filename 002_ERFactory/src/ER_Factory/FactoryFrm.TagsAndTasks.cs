@@ -370,14 +370,12 @@ namespace ER_Factory
                 foreach (Curve t in taggroup._TagPath)
                 {
 
-                    Entity tmpentity = t;
-                    gRoboxFram.viewportLayout1.Entities.Remove(tmpentity);
+                    gRoboxFram.viewportLayout1.Entities.Remove(t);
                 }
 
                 foreach (BlockReference brr in taggroup._ListArrow)
                 {
-                    Entity tmpentity = brr;
-                    gRoboxFram.viewportLayout1.Entities.Remove(tmpentity);
+                    gRoboxFram.viewportLayout1.Entities.Remove(brr);
                 }
             }
             else
@@ -390,14 +388,12 @@ namespace ER_Factory
                     foreach (Curve t in taggroup._TagPath)
                     {
 
-                        Entity tmpentity = t;
-                        b.Entities.Remove(tmpentity);
+                        b.Entities.Remove(t);
                     }
 
                     foreach (BlockReference brr in taggroup._ListArrow)
                     {
-                        Entity tmpentity = brr;
-                        b.Entities.Remove(tmpentity);
+                        b.Entities.Remove(brr);
                     }
                 }
             }
@@ -695,7 +691,7 @@ namespace ER_Factory
                             //拿不到工具坐标系，则用指定机器人的工具框架坐标
                             CMachine father_machine = _CMachineDictionary[refer_machine.NAME];
                             BlockReference tool_frame = father_machine._ToolFrame_List[_CurrentMachine._CurrentTcpRefer._ToolFrame_Id];
-                            w_tcp_trans = ((BlockReference)(father_machine._br)).Transformation * tool_frame.Transformation;
+                            w_tcp_trans = father_machine._br.Transformation * tool_frame.Transformation;
                         }
                     }
 

@@ -207,7 +207,7 @@ namespace ER_Factory
                                             
                         _CurrentTcp.Visible = true; 
                         _CurrentTcp.Selected = true;
-                        BlockReference TageBlockReference = (BlockReference)_CurrentTcp;
+                        BlockReference TageBlockReference = _CurrentTcp;
                         // The manipulated list and the saved transform list are cleared and filled
                         // together, one entry each, so that index i of one always pairs with index
                         // i of the other.
