@@ -114,7 +114,7 @@ namespace ER_Factory
             viewportLayout1.Entities.Regen();
 
             // 加入Browser
-            TreeNode treenode_a = new TreeNode(light._name, 25, 25);
+            TreeNode treenode_a = new TreeNode(light._name, LightNodeImageIndex, LightNodeImageIndex);
             treenode_a.Tag = new TreenodeTag(light._name, light, light._LightBr, treenode_a.ImageIndex);
             // Reload expects the light to have been removed first. Dictionary.Add throws if the
             // name is still present.

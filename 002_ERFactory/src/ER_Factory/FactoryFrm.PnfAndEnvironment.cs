@@ -730,7 +730,7 @@ namespace ER_Factory
                 block.Entities.Add(tag);
                 viewportLayout1.Entities.Regen();
             }
-            TreeNode node = new TreeNode(tagName, 3, 3);
+            TreeNode node = new TreeNode(tagName, TagNodeImageIndex, TagNodeImageIndex);
             node.Tag = new TreenodeTag(tagName, tag, tag, node.ImageIndex);
             tag._TreeNode = node;
             tagGroup._TreeNode.Nodes.Add(node);
@@ -778,7 +778,7 @@ namespace ER_Factory
             // A loaded tag follows its group's visibility. No track is drawn here, which differs
             // from Add_Tag.
             tag.Visible = tagGroup._bShowed;
-            TreeNode node = new TreeNode(tagName, 3, 3);
+            TreeNode node = new TreeNode(tagName, TagNodeImageIndex, TagNodeImageIndex);
             node.Tag = new TreenodeTag(tagName, tag, tag, node.ImageIndex);
             tag._TreeNode = node;
             tagGroup._TreeNode.Nodes.Add(node);
@@ -814,7 +814,7 @@ namespace ER_Factory
                 block.Entities.Add(tag);
                 viewportLayout1.Entities.Regen();
             }
-            TreeNode node = new TreeNode(tagName, 3, 3);
+            TreeNode node = new TreeNode(tagName, TagNodeImageIndex, TagNodeImageIndex);
             node.Tag = new TreenodeTag(tagName, tag, tag, node.ImageIndex);
             tag._TreeNode = node;
             tagGroup._TreeNode.Nodes.Add(node);
