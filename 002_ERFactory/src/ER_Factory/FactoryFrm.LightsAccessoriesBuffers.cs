@@ -72,9 +72,9 @@ namespace ER_Factory
                 areYou_Frm.Content = ER_Factory.Properties.Resources.Are_YourSure_Delete + _CurrentLight._name;
                 if (areYou_Frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    List<DrawLight> pnfs_List = new List<DrawLight>();
-                    pnfs_List.Add(_CurrentLight);
-                    Command_Project.Command.RemoveLightCommand command_RemoveLight = new Command_Project.Command.RemoveLightCommand(gRoboxFram, pnfs_List);
+                    List<DrawLight> light_List = new List<DrawLight>();
+                    light_List.Add(_CurrentLight);
+                    Command_Project.Command.RemoveLightCommand command_RemoveLight = new Command_Project.Command.RemoveLightCommand(gRoboxFram, light_List);
                 }
             }
         }
@@ -230,7 +230,7 @@ namespace ER_Factory
                 {
                     List<Accessory> accessory_List = new List<Accessory>();
                     accessory_List.Add(_CurrentAccessory);
-                    Command_Project.Command.RemoveAccessoryCommand command_RemoveMachine = new Command_Project.Command.RemoveAccessoryCommand(gRoboxFram, accessory_List);
+                    Command_Project.Command.RemoveAccessoryCommand command_RemoveAccessory = new Command_Project.Command.RemoveAccessoryCommand(gRoboxFram, accessory_List);
                 }
             }
         }
@@ -375,9 +375,9 @@ namespace ER_Factory
                 areYou_Frm.Content = ER_Factory.Properties.Resources.Are_YourSure_Delete + _CurrentPicture._name;
                 if (areYou_Frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    List<ERPicture> pnfs_List = new List<ERPicture>();
-                    pnfs_List.Add(_CurrentPicture);
-                    Command_Project.Command.RemovePictureCommand command_RemovePNF = new Command_Project.Command.RemovePictureCommand(gRoboxFram, pnfs_List);
+                    List<ERPicture> picture_List = new List<ERPicture>();
+                    picture_List.Add(_CurrentPicture);
+                    Command_Project.Command.RemovePictureCommand command_RemovePicture = new Command_Project.Command.RemovePictureCommand(gRoboxFram, picture_List);
                 }
             }
         }
@@ -461,15 +461,15 @@ namespace ER_Factory
 
         // Remove Picture
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Remove_Picture(ERPicture accessory)
+        public void Remove_Picture(ERPicture picture)
         {
             // 移除Blockreference
-            string blockname = accessory._br.BlockName;
+            string blockname = picture._br.BlockName;
             // The block stays in Blocks, so the same reference can be reloaded later.
-            viewportLayout1.Entities.Remove(accessory._br);
+            viewportLayout1.Entities.Remove(picture._br);
 
             // remove Dictionary中的name, entity
-            _PictureDictionary.Remove(accessory._name);
+            _PictureDictionary.Remove(picture._name);
 
             // The dictionary entry is gone by now, so the rebuilt list leaves this picture out.
             Browser_PictureRootNode();
@@ -477,21 +477,21 @@ namespace ER_Factory
 
         // Reload Picture
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Reload_Picture(ERPicture accessory)
+        public void Reload_Picture(ERPicture picture)
         {
 
             // Dictionary.Add below throws if this name was not removed first.
-            viewportLayout1.Entities.Add(accessory._br, 0);
+            viewportLayout1.Entities.Add(picture._br, 0);
             viewportLayout1.Entities.Regen();
 
             // 加入Browser
-            TreeNode treenode_a = new TreeNode(accessory._name, 60, 60);
-            treenode_a.Tag = new TreenodeTag(accessory._name, accessory, accessory._br, treenode_a.ImageIndex);
+            TreeNode treenode_a = new TreeNode(picture._name, 60, 60);
+            treenode_a.Tag = new TreenodeTag(picture._name, picture, picture._br, treenode_a.ImageIndex);
             _PicturesRootNode.Nodes.Add(treenode_a);
 
 
             // 加入字典
-            _PictureDictionary.Add(accessory._name, accessory);
+            _PictureDictionary.Add(picture._name, picture);
         }
 
         // 建立護欄
