@@ -39,7 +39,7 @@ namespace ER_Factory
         }
 
         /// <summary>
-        /// Reloads the DMT files each time the window is shown (job M11).
+        /// Reloads the DMT files each time the window is shown.
         /// </summary>
         public void InitializationDmtFiles()
         {

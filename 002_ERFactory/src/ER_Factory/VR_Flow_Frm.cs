@@ -100,7 +100,7 @@ namespace ER_Factory
         }
 
         /// <summary>
-        /// Offers the tasks of every machine for the flows (job T8).
+        /// Offers the tasks of every machine for the flows.
         /// </summary>
         public void UpdateShowResource()
         {
