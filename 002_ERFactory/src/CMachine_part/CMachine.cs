@@ -418,7 +418,7 @@ namespace CMachine_part
         Block StackBlock(BlockReference stack)
         {
             CAxis.CAxis axis = StackAxis(stack);
-            return axis == null ? (Block)this : axis._MachinePart._block;
+            return axis == null ? this : axis._MachinePart._block;
         }
 
         /// <summary>World placement of the block that holds the stack point.</summary>

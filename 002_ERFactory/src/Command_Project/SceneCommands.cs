@@ -178,7 +178,7 @@ namespace Command_Project.Command
             FactoryFrm frm = (FactoryFrm)_receiver;
             CMachine_part.CMachine machine = frm._CMachineDictionary[_machineName];
             _Index = _Stack._id;
-            _Block = machine.StackAxis(_Stack) == null ? (devDept.Eyeshot.Block)machine : machine.StackAxis(_Stack)._MachinePart._block;
+            _Block = machine.StackAxis(_Stack) == null ? machine : machine.StackAxis(_Stack)._MachinePart._block;
             machine.RemoveStackPoint(_Stack);
             frm.Browser_MachineRootNode();
             Stack(bNew);

@@ -91,7 +91,7 @@ namespace ER_Factory
             if (item != null)
             {
                 resources.ApplyResources(item, item.Name);
-                ToolStripMenuItem toolStrip = (ToolStripMenuItem)item;
+                ToolStripMenuItem toolStrip = item;
                 if (toolStrip.DropDownItems.Count > 0)
                 {
                     // A separator or other item that is no menu item comes in as null and is
@@ -117,7 +117,7 @@ namespace ER_Factory
             if (item != null)
             {
                 resources.ApplyResources(item, item.Name);
-                ContextMenuStrip toolStrip = (ContextMenuStrip)item;
+                ContextMenuStrip toolStrip = item;
                 if (toolStrip.Items.Count > 0)
                 {
                     foreach (ToolStripItem subitem in toolStrip.Items)

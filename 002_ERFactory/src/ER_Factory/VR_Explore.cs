@@ -143,7 +143,7 @@ namespace ER_Factory
                                 {
                                     if (fileStream != null)
                                     {
-                                        ((IDisposable)fileStream).Dispose();
+                                        fileStream.Dispose();
                                     }
                                 }
                             }
