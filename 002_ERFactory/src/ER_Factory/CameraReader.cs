@@ -40,8 +40,7 @@ namespace ER_Factory
                 for (int index = 0; index < num; ++index)
                 {
                     var xCamera = xDocumentToLoadFrom.Root.Element("Camera" + index.ToString());
-                    TimeCamera timeCam =   LoadCamera(xCamera);
-                    CameraWriter._listSavedCamera.Add(timeCam);
+                    CameraWriter._listSavedCamera.Add(LoadCamera(xCamera));
                 }
 
                 // Playback restarts from the first bookmark after every load.

@@ -82,30 +82,24 @@ namespace ER_Factory
 
         private XElement CreateXElementForPoint3D(Point3D p, string pointName)
         {
-            XElement xElement = new XElement(pointName, new object[]
+            return new XElement(pointName, new object[]
             {
                 new XElement("X", p.X),
                 new XElement("Y", p.Y),
                 new XElement("Z", p.Z)
             });
-
-
-            return xElement;
         }
 
 
         private XElement CreateXElementForQuaternion(Quaternion q, string quaternionName)
         {
-            XElement xElement = new XElement(quaternionName, new object[]
+            return new XElement(quaternionName, new object[]
             {
                 new XElement("X", q.X),
                 new XElement("Y", q.Y),
                 new XElement("Z", q.Z),
                 new XElement("W", q.W)
             });
-
-
-            return xElement;
         }
     }
 }

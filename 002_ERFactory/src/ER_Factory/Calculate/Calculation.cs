@@ -47,8 +47,7 @@ namespace ER_Factory.Calculate
             vy1.Normalize();
 
             //6.transformationt
-            Transformation t = new Transformation(p1, vx1, vy1, vz1);
-            return t;
+            return new Transformation(p1, vx1, vy1, vz1);
         }
 
         /// <summary>
@@ -90,8 +89,7 @@ namespace ER_Factory.Calculate
             vy1.Normalize();
 
             //7. transformation
-            Transformation t = new Transformation(center, vx1, vy1, vz1);
-            return t;
+            return new Transformation(center, vx1, vy1, vz1);
         }
 
         /// <summary>

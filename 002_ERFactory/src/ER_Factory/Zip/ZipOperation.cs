@@ -34,8 +34,7 @@ namespace ER_Factory.Zip
             // keep files from an earlier archive out of the search below.
             FactoryFrm.gRoboxFram.DelectDir(TempFolder);
             string[] args = new string[2] { filename, TempFolder };
-            UnZipFloClass unZipFloClass = new UnZipFloClass();
-            unZipFloClass.unZipFile(args[0], args[1]);
+            new UnZipFloClass().unZipFile(args[0], args[1]);
             UIControl.UCDmtcoFile ucDmtcoFile = ReadDmtInfoFromFolder(TempFolder);
             // The folder is cleared again after reading, so the returned control holds only
             // in-memory data and no file paths into it.
@@ -82,8 +81,7 @@ namespace ER_Factory.Zip
         {
             FactoryFrm.gRoboxFram.DelectDir(TempFolder);
             string[] args = new string[2] { filename, TempFolder };
-            UnZipFloClass unZipFloClass = new UnZipFloClass();
-            unZipFloClass.unZipFile(args[0], args[1]);
+            new UnZipFloClass().unZipFile(args[0], args[1]);
             // Unlike the reading path, the temp folder is not cleared afterwards, because the
             // returned path points into it.
             string[] files1 = Directory.GetFiles(args[1], "*.dmt", SearchOption.AllDirectories);
