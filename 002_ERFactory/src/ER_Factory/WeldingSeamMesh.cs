@@ -57,7 +57,7 @@ namespace ER_Factory
             // FileStream constructor throw.
             string fileName = System.Windows.Forms.Application.StartupPath + "\\Tag\\factory.txt";
 
-            Encoding encoding = TagEditFrm.GetType(fileName);
+            Encoding encoding = TagEditFrm.GetFileEncoding(fileName);
 
             FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             System.IO.StreamReader sr = new System.IO.StreamReader(fs, encoding);
