@@ -141,6 +141,14 @@ namespace ERFactory.Tests
                 AssertNear(new Point3D(650, 0, 800), Tcp(arm));
                 Call(wf, "TCP_Set_StackPoint_Click");
                 AssertNear(new Point3D(0, 0, 150), grip._ListStackPoints.Single().Transformation * Point3D.Origin);
+                // Settings opens again after its window was closed, with the frame, and Apply moves the TCP.
+                Call(wf, "SetTcp_Click");
+                wf._tcpSettingfrm.Close();
+                Call(wf, "SetTcp_Click");
+                Assert.Equal("150.000", wf._tcpSettingfrm._PoseEdits[2].Text);
+                wf._tcpSettingfrm._PoseEdits[2].Text = "200";
+                wf._tcpSettingfrm.simpleButton_Apply.PerformClick();
+                AssertNear(new Point3D(700, 0, 800), Tcp(arm));
 
                 Call(wf, "setFlangeTCPToolStripMenuItem_Click");
                 AssertNear(new Point3D(500, 0, 800), Tcp(arm));

@@ -274,6 +274,14 @@ namespace ERFactory.Tests
             Assert.Equal(wf.splitContainer_Middle.Panel1MinSize, wf.splitContainer_Middle.SplitterDistance);
             left.OptionsNavPane.NavPaneState = NavPaneState.Expanded;
             Assert.Equal(320, wf.splitContainer_Middle.SplitterDistance);
+
+            // With VR-Flow shown, the bottom pane collapses and comes back at 420 pixels with its flows.
+            NavBarControl bottom = wf.navBarControl_Bottom;
+            bottom.ActiveGroup = wf.navBarGroup_VR_Flow;
+            bottom.OptionsNavPane.NavPaneState = NavPaneState.Collapsed;
+            bottom.OptionsNavPane.NavPaneState = NavPaneState.Expanded;
+            Assert.Equal(wf.splitContainer_Center.Height - 420, wf.splitContainer_Center.SplitterDistance);
+            Assert.True(wf._FlowFrm.Visible && wf._FlowFrm.Height > 300);
         });
 
         [Fact]

@@ -22,7 +22,7 @@ namespace CMachine_part
     }
 
     /// <summary>Settings of a tool frame (TCP): its pose in the machine, x, y, z and the angles a, b, c; Apply sets it.</summary>
-    public class TcpSettingFrm : Form
+    public class TcpSettingFrm : PanelFrm
     {
         public CTcpBr _Tcp;
         public TextBox[] _PoseEdits = new TextBox[6];

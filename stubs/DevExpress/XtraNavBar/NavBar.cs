@@ -61,6 +61,15 @@ namespace DevExpress.XtraNavBar
     /// <summary>The panel holding the controls of a group.</summary>
     public class NavBarGroupControlContainer : Panel
     {
+        /// <summary>
+        /// Keeps at least one pixel, also in a collapsed pane: Mono unmaps a window of no size and maps
+        /// it again when it grows, and a shown form docked here answers the mapping by setting its
+        /// bounds again before Mono marks it mapped, recursing until the stack overflows.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, Math.Max(width, 1), Math.Max(height, 1), specified);
+        }
     }
 
     /// <summary>A group of a nav bar: a caption button of the pane and its control container.</summary>
